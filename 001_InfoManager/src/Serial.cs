@@ -2,7 +2,7 @@ using System;
 using System.Reflection;
 using System.Collections;
 
-using FenbeLia.NtModule;
+using NtCom.NtModule;
 
 namespace InfoManager
 {

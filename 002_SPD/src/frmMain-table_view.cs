@@ -11,7 +11,6 @@ using NtCom.NtConst;
 using NtCom.NtControl;
 using NtCom.NtDataBase;
 using NtCom.NtModule;
-using NtCom.Ntutil;
 using System.Drawing.Imaging;
 
 #pragma warning disable 1591
@@ -38,7 +37,7 @@ namespace SPD
                 NtTreeNode objTreeNode = (NtTreeNode)treeView.SelectedNode;
                 // テーブル名を取得する
                 bool blnParam = false;
-                NtTreeNode objNodeUp = GetNodeUp(objTreeNode, NtTreeView.NODE_TYPE.DATABASE, out blnParam);
+                NtTreeNode objNodeUp = GetNodeUp(objTreeNode, NtTreeView.NODE_TYPE.DBFILE, out blnParam);
                 // テーブルが削除されていないか確認する
                 using (NtDataBase objNtDataBase = new NtDataBase(objNodeUp.CI_DBFullPath))
                 {
@@ -54,12 +53,12 @@ namespace SPD
                 }
                 string strCaption = objNodeUp.CI_DBAlias + ":" + objTreeNode.CI_NodeObjectName;
                 // テーブル名の場合
-                if (objTreeNode.CI_NodeType == NtTreeView.NODE_TYPE.TABLE)
+                if (objTreeNode.CI_NodeType == NtTreeView.NODE_TYPE.TABLE_NODE)
                 {
 
 
                     // 同名タブ有無を確認する
-                    if (CheckSameTabName(strCaption, NtTreeView.NODE_TYPE.TABLE, true) == true)
+                    if (CheckSameTabName(strCaption, NtTreeView.NODE_TYPE.TABLE_NODE, true) == true)
                     {
                         return;
                     }
@@ -127,7 +126,7 @@ namespace SPD
                 NtTreeNode objTreeNode = (NtTreeNode)treeView.SelectedNode;
                 // テーブル名を取得する
                 bool blnParam = false;
-                NtTreeNode objNodeUp = GetNodeUp(objTreeNode, NtTreeView.NODE_TYPE.DATABASE, out blnParam);
+                NtTreeNode objNodeUp = GetNodeUp(objTreeNode, NtTreeView.NODE_TYPE.DBFILE, out blnParam);
                 // テーブルが削除されていないか確認する
                 using (NtDataBase objNtDataBase = new NtDataBase(objNodeUp.CI_DBFullPath))
                 {
@@ -140,7 +139,7 @@ namespace SPD
                 }
                 string strCaption = objNodeUp.CI_DBAlias + ":" + objTreeNode.CI_NodeObjectName;
                 // テーブル名の場合
-                if (objTreeNode.CI_NodeType == NtTreeView.NODE_TYPE.TABLE)
+                if (objTreeNode.CI_NodeType == NtTreeView.NODE_TYPE.TABLE_NODE)
                 {
                     // 同名タブ有無を確認する
                     if (CheckSameTabName(strCaption, NtTreeView.NODE_TYPE.TABLE_DESIGN, true) == true)
@@ -206,14 +205,14 @@ namespace SPD
                 // 選択ノードを取得する
                 NtTreeNode objTreeNode = (NtTreeNode)treeView.SelectedNode;
                 // テーブルであるか確認する
-                if (objTreeNode.CI_NodeType != NtTreeView.NODE_TYPE.TABLE)
+                if (objTreeNode.CI_NodeType != NtTreeView.NODE_TYPE.TABLE_NODE)
                 {
                     // テーブルでない場合は終了
                     return;
                 }
                 // テーブル名を取得する
                 bool blnParam = false;
-                NtTreeNode objNodeUp = GetNodeUp(objTreeNode, NtTreeView.NODE_TYPE.DATABASE, out blnParam);
+                NtTreeNode objNodeUp = GetNodeUp(objTreeNode, NtTreeView.NODE_TYPE.DBFILE, out blnParam);
                 // テーブルが削除されていないか確認する
                 using (NtDataBase objNtDataBase = new NtDataBase(objNodeUp.CI_DBFullPath))
                 {
@@ -247,7 +246,7 @@ namespace SPD
                             if (objReader.GetCnvString(0).ToUpper() == "INDEX")
                             {
                                 // ノードを特定する
-                                objNtTreeNodeIndex = GetNodeDown(objNodeUp, NtTreeView.NODE_TYPE.TABLE_INDEX, objReader.GetCnvString(1), out blnParam);
+                                objNtTreeNodeIndex = GetNodeDown(objNodeUp, NtTreeView.NODE_TYPE.INDEX_NODE, objReader.GetCnvString(1), out blnParam);
                                 if (blnParam == true)
                                 {
                                     // ノードの削除
@@ -258,7 +257,7 @@ namespace SPD
                             else if (objReader.GetCnvString(0).ToUpper() == "TRIGGER")
                             {
                                 // ノードを特定する
-                                objNtTreeNodeTrigger = GetNodeDown(objNodeUp, NtTreeView.NODE_TYPE.TABLE_TRIGGER, objReader.GetCnvString(1), out blnParam);
+                                objNtTreeNodeTrigger = GetNodeDown(objNodeUp, NtTreeView.NODE_TYPE.TRIGGER_NODE, objReader.GetCnvString(1), out blnParam);
                                 if (blnParam == true)
                                 {
                                     // ノードの削除
@@ -311,7 +310,7 @@ namespace SPD
                 // type, to find a tab that is already open.
                 string strCaption = objNtTreeNodeUp.CI_DBAlias + ":" + objTreeNode.CI_NodeObjectName;
                 // ビュー名の場合
-                if (objTreeNode.CI_NodeType == NtTreeView.NODE_TYPE.VIEW)
+                if (objTreeNode.CI_NodeType == NtTreeView.NODE_TYPE.VIEW_NODE)
                 {
                     // ビューDB再チェック
                     using (NtDataBase objNtDataBase = new NtDataBase(objNtTreeNodeUp.CI_DBFullPath))
@@ -327,7 +326,7 @@ namespace SPD
                     }
 
                     // 同名タブ有無を確認する
-                    if (CheckSameTabName(strCaption, NtTreeView.NODE_TYPE.VIEW, true) == true)
+                    if (CheckSameTabName(strCaption, NtTreeView.NODE_TYPE.VIEW_NODE, true) == true)
                     {
                         return;
                     }
@@ -527,7 +526,7 @@ namespace SPD
                     // If the read fails, the error text comes back in strErrMsg and blnTableRead
                     // is false. The grid is still bound to whatever dtData holds after the
                     // failure.
-                    stuTPInfo.dgvData.dtData = objNtDataBase.GetDataTable(strSQL.ToString(), stuTPInfo.NodeObjectName, out blnTableRead, out strErrMsg);
+                    stuTPInfo.dgvData.dtData = objNtDataBase.GetDataTable(strSQL.ToString(), stuTPInfo.NodeObjectName, ref blnTableRead, ref strErrMsg);
                     if (blnTableRead == false)
                     {
                         MessageBox.Show("" + "データの読込時に以下のエラーが発生しました。" + "\r\n" + strErrMsg, "" + "エラー", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -579,7 +578,7 @@ namespace SPD
                 // 選択ノードを取得する
                 NtTreeNode objTreeNode = (NtTreeNode)treeView.SelectedNode;
                 // 新設ノードであるか確認する
-                if (objTreeNode.CI_NodeType != NtTreeView.NODE_TYPE.NEW_VIEW)
+                if (objTreeNode.CI_NodeType != NtTreeView.NODE_TYPE.VIEW_GROUP)
                 {
                     // 新設ノードでない場合は終了
                     return;
@@ -615,7 +614,7 @@ namespace SPD
                 // 選択ノードを取得する
                 NtTreeNode objTreeNode = (NtTreeNode)treeView.SelectedNode;
                 // ビューであるか確認する
-                if (objTreeNode.CI_NodeType != NtTreeView.NODE_TYPE.VIEW)
+                if (objTreeNode.CI_NodeType != NtTreeView.NODE_TYPE.VIEW_NODE)
                 {
                     // ビューでない場合は終了
                     return;
@@ -627,7 +626,7 @@ namespace SPD
 
                 // 対象データベースを特定
                 bool blnParam = false;
-                NtTreeNode objNtTreeNodeParent = GetNodeUp(objTreeNode, NtTreeView.NODE_TYPE.DATABASE, out blnParam);
+                NtTreeNode objNtTreeNodeParent = GetNodeUp(objTreeNode, NtTreeView.NODE_TYPE.DBFILE, out blnParam);
                 // If there is no database node above the view, the method stops and the query tab
                 // it just opened stays empty.
                 if (blnParam == false)
@@ -692,7 +691,7 @@ namespace SPD
                 // 選択ノードを取得する
                 NtTreeNode objTreeNode = (NtTreeNode)treeView.SelectedNode;
                 // ビューであるか確認する
-                if (objTreeNode.CI_NodeType != NtTreeView.NODE_TYPE.VIEW)
+                if (objTreeNode.CI_NodeType != NtTreeView.NODE_TYPE.VIEW_NODE)
                 {
                     // ビューでない場合は終了
                     return;
@@ -701,7 +700,7 @@ namespace SPD
                 bool blnParam = false;
                 // The database node found above the view supplies the file path. If no database
                 // node is found, the method returns without asking for confirmation.
-                NtTreeNode objNtTreeNodeParent = GetNodeUp(objTreeNode, NtTreeView.NODE_TYPE.DATABASE , out blnParam);
+                NtTreeNode objNtTreeNodeParent = GetNodeUp(objTreeNode, NtTreeView.NODE_TYPE.DBFILE , out blnParam);
                 if (blnParam == false)
                 {
                     return;

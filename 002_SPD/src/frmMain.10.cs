@@ -18,7 +18,7 @@ namespace SPD
         /// <summary>
         /// 指定したタブたちを保存する
         /// </summary>
-        private bool TabPageSave(IEnumerable<FenbeLia.NtControl.NtTabPage> ntps)
+        private bool TabPageSave(IEnumerable<NtCom.NtControl.NtTabPage> ntps)
         {
 
             var ret = false;
@@ -43,7 +43,7 @@ namespace SPD
                     }
                 }
 
-                foreach (FenbeLia.NtControl.NtTabPage ntp in ntps)
+                foreach (NtCom.NtControl.NtTabPage ntp in ntps)
                 {
 
                     // Each tab is made the selected tab before saving because QuerySave and
@@ -63,10 +63,10 @@ namespace SPD
                         // neither saved nor allowed to stop the loop.
                         switch (ntp.CI_TabPageInfo.NodeType)
                         {
-                            case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL:
+                            case NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY:
                                 result = MessageBox.Show("【" + ntp.Text + "】は変更されています。" + "\r\n" + "保存しますか？", "確認", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                                 break;
-                            case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_MENU:
+                            case NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_DESIGN:
                                 result = MessageBox.Show("【" + ntp.Text + "】は変更されています。" + "\r\n" + "反映しますか？", "確認", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                                 break;
                         }
@@ -79,10 +79,10 @@ namespace SPD
                             var ret2 = false;
                             switch (ntp.CI_TabPageInfo.NodeType)
                             {
-                                case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL:
+                                case NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY:
                                     ret2 = QuerySave();
                                     break;
-                                case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_MENU:
+                                case NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_DESIGN:
                                     ret2 = DesignExecute();
                                     break;
 
@@ -117,7 +117,7 @@ namespace SPD
             {
                 // After an exception ret keeps its value at that point. If nothing had set it,
                 // false is returned and the caller goes on to close the tabs.
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
 
             }
             return ret;
@@ -131,7 +131,7 @@ namespace SPD
 
             try
             {
-                var tabpage = (FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab;
+                var tabpage = (NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab;
 
                 // Closing is refused while the current tab's grid reports an error, so pending
                 // invalid edits are not discarded.
@@ -143,7 +143,7 @@ namespace SPD
                 // Tabs are chosen by matching Tag text with the current tab, not by a dirty check.
                 // Every matching tab, including the current one, goes through the save prompt. Tag
                 // must be non-null on every page, or ToString throws and the exception is logged.
-                var ntps = from FenbeLia.NtControl.NtTabPage ntp in ntTabMain.TabPages where ntp.Tag.ToString() == tabpage.Tag.ToString() select ntp;
+                var ntps = from NtCom.NtControl.NtTabPage ntp in ntTabMain.TabPages where ntp.Tag.ToString() == tabpage.Tag.ToString() select ntp;
 
                 if (TabPageSave(ntps) == false)
                 {
@@ -160,7 +160,7 @@ namespace SPD
             }
             catch (Exception ex)
             {
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
             }
 
         }
@@ -173,7 +173,7 @@ namespace SPD
 
             try
             {
-                var tabpage = (FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab;
+                var tabpage = (NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab;
                 if (CheckDataGridViewErr(tabpage))
                 {
                     return;
@@ -182,12 +182,12 @@ namespace SPD
                 // Only tabs with unsaved changes are offered for saving. These are query editors
                 // whose document is dirty and TABLE_MENU tabs that DesignDataTableModCheck reports
                 // as modified. && binds tighter than ||, so each type keeps its own condition.
-                var ntps = from FenbeLia.NtControl.NtTabPage ntp in ntTabMain.TabPages
+                var ntps = from NtCom.NtControl.NtTabPage ntp in ntTabMain.TabPages
                            where
-                           (ntp.CI_TabPageInfo.NodeType == FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL &&
+                           (ntp.CI_TabPageInfo.NodeType == NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY &&
                             ntp.CI_TabPageInfo.nteQueryEditor.Document.IsDirty)
                            ||
-                           ntp.CI_TabPageInfo.NodeType == FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_MENU &&
+                           ntp.CI_TabPageInfo.NodeType == NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_DESIGN &&
                            DesignDataTableModCheck(ntp)
                            select ntp;
 
@@ -203,7 +203,7 @@ namespace SPD
             }
             catch (Exception ex)
             {
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
             }
         }
 
@@ -224,12 +224,12 @@ namespace SPD
                 // Returns false when there is no tab or the tab is not a query editor. A close in
                 // progress treats that the same as a failed save and stops.
                 if (ntTabMain.SelectedTab == null ||
-                    ((FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab).CI_TabPageInfo.NodeType != FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL)
+                    ((NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab).CI_TabPageInfo.NodeType != NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY)
                 {
                     return false;
                 }
 
-                var ntp = (FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab;
+                var ntp = (NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab;
                 var filename = string.Empty;
                 var info = ntp.CI_TabPageInfo;
 
@@ -268,7 +268,7 @@ namespace SPD
             }
             catch (Exception ex)
             {
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
                 ret = false;
             }
 
@@ -286,12 +286,12 @@ namespace SPD
 
             try
             {
-                if (ntTabMain.SelectedTab == null || ((FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab).CI_TabPageInfo.NodeType != FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL)
+                if (ntTabMain.SelectedTab == null || ((NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab).CI_TabPageInfo.NodeType != NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY)
                 {
                     return false;
                 }
 
-                var ntp = (FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab;
+                var ntp = (NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab;
                 var filename = string.Empty;
                 var info = ntp.CI_TabPageInfo;
 
@@ -339,7 +339,7 @@ namespace SPD
             }
             catch (Exception ex)
             {
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
                 ret = false;
             }
 
@@ -358,12 +358,12 @@ namespace SPD
                     return;
                 }
 
-                var ntp = (FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab;
+                var ntp = (NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab;
 
                 var nodetype = ntp.CI_TabPageInfo.NodeType;
                 switch (nodetype)
                 {
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY:
                         // Undo runs only when the query editor itself has focus. With focus
                         // elsewhere, such as on a result grid, the menu command does nothing.
                         if (ntp.CI_TabPageInfo.nteQueryEditor.Focused && ntp.CI_TabPageInfo.nteQueryEditor.CanUndo)
@@ -376,7 +376,7 @@ namespace SPD
             }
             catch (Exception ex)
             {
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
             }
 
         }
@@ -393,12 +393,12 @@ namespace SPD
                     return;
                 }
 
-                var ntp = (FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab;
+                var ntp = (NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab;
 
                 var nodetype = ntp.CI_TabPageInfo.NodeType;
                 switch (nodetype)
                 {
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY:
                         // Redo has the same rule: it needs editor focus and a step that can be
                         // redone.
                         if (ntp.CI_TabPageInfo.nteQueryEditor.Focused && ntp.CI_TabPageInfo.nteQueryEditor.CanRedo)
@@ -411,7 +411,7 @@ namespace SPD
             }
             catch (Exception ex)
             {
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
             }
         }
 
@@ -428,12 +428,12 @@ namespace SPD
                     return;
                 }
 
-                var ntp = (FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab;
+                var ntp = (NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab;
 
                 var nodetype = ntp.CI_TabPageInfo.NodeType;
                 switch (nodetype)
                 {
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_MENU:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_DESIGN:
 
                         // On a TABLE_MENU tab only the table-name box supports cut. The structure
                         // grid is left unchanged.
@@ -444,7 +444,7 @@ namespace SPD
 
                         break;
 
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY:
 
                         if (ntp.CI_TabPageInfo.nteQueryEditor.Focused)
                         {
@@ -457,7 +457,7 @@ namespace SPD
             }
             catch (Exception ex)
             {
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
             }
 
 
@@ -476,12 +476,12 @@ namespace SPD
                     return;
                 }
 
-                var ntp = (FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab;
+                var ntp = (NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab;
 
                 var nodetype = ntp.CI_TabPageInfo.NodeType;
                 switch (nodetype)
                 {
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_NODE:
 
                         // Each branch acts only on the control that has focus. When nothing listed
                         // has focus, the command does nothing.
@@ -515,7 +515,7 @@ namespace SPD
                             }
                         }
                         break;
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_MENU:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_DESIGN:
 
                         if (ntp.CI_TabPageInfo.dgvData.Focused)
                         {
@@ -534,7 +534,7 @@ namespace SPD
                         }
 
                         break;
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY:
 
                         if (ntp.CI_TabPageInfo.nteQueryEditor.Focused)
                         {
@@ -545,7 +545,7 @@ namespace SPD
                             // The result area is assumed to be an NtTabControl as the first
                             // control of Panel2. Any other layout throws, and the exception is
                             // logged.
-                            var ntp2 = (FenbeLia.NtControl.NtTabControl)ntp.CI_TabPageInfo.splitContainer.Panel2.Controls[0];
+                            var ntp2 = (NtCom.NtControl.NtTabControl)ntp.CI_TabPageInfo.splitContainer.Panel2.Controls[0];
                             var tabpage = ntp2.SelectedTab;
 
 
@@ -560,7 +560,7 @@ namespace SPD
                                 {
                                     case "NtDataGridView":
 
-                                        var ndgv = (FenbeLia.NtControl.NtDataGridView)item;
+                                        var ndgv = (NtCom.NtControl.NtDataGridView)item;
                                         if (ndgv == null || ndgv.SelectedRows.Count.Equals(0))
                                         {
                                             SendKeys.Send("^C");
@@ -587,7 +587,7 @@ namespace SPD
             }
             catch (Exception ex)
             {
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
             }
         }
 
@@ -603,14 +603,14 @@ namespace SPD
                     return;
                 }
 
-                var ntp = (FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab;
+                var ntp = (NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab;
 
                 var nodetype = ntp.CI_TabPageInfo.NodeType;
                 switch (nodetype)
                 {
                     // On TABLE tabs only the data grid accepts paste. The condition grid is
                     // ignored.
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_NODE:
 
                         var ndgv = ntp.CI_TabPageInfo.dgvData;
 
@@ -628,7 +628,7 @@ namespace SPD
                             }
                         }
                         break;
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_MENU:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_DESIGN:
 
                         if (ntp.CI_TabPageInfo.txtTableName.Focused)
                         {
@@ -636,7 +636,7 @@ namespace SPD
                         }
 
                         break;
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY:
 
                         if (ntp.CI_TabPageInfo.nteQueryEditor.Focused)
                         {
@@ -649,7 +649,7 @@ namespace SPD
             }
             catch (Exception ex)
             {
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
             }
 
         }
@@ -667,12 +667,12 @@ namespace SPD
                     return;
                 }
 
-                var ntp = (FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab;
+                var ntp = (NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab;
 
                 var nodetype = ntp.CI_TabPageInfo.NodeType;
                 switch (nodetype)
                 {
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_NODE:
 
                         if (ntp.CI_TabPageInfo.dgvData.Focused || ntp.CI_TabPageInfo.dgvCondition.Focused)
                         {
@@ -682,7 +682,7 @@ namespace SPD
                         }
 
                         break;
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY:
 
                         if (ntp.CI_TabPageInfo.nteQueryEditor.Focused)
                         {
@@ -690,7 +690,7 @@ namespace SPD
                         }
 
                         break;
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_MENU:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_DESIGN:
 
                         if (ntp.CI_TabPageInfo.dgvData.Focused)
                         {
@@ -709,7 +709,7 @@ namespace SPD
             }
             catch (Exception ex)
             {
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
             }
 
         }
@@ -717,7 +717,7 @@ namespace SPD
         /// <summary>
         /// すべて選択(エラー行考慮)
         /// </summary>
-        private void DataGridView_AllSelect(FenbeLia.NtControl.NtDataGridView ndgv)
+        private void DataGridView_AllSelect(NtCom.NtControl.NtDataGridView ndgv)
         {
             try
             {
@@ -743,7 +743,7 @@ namespace SPD
             catch (Exception ex)
             {
 
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
             }
         }
 
@@ -760,15 +760,15 @@ namespace SPD
                     return;
                 }
 
-                var ntp = (FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab;
+                var ntp = (NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab;
 
                 var nodetype = ntp.CI_TabPageInfo.NodeType;
                 switch (nodetype)
                 {
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_NODE:
                     // TABLE_SELECT tabs are handled like TABLE tabs here. Other edit commands do
                     // not list them.
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_SELECT:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.VIEW_NODE:
 
                         if (ntp.CI_TabPageInfo.dgvData.Focused)
                         {
@@ -781,7 +781,7 @@ namespace SPD
                         }
 
                         break;
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_MENU:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_DESIGN:
 
                         if (ntp.CI_TabPageInfo.txtTableName.Focused)
                         {
@@ -797,7 +797,7 @@ namespace SPD
                         }
 
                         break;
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY:
 
                         if (ntp.CI_TabPageInfo.nteQueryEditor.Focused)
                         {
@@ -805,7 +805,7 @@ namespace SPD
                         }
                         else
                         {
-                            var ntp2 = (FenbeLia.NtControl.NtTabControl)ntp.CI_TabPageInfo.splitContainer.Panel2.Controls[0];
+                            var ntp2 = (NtCom.NtControl.NtTabControl)ntp.CI_TabPageInfo.splitContainer.Panel2.Controls[0];
                             var tabpage = ntp2.SelectedTab;
 
                             var ctls = from ctl in tabpage.Controls.Cast<Control>() where ctl.Focused == true select ctl;
@@ -815,7 +815,7 @@ namespace SPD
                                 {
                                     case "NtDataGridView":
 
-                                        DataGridView_AllSelect((FenbeLia.NtControl.NtDataGridView)item);
+                                        DataGridView_AllSelect((NtCom.NtControl.NtDataGridView)item);
                                         break;
                                     case "TextBox":
 
@@ -833,7 +833,7 @@ namespace SPD
             catch (Exception ex)
             {
 
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
 
             }
         }
@@ -851,12 +851,12 @@ namespace SPD
                     return;
                 }
 
-                var ntp = (FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab;
+                var ntp = (NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab;
 
                 var nodetype = ntp.CI_TabPageInfo.NodeType;
                 switch (nodetype)
                 {
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY:
                         // Find opens only while the query editor has focus. The result grids have
                         // no search.
                         if (ntp.CI_TabPageInfo.nteQueryEditor.Focused)
@@ -869,7 +869,7 @@ namespace SPD
             }
             catch (Exception ex)
             {
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
             }
 
 
@@ -887,11 +887,11 @@ namespace SPD
                     return;
                 }
 
-                var ntp = (FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab;
+                var ntp = (NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab;
                 var nodetype = ntp.CI_TabPageInfo.NodeType;
                 switch (nodetype)
                 {
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY:
                         if (ntp.CI_TabPageInfo.nteQueryEditor.Focused)
                         {
                             // Find next and previous act only on the query editor, and only while
@@ -905,7 +905,7 @@ namespace SPD
             }
             catch (Exception ex)
             {
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
             }
 
 
@@ -923,11 +923,11 @@ namespace SPD
                     return;
                 }
 
-                var ntp = (FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab;
+                var ntp = (NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab;
                 var nodetype = ntp.CI_TabPageInfo.NodeType;
                 switch (nodetype)
                 {
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY:
                         if (ntp.CI_TabPageInfo.nteQueryEditor.Focused)
                         {
                             ntp.CI_TabPageInfo.nteQueryEditor.SearchPrev();
@@ -939,7 +939,7 @@ namespace SPD
             }
             catch (Exception ex)
             {
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
             }
 
 
@@ -958,12 +958,12 @@ namespace SPD
                     return;
                 }
 
-                var ntp = (FenbeLia.NtControl.NtTabPage)ntTabMain.SelectedTab;
+                var ntp = (NtCom.NtControl.NtTabPage)ntTabMain.SelectedTab;
 
                 var nodetype = ntp.CI_TabPageInfo.NodeType;
                 switch (nodetype)
                 {
-                    case FenbeLia.NtControl.NtTreeView.NODE_TYPE.TABLE_DETAIL:
+                    case NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY:
                         // Replace follows the same focus rule as Find.
                         if (ntp.CI_TabPageInfo.nteQueryEditor.Focused)
                         {
@@ -976,7 +976,7 @@ namespace SPD
             }
             catch (Exception ex)
             {
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
             }
 
 

@@ -8,7 +8,6 @@ using System.Text;
 
 using NtCom;
 using NtCom.NtModule;
-using NtCom.NtModule.NtXML;
 using NtCom.NtConst;
 using NtCom.NtControl;
 using NtCom.NtDataBase;
@@ -23,7 +22,7 @@ namespace SPD
             {
                 if (ntTabMain.SelectedTab == null) { return; }
                 NtTabPage ntTabPage = (NtTabPage)ntTabMain.SelectedTab;
-                if (ntTabPage.CI_TabPageInfo.NodeType != NtTreeView.NODE_TYPE.SQLFILE)
+                if (ntTabPage.CI_TabPageInfo.NodeType != NtTreeView.NODE_TYPE.QUERY)
                 { return; };
 
                 string sqlText = ntTabPage.CI_TabPageInfo.nteQueryEditor.Text;
@@ -356,7 +355,7 @@ namespace SPD
                 // everything.
                 if (ntTabMain.SelectedTab == null) { return; }
                 NtTabPage ntTabPage = (NtTabPage)ntTabMain.SelectedTab;
-                if (ntTabPage.CI_TabPageInfo.NodeType != NtTreeView.NODE_TYPE.SQLFILE) { return; }
+                if (ntTabPage.CI_TabPageInfo.NodeType != NtTreeView.NODE_TYPE.QUERY) { return; }
 
                 // The rule and formatter are rebuilt on every call so that option changes made
                 // since the last format take effect.
@@ -405,7 +404,7 @@ namespace SPD
 
                 if (ntTabMain.SelectedTab == null) { return; }
                 NtTabPage ntTabPage = (NtTabPage)ntTabMain.SelectedTab;
-                if (ntTabPage.CI_TabPageInfo.NodeType != NtTreeView.NODE_TYPE.SQLFILE) { return; }
+                if (ntTabPage.CI_TabPageInfo.NodeType != NtTreeView.NODE_TYPE.QUERY) { return; }
 
                 // Nothing happens when there is no connection or it is already closed. The icon is
                 // left unchanged in that case.

@@ -341,7 +341,7 @@ namespace SPD
                 }
 
                 // テーブル一覧ならFILTER_FLG
-                if (tpi.NodeType == NtTreeView.NODE_TYPE.TABLE)
+                if (tpi.NodeType == NtTreeView.NODE_TYPE.TABLE_NODE)
                 {
                     if (!string.IsNullOrEmpty(Filter_Where.ToString()))
                     {
@@ -373,7 +373,7 @@ namespace SPD
                     // テーブル一覧、ＳＱＬ検索結果処理
                     switch (tpi.NodeType)
                     {
-                        case NtTreeView.NODE_TYPE.TABLE:
+                        case NtTreeView.NODE_TYPE.TABLE_NODE:
                             IEnumerable<DataGridViewRow> dgvrs =
                                 from DataGridViewRow dgvr in tpi.dgvData.Rows
                                 where !dgvr.IsNewRow
@@ -392,7 +392,7 @@ namespace SPD
                             break;
 
                         // ＳＱＬ検索結果
-                        case NtTreeView.NODE_TYPE.QUERY_RESULT:
+                        case NtTreeView.NODE_TYPE.VIEW_NODE:
                             break;
                     }
 
@@ -483,14 +483,14 @@ namespace SPD
                     switch (ntp.CI_TabPageInfo.NodeType)
                     {
                         // テーブル一覧
-                        case NtTreeView.NODE_TYPE.TABLE:
+                        case NtTreeView.NODE_TYPE.TABLE_NODE:
                             // Table lists put the focus on column 2; query results and other node
                             // types use column 0.
                             CurrentCellIndex = 2;
                             break;
 
                         // ＳＱＬ検索結果
-                        case NtTreeView.NODE_TYPE.QUERY_RESULT:
+                        case NtTreeView.NODE_TYPE.VIEW_NODE:
                             CurrentCellIndex = 0;
                             break;
                     }
@@ -566,7 +566,7 @@ namespace SPD
                 switch (ntp.CI_TabPageInfo.NodeType)
                 {
                     // テーブル一覧
-                    case NtTreeView.NODE_TYPE.TABLE:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE:
                         IEnumerable<DataGridViewRow> dgvrs =
                             from DataGridViewRow dgvr in ntp.CI_TabPageInfo.dgvData.Rows
                             where !dgvr.IsNewRow
@@ -584,7 +584,7 @@ namespace SPD
                         break;
 
                     // ＳＱＬ検索結果
-                    case NtTreeView.NODE_TYPE.QUERY_RESULT:
+                    case NtTreeView.NODE_TYPE.VIEW_NODE:
                         ntp.CI_TabPageInfo.dgvData.CurrentCell = ntp.CI_TabPageInfo.dgvData.Rows[ntp.CI_TabPageInfo.dgvData.Rows.GetFirstRow(DataGridViewElementStates.Displayed)].Cells[0];
                         break;
 
@@ -624,10 +624,10 @@ namespace SPD
                 string DispName = pNode.CI_DBAlias + ":新しいテーブル";
 
                 // テーブルフォルダの場合
-                if (nNode.CI_NodeType.Equals(NtTreeView.NODE_TYPE.FOLDER_TABLE))
+                if (nNode.CI_NodeType.Equals(NtTreeView.NODE_TYPE.TABLE_GROUP))
                 {
                     // テーブルタブを開いている場合
-                    if (CheckSameTabName(DispName, NtTreeView.NODE_TYPE.TABLE_ADD, true))
+                    if (CheckSameTabName(DispName, NtTreeView.NODE_TYPE.TABLE_DESIGN, true))
                     {
                         // 既にタブが開けている場合は、何もしない
 
@@ -646,7 +646,7 @@ namespace SPD
                     // タブページ構成
                     NtTabPage.TAB_PAGE_INFO tpi = new NtTabPage.TAB_PAGE_INFO();
 
-                    tpi.NodeType = NtTreeView.NODE_TYPE.TABLE_ADD; //テーブル追加選択時
+                    tpi.NodeType = NtTreeView.NODE_TYPE.TABLE_DESIGN; //テーブル追加選択時
                     tpi.DBFullPath = pNode.CI_DBFullPath; //DBファイルパス
                     tpi.DBAlias = pNode.CI_DBAlias; // 別名
                     tpi.NodeObjectName = nNode.CI_NodeObjectName;

@@ -9,36 +9,16 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
-using FenbeLia.NtDataBase;
-using FenbeLia.NtControl;
-using FenbeLia.NtModule;
-using FenbeLia.NtModule.NtExec;
-using FenbeLia.NtModule.NtXML;
-using FenbeLia.NtModule.NtXML.XML_DATA;
-using FenbeLia.NtTools.Recursion;
+using NtCom.NtDataBase;
+using NtCom.NtControl;
+using NtCom.NtModule;
+using static NtCom.NtModule.NtXML.XML_DATA;
 
 namespace SPD {
     /// <summary>
     /// メインフォーム
     /// </summary>
     public partial class frmMain : Form {
-
-        // ポップアップメニュー
-        private ContextMenuStrip menuNoRightClickMenu = null;                   // 右クリックメニュー無し
-        private ContextMenuStrip menuDgvData = null;                            // データ編集
-        private ContextMenuStrip menuDgvCondition = null;                       // フィルタ編集
-
-        //-----------------------------
-        //共通クラス
-        //-----------------------------
-        // 文字列処理
-        private NtString ntString = new NtString();
-
-        // OPTION.XML設定情報
-        private OPTION_INFO XmlOptionInfo = null;
-
-        // TAB作成中
-        private bool TabCreateNoProc = false;
 
         /// <summary>
         /// テーブル情報タブ作成

@@ -1,4 +1,3 @@
-using Common;
 using System;
 using System.Data;
 using System.Data.SQLite;
@@ -565,7 +564,7 @@ namespace SPD
 				//コンテンツタブの選択状態によってメニューを変更する
 				switch (tbp.CI_TabPageInfo.NodeType)
 				{
-					case NtTreeView.NODE_TYPE.AyDB:
+					case NtTreeView.NODE_TYPE.TABLE_DESIGN:
 						mnuFile.DropDownItems.Add(mnuDBFileNew);
 						mnuFile.DropDownItems.Add(mnuDBFileOpen);
 						mnuFile.DropDownItems.Add(FileSeparator1);
@@ -577,8 +576,8 @@ namespace SPD
 						mnuFile.DropDownItems.Add(FileSeparator3);
 						mnuFile.DropDownItems.Add(mnuEnd);
 						break;
-					case NtTreeView.NODE_TYPE.AyTable:
-					case NtTreeView.NODE_TYPE.AyView:
+					case NtTreeView.NODE_TYPE.TABLE_NODE:
+					case NtTreeView.NODE_TYPE.VIEW_NODE:
 						mnuFile.DropDownItems.Add(mnuDBFileNew);
 						mnuFile.DropDownItems.Add(mnuDBFileOpen);
 						mnuFile.DropDownItems.Add(FileSeparator1);
@@ -590,7 +589,7 @@ namespace SPD
 						mnuFile.DropDownItems.Add(FileSeparator3);
 						mnuFile.DropDownItems.Add(mnuEnd);
 						break;
-					case NtTreeView.NODE_TYPE.AyQueryEditor:
+					case NtTreeView.NODE_TYPE.QUERY:
 						mnuFile.DropDownItems.Add(mnuDBFileNew);
 						mnuFile.DropDownItems.Add(mnuDBFileOpen);
 						mnuFile.DropDownItems.Add(FileSeparator1);

@@ -6,15 +6,8 @@ namespace SPD
     using System.Linq;
     using System.Reflection;
     using System.Windows.Forms;
-    using FenbeLia.NtControl;
-    using FenbeLia.NtModule;
-    using FenbeLia.NtModule.NtException;
-    using FenbeLia.NtModule.NtInterface;
-    using FenbeLia.NtModule.NtXML;
-    using SPD.common;
-    using SPDInfoManager;
-    using SPDInfoManager.DataBase;
-    using SPDInfoManager.DataBase.SqlServer;
+    using NtCom.NtControl;
+    using NtCom.NtModule;
 
     /// <summary>
     /// フォーム：フォームメイン
@@ -62,8 +55,8 @@ namespace SPD
                 switch (ntTabPage.CI_TabPageInfo.NodeType)
                 {
                     // テーブル：通常・統計情報
-                    case NtTreeView.NODE_TYPE.TABLE:
-                    case NtTreeView.NODE_TYPE.STATISTICS:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE:
+                    case NtTreeView.NODE_TYPE.VIEW_NODE:
 
                         // データ一覧、抽出条件一覧のフォーカス状態
                         if (ntTabPage.CI_TabPageInfo.dgvData.Focused)
@@ -91,7 +84,7 @@ namespace SPD
                             this.mnuCut.Enabled = false;
 
                             // ノード種別がテーブルの場合
-                            if (ntTabPage.CI_TabPageInfo.NodeType == (NtTreeView.NODE_TYPE.TABLE))
+                            if (ntTabPage.CI_TabPageInfo.NodeType == (NtTreeView.NODE_TYPE.VIEW_NODE))
                             {
                                 // 非活性にする
                                 this.mnuPaste.Enabled = false;
@@ -165,7 +158,7 @@ namespace SPD
                         break;
 
                     // テーブル定義
-                    case  NtTreeView.NODE_TYPE.TABLE_DEFINITION:
+                    case  NtTreeView.NODE_TYPE.TABLE_DESIGN:
 
                         // テーブル名
                         if (ntTabPage.CI_TabPageInfo.txtTableName.Focused)
@@ -371,7 +364,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -410,7 +403,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -431,7 +424,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -450,7 +443,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -469,7 +462,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -488,7 +481,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -508,7 +501,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -529,7 +522,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -548,7 +541,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -567,7 +560,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -586,7 +579,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -605,7 +598,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -624,7 +617,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -643,7 +636,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -662,7 +655,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -719,10 +712,10 @@ namespace SPD
 
                     // TABLE and STATISTICS fall through to TABLE_DEFINITION. Execute and Indent
                     // are shown but disabled for every non-query tab.
-                    case NtTreeView.NODE_TYPE.TABLE:
-                    case NtTreeView.NODE_TYPE.STATISTICS:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE:
+                    case NtTreeView.NODE_TYPE.VIEW_NODE:
 
-                    case NtTreeView.NODE_TYPE.TABLE_DEFINITION:
+                    case NtTreeView.NODE_TYPE.TABLE_DESIGN:
                         this.mnuQuery.DropDownItems.Add(this.mnuQueryExecute);
                         this.mnuQuery.DropDownItems.Add(this.mnuQueryIndent);
 
@@ -735,7 +728,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -759,7 +752,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -778,7 +771,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -797,7 +790,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -816,7 +809,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -850,13 +843,13 @@ namespace SPD
                 switch (ntTabPage.CI_TabPageInfo.NodeType)
                 {
                     // テーブル定義は保存処理があるので、非活性にはしない
-                    case NtTreeView.NODE_TYPE.TABLE_DEFINITION:
+                    case NtTreeView.NODE_TYPE.TABLE_DESIGN:
                         this.mnuDesign.DropDownItems.Add(this.mnuDesignSave);
                         break;
 
                     // テーブル・統計情報・クエリ
-                    case NtTreeView.NODE_TYPE.TABLE:
-                    case NtTreeView.NODE_TYPE.STATISTICS:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE:
+                    case NtTreeView.NODE_TYPE.VIEW_NODE:
                     case NtTreeView.NODE_TYPE.QUERY:
                         this.mnuDesign.DropDownItems.Add(this.mnuDesignSave);
 
@@ -868,7 +861,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -887,7 +880,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -906,7 +899,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -936,12 +929,12 @@ namespace SPD
                 switch (ntTabPage.CI_TabPageInfo.NodeType)
                 {
                     // テーブル・統計情報・クエリ・テーブル定義
-                    case NtTreeView.NODE_TYPE.TABLE:
-                    case NtTreeView.NODE_TYPE.STATISTICS:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE:
+                    case NtTreeView.NODE_TYPE.VIEW_NODE:
 
                     case NtTreeView.NODE_TYPE.QUERY:
 
-                    case NtTreeView.NODE_TYPE.TABLE_DEFINITION:
+                    case NtTreeView.NODE_TYPE.TABLE_DESIGN:
                         this.mnuTool.DropDownItems.Add(this.mnuOption);
                         break;
                 }
@@ -949,7 +942,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -968,7 +961,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }
@@ -987,7 +980,7 @@ namespace SPD
             catch (Exception ex)
             {
                 // エラーログ出力
-                FenbeLia.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
+                NtCom.NtModule.NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  MethodBase.GetCurrentMethod().Name,
                                                  ex);
             }

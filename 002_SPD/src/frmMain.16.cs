@@ -214,7 +214,7 @@ namespace SPD
                 NtTabPage tabPage = (NtTabPage)ntTabMain.SelectedTab;
                 // Does nothing unless the active tab is a TableMod tab. The status text is still
                 // shown and then cleared.
-                if (tabPage.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.TableMod) {
+                if (tabPage.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.TABLE_DESIGN) {
 
                     //--- 最新の状態でタブ追加
                     this.AddTabDesign(tabPage);
@@ -320,7 +320,7 @@ namespace SPD
                 this.menuDgvData.Items.Add(this.menuDgvData_mnuNewDisp);
 
                 //--- メニュー項目編集可否判定
-                if (tabPage.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.TableList) {
+                if (tabPage.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.VIEW_NODE) {
                     this.menuDgvData_mnuPaste.Enabled = false;
                     this.menuDgvData_mnuDel.Enabled = false;
                 } else {

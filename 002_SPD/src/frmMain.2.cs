@@ -6,9 +6,9 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using FenbeLia.NtConst;
-using FenbeLia.NtControl;
-using FenbeLia.NtModule;
+using NtCom.NtConst;
+using NtCom.NtControl;
+using NtCom.NtModule;
 
 namespace SPD
 {
@@ -112,8 +112,8 @@ namespace SPD
                 // when TabPageSave enumerates it. A query tab counts only when its editor document
                 // is dirty, and a design tab only when the check reports a change.
                 IEnumerable<NtTabPage> source = from ntp in this.ntTabMain.TabPages.Cast<NtTabPage>()
-                    where ntp.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.QUERY_DESIGN && ntp.CI_TabPageInfo.nteQueryEditor.Document.IsDirty ||
-                          ntp.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.DATA_TABLE_DESIGN &&
+                    where ntp.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.QUERY && ntp.CI_TabPageInfo.nteQueryEditor.Document.IsDirty ||
+                          ntp.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.TABLE_DESIGN &&
                           this.DesignDataTableModCheck(ntp)
                     select ntp;
                 // A true result means the user backed out of a save prompt, so the close is
@@ -161,20 +161,20 @@ namespace SPD
                             NtTreeView.NODE_TYPE nodeType = ntTabPage.CI_TabPageInfo.NodeType;
                             switch (nodeType)
                             {
-                                case NtTreeView.NODE_TYPE.DATA_TABLE:
-                                case NtTreeView.NODE_TYPE.USER_TABLE:
+                                case NtTreeView.NODE_TYPE.TABLE_NODE:
+                                case NtTreeView.NODE_TYPE.VIEW_NODE:
                                     if (ntTabPage.CI_TabPageInfo.dgvData != null)
                                     {
                                         ntTabPage.CI_TabPageInfo.dgvData.Focus();
                                     }
                                     break;
-                                case NtTreeView.NODE_TYPE.DATA_TABLE_DESIGN:
+                                case NtTreeView.NODE_TYPE.TABLE_DESIGN:
                                     if (ntTabPage.CI_TabPageInfo.dgvData != null)
                                     {
                                         ntTabPage.CI_TabPageInfo.dgvData.Focus();
                                     }
                                     break;
-                                case NtTreeView.NODE_TYPE.QUERY_DESIGN:
+                                case NtTreeView.NODE_TYPE.QUERY:
                                     if (ntTabPage.CI_TabPageInfo.nteQueryEditor != null)
                                     {
                                         ntTabPage.CI_TabPageInfo.nteQueryEditor.Focus();
@@ -192,8 +192,8 @@ namespace SPD
                             NtTreeView.NODE_TYPE nodeType2 = ntTabPage2.CI_TabPageInfo.NodeType;
                             switch (nodeType2)
                             {
-                                case NtTreeView.NODE_TYPE.DATA_TABLE:
-                                case NtTreeView.NODE_TYPE.USER_TABLE:
+                                case NtTreeView.NODE_TYPE.TABLE_NODE:
+                                case NtTreeView.NODE_TYPE.VIEW_NODE:
                                     // The condition grid takes focus only while its panel is
                                     // visible.
                                     if (!ntTabPage2.CI_TabPageInfo.splitContainer.Panel1Collapsed)
@@ -201,13 +201,13 @@ namespace SPD
                                         ntTabPage2.CI_TabPageInfo.dgvCondition.Focus();
                                     }
                                     break;
-                                case NtTreeView.NODE_TYPE.DATA_TABLE_DESIGN:
+                                case NtTreeView.NODE_TYPE.TABLE_DESIGN:
                                     if (ntTabPage2.CI_TabPageInfo.dgvData != null)
                                     {
                                         ntTabPage2.CI_TabPageInfo.txtTableName.Focus();
                                     }
                                     break;
-                                case NtTreeView.NODE_TYPE.QUERY_DESIGN:
+                                case NtTreeView.NODE_TYPE.QUERY:
                                     // Focus goes to the first control on the selected result tab,
                                     // and only while the result panel is shown.
                                     if (ntTabPage2.CI_TabPageInfo.nteQueryEditor != null && !ntTabPage2.CI_TabPageInfo.splitContainer.Panel2Collapsed)
@@ -396,15 +396,15 @@ namespace SPD
                 NtTreeView.NODE_TYPE nodeType = ntTabPage.CI_TabPageInfo.NodeType;
                 switch (nodeType)
                 {
-                    case NtTreeView.NODE_TYPE.DATA_TABLE:
-                    case NtTreeView.NODE_TYPE.USER_TABLE:
-                    case NtTreeView.NODE_TYPE.DATA_TABLE_DESIGN:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE:
+                    case NtTreeView.NODE_TYPE.VIEW_NODE:
+                    case NtTreeView.NODE_TYPE.TABLE_DESIGN:
                         if (ntTabPage.CI_TabPageInfo.dgvData != null)
                         {
                             ntTabPage.CI_TabPageInfo.dgvData.Focus();
                         }
                         break;
-                    case NtTreeView.NODE_TYPE.QUERY_DESIGN:
+                    case NtTreeView.NODE_TYPE.QUERY:
                         if (ntTabPage.CI_TabPageInfo.nteQueryEditor != null)
                         {
                             ntTabPage.CI_TabPageInfo.nteQueryEditor.Focus();
@@ -434,19 +434,19 @@ namespace SPD
                 NtTreeView.NODE_TYPE nodeType = tabPage.CI_TabPageInfo.NodeType;
                 switch (nodeType)
                 {
-                    case NtTreeView.NODE_TYPE.DATA_TABLE:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE:
                         this.mnuDesignSave.Enabled = false;
                         this.toolStripQuery_DesignExecute.Enabled = false;
                         break;
-                    case NtTreeView.NODE_TYPE.USER_TABLE:
+                    case NtTreeView.NODE_TYPE.VIEW_NODE:
                         this.mnuDesignSave.Enabled = false;
                         this.toolStripQuery_DesignExecute.Enabled = false;
                         break;
-                    case NtTreeView.NODE_TYPE.DATA_TABLE_DESIGN:
+                    case NtTreeView.NODE_TYPE.TABLE_DESIGN:
                         this.mnuDesignSave.Enabled = true;
                         this.toolStripQuery_DesignExecute.Enabled = true;
                         break;
-                    case NtTreeView.NODE_TYPE.QUERY_DESIGN:
+                    case NtTreeView.NODE_TYPE.QUERY:
                     {
                         int num = 0;
                         // The database combo is matched by comparing the tab's DBFullPath with
@@ -491,7 +491,7 @@ namespace SPD
                     // The query editor keeps its file stream open while the tab lives. It is
                     // released when the page is removed, and the field is nulled so a repeated
                     // removal does not close the stream twice.
-                    if (ntTabPage.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.QUERY_DESIGN && ntTabPage.CI_TabPageInfo.nteQueryEditor.CI_FS != null)
+                    if (ntTabPage.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.QUERY && ntTabPage.CI_TabPageInfo.nteQueryEditor.CI_FS != null)
                     {
                         ntTabPage.CI_TabPageInfo.nteQueryEditor.CI_FS.Close();
                         ntTabPage.CI_TabPageInfo.nteQueryEditor.CI_FS.Dispose();
@@ -557,13 +557,13 @@ namespace SPD
                         // other node type leaves the dialog's own default in place.
                         switch (ntTabPage.CI_TabPageInfo.NodeType)
                         {
-                            case NtTreeView.NODE_TYPE.DATA_TABLE:
+                            case NtTreeView.NODE_TYPE.TABLE_NODE:
                                 frmBinaryIO.DispType = 0;
                                 break;
-                            case NtTreeView.NODE_TYPE.USER_TABLE:
+                            case NtTreeView.NODE_TYPE.VIEW_NODE:
                                 frmBinaryIO.DispType = 1;
                                 break;
-                            case NtTreeView.NODE_TYPE.QUERY_DESIGN:
+                            case NtTreeView.NODE_TYPE.QUERY:
                                 frmBinaryIO.DispType = 1;
                                 break;
                         }
@@ -572,7 +572,7 @@ namespace SPD
                         // The edited value is written back only for DATA_TABLE tabs, and only when
                         // the dialog was not cancelled. The dialog is still shown for the other
                         // node types.
-                        if (!frmBinaryIO.Cancel && ntTabPage.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.DATA_TABLE)
+                        if (!frmBinaryIO.Cancel && ntTabPage.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.TABLE_NODE)
                         {
                             if (e.RowIndex == ntDataGridView.NewRowIndex)
                             {
@@ -745,7 +745,7 @@ namespace SPD
                 NtTreeView.NODE_TYPE nodeType = ntTabPage.CI_TabPageInfo.NodeType;
                 // Paste is toggled only for a DATA_TABLE grid that has focus. In every other case
                 // its enabled state is left unchanged.
-                if (nodeType == NtTreeView.NODE_TYPE.DATA_TABLE && ntTabPage.CI_TabPageInfo.dgvData.Focused)
+                if (nodeType == NtTreeView.NODE_TYPE.TABLE_NODE && ntTabPage.CI_TabPageInfo.dgvData.Focused)
                 {
                     NtDataGridView ntDataGridView = (NtDataGridView)sender;
                     if (ntDataGridView.SelectedRows.Count.Equals(0))

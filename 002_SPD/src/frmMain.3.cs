@@ -11,10 +11,8 @@ using NtCom.NtConst;
 using NtCom.NtControl;
 using NtCom.NtControl.NtEditor;
 using NtCom.NtDataBase;
-using NtCom.NtForm;
 using NtCom.NtModule;
 
-using SPD.Property;
 
 namespace SPD {
 	public partial class frmMain : Form {

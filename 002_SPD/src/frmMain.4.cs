@@ -9,11 +9,11 @@ using System.Data.Common;
 using System.Reflection;
 using System.Text;
 using System.Linq;
-using FenbeLia.NtDataBase;
-using FenbeLia.NtControl;
-using FenbeLia.NtModule;
-using FenbeLia.NtControl.NtEditor;
-using FenbeLia.NtConst;
+using NtCom.NtDataBase;
+using NtCom.NtControl;
+using NtCom.NtModule;
+using NtCom.NtControl.NtEditor;
+using NtCom.NtConst;
 
 namespace SPD
 {
@@ -45,7 +45,7 @@ namespace SPD
           NtTabPage dstPage = (NtTabPage)ntTabMain.SelectedTab;
           // Only query input tabs are linked to a database; other tab types ignore the combo
           // change.
-          if( dstPage.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.QUERY_INPUT_BACKOUT )
+          if( dstPage.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.QUERY )
           {
             //最新の情報をTabPageの情報へ格納
             NtTabPage.TAB_PAGE_INFO tpi = dstPage.CI_TabPageInfo;
@@ -312,11 +312,11 @@ namespace SPD
         switch( serial.CI_RegistryStatus )
         {
           //ユーザ登録済み
-          case InfoManager.Serial.RegistryStatus.USER_REGISTED:
+          case InfoManager.Serial.RegistryStatus.Registered:
             break;
 
           // 試用中の情報メッセージ
-          case InfoManager.Serial.RegistryStatus.TRIAL:
+          case InfoManager.Serial.RegistryStatus.NoRegisterLimit:
             // 有効期限を表示
             this.Text += "   " + "試用中" + "(" + "残り" + this.serial.CI_RemainDate.ToString() + "日" + ")";
             // A warning box is shown only when fewer than 5 days are left; the title shows the
@@ -326,7 +326,7 @@ namespace SPD
               MessageBox.Show( "使用期間が残り" + this.serial.CI_RemainDate.ToString() + "日です。", "情報", MessageBoxButtons.OK, MessageBoxIcon.Information );
             }
             break;
-          case InfoManager.Serial.RegistryStatus.INVALID:
+          case InfoManager.Serial.RegistryStatus.NoRegisterOver:
             this.Text += "   " + "使用期限切れ";
             // "No" is the default button, so pressing Enter ends the program.
             if( MessageBox.Show( "使用期限が切れました。" + "\r\n" + "ユーザ登録を行ってください。", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2 )
@@ -467,7 +467,7 @@ namespace SPD
 
           #region テーブルデザインの場合
           //テーブルデザインの場合
-          case NtTreeView.NODE_TYPE.TABLE_DESIGN:
+          case NtTreeView.NODE_TYPE.TABLE_NODE:
             toolStripDB_FileNew.Enabled = true;
             toolStripDB_FileOpen.Enabled = true;
 
@@ -520,7 +520,7 @@ namespace SPD
           #endregion
 
           #region ビューデザインの場合
-          case NtTreeView.NODE_TYPE.VIEW_CREATE:
+          case NtTreeView.NODE_TYPE.VIEW_NODE:
             toolStripDB_FileNew.Enabled = true;
             toolStripDB_FileOpen.Enabled = true;
 
@@ -571,7 +571,7 @@ namespace SPD
           #endregion
           
           #region ビューデザイン実行結果
-          case NtTreeView.NODE_TYPE.VIEW_EXECUTE_RESULT:
+          case NtTreeView.NODE_TYPE.TABLE_DESIGN:
             toolStripDB_FileNew.Enabled = true;
             toolStripDB_FileOpen.Enabled = true;
 
@@ -616,7 +616,7 @@ namespace SPD
           #endregion
 
           #region クエリ入力の場合
-          case NtTreeView.NODE_TYPE.QUERY_INPUT_BACKOUT:
+          case NtTreeView.NODE_TYPE.QUERY:
             toolStripDB_FileNew.Enabled = true;
             toolStripDB_FileOpen.Enabled = true;
 

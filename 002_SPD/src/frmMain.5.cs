@@ -10,9 +10,8 @@ using System.Windows.Forms;
 using NtCom;
 using NtCom.NtControl;
 using NtCom.NtControl.NtEditor;
-using NtCom.NtControl.NtTreeView;
+using static NtCom.NtControl.NtTreeView;
 using NtCom.NtModule;
-using NtCom.NtModule.NtXML;
 using SPD;
 
 namespace SPD
@@ -554,13 +553,13 @@ namespace SPD
                     NtTabPage ntp = (NtTabPage)ntTabMain.SelectedTab;
                     switch (ntp.CI_TabPageInfo.NodeType)
                     {
-                        case NODE_TYPE.Browser: //ブラウザタブ
+                        case NODE_TYPE.TABLE_NODE: //ブラウザタブ
                             this.toolStripQuery_Session.Visible = false;
                             break;
-                        case NODE_TYPE.DataFilter:
+                        case NODE_TYPE.TABLE_DESIGN:
                             this.toolStripQuery_Session.Visible = false;
                             break;
-                        case NODE_TYPE.QueryResult: //クエリタブ
+                        case NODE_TYPE.QUERY: //クエリタブ
                             this.toolStripQuery_Session.Visible = true;
                             // The button is enabled only when the tab holds a database whose
                             // connection reports Open. A null database counts as not connected.
@@ -576,7 +575,7 @@ namespace SPD
                             }
                             break;
                         // Node types not listed leave the button's visibility as it was.
-                        case NODE_TYPE.Design: //デザインタブ
+                        case NODE_TYPE.VIEW_NODE: //デザインタブ
                             this.toolStripQuery_Session.Visible = false;
                             break;
                     }
@@ -686,10 +685,10 @@ namespace SPD
                 {
                     // Only Browser and Design tabs are reloaded. Other node types skip the reload
                     // but still get their state written back below.
-                    case NODE_TYPE.Browser://ブラウザタブ
+                    case NODE_TYPE.TABLE_NODE://ブラウザタブ
                         AddTabTableInfo(ntp);
                         break;
-                    case NODE_TYPE.Design://デザインタブ
+                    case NODE_TYPE.VIEW_NODE://デザインタブ
                         // A Design tab is reopened through AddTabViewInfo.
                         AddTabViewInfo(ntp);
                         break;
@@ -717,7 +716,7 @@ namespace SPD
                 // GetFirstRow returns -1 when no row is displayed, which the checks below rely on.
                 switch (ntp.CI_TabPageInfo.NodeType)
                 {
-                    case NODE_TYPE.Browser://ブラウザタブ
+                    case NODE_TYPE.TABLE_NODE://ブラウザタブ
                         if (firstDisplayedRow >= 0)
                         {
                             // Browser tabs put the current cell on column index 2, so the grid
@@ -725,7 +724,7 @@ namespace SPD
                             ntp.CI_TabPageInfo.dgvData.CurrentCell = ntp.CI_TabPageInfo.dgvData.Rows[firstDisplayedRow].Cells[2];
                         }
                         break;
-                    case NODE_TYPE.Design://デザインタブ
+                    case NODE_TYPE.VIEW_NODE://デザインタブ
                         if (firstDisplayedRow >= 0)
                         {
                             ntp.CI_TabPageInfo.dgvData.CurrentCell = ntp.CI_TabPageInfo.dgvData.Rows[firstDisplayedRow].Cells[0];

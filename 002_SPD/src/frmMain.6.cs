@@ -4,6 +4,8 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using NtCom;
+using NtModule = NtCom.NtModule;
+using NtDataBase = NtCom.NtDataBase;
 using NtCom.NtModule;
 using NtCom.NtControl;
 using InfoManager;

@@ -12,10 +12,8 @@ namespace SPD
     using System.Reflection;
     using System.Windows.Forms;
 
-    using NtCom.NtData;
     using NtCom.NtModule;
     using NtCom.NtDataBase;
-    using NtCom.NtCommon.Exception;
     using NtCom.NtControl;
 
     #endregion
@@ -655,7 +653,7 @@ namespace SPD
                 // 接続しているデータベースのパス情報を取得
                 var y = this.treeView.Nodes[0]
                                            .Nodes.Cast<NtTreeNode>()
-                                           .Where(tn => tn.CI_NodeType == NtTreeView.NODE_TYPE.DATA_BASE);
+                                           .Where(tn => tn.CI_NodeType == NtTreeView.NODE_TYPE.DBFILE);
 
                 if (y.Count() != 0)
                 {
@@ -1059,11 +1057,11 @@ namespace SPD
                 {
                     switch (loop.CI_TabPageInfo.NodeType)
                     {
-                        case NtTreeView.NODE_TYPE.NEW_WINDOW:
+                        case NtTreeView.NODE_TYPE.QUERY:
                             SetOptionValueQuery();
                             break;
-                        case NtTreeView.NODE_TYPE.TABLE:
-                        case NtTreeView.NODE_TYPE.VIEW:
+                        case NtTreeView.NODE_TYPE.TABLE_NODE:
+                        case NtTreeView.NODE_TYPE.VIEW_NODE:
                             SetOptionValueTable();
                             break;
                         case NtTreeView.NODE_TYPE.TABLE_DESIGN:
@@ -1091,7 +1089,7 @@ namespace SPD
             try
             {
                 var query = ntTabMain.TabPages.Cast<NtTabPage>()
-                                      .Where(ntp => ntp.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.NEW_WINDOW);
+                                      .Where(ntp => ntp.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.QUERY);
 
                 foreach (NtTabPage b in query)
                 {

@@ -14,16 +14,8 @@ using NtCom.NtControl;
 using NtCom.NtControl.NtEditor;
 using NtCom.NtControl.NtEditor.Highlighter;
 using NtCom.NtControl.NtEditor.Document;
-using NtCom.NtControl.NtFileListView;
-using NtCom.NtControl.NtRuleTab;
 using NtCom.NtModule;
-using NtCom.NtModule.NtXML;
-using NtCom.NtModule.NtXML.ArraySearch;
-using NtCom.NtModule.NtData;
 using NtCom.NtDataBase;
-using NtCom.NtDataBase.MySql;
-using NtCom.NtDataBase.SQLServer;
-using SPD.Query;
 
 namespace SPD
 {
@@ -522,8 +514,8 @@ namespace SPD
             {
                 //テーブルタブページを指定
                 IEnumerable<NtTabPage> TablesTabpages = from NtTabPage ntp in ntTabMain.TabPages.Cast<NtTabPage>()
-                                                        where ntp.CI_TabPageInfo.NodeType.Equals(NtTreeView.NODE_TYPE.TABLE) ||
-                                                              ntp.CI_TabPageInfo.NodeType.Equals(NtTreeView.NODE_TYPE.SYSTABLE)
+                                                        where ntp.CI_TabPageInfo.NodeType.Equals(NtTreeView.NODE_TYPE.TABLE_NODE) ||
+                                                              ntp.CI_TabPageInfo.NodeType.Equals(NtTreeView.NODE_TYPE.VIEW_NODE)
                                                         select ntp;
                 foreach (var tp in TablesTabpages)
                 {
@@ -573,7 +565,7 @@ namespace SPD
             {
                 //テーブルタブページを指定
                 IEnumerable<NtTabPage> TablesDesignPages = from NtTabPage ntp in ntTabMain.TabPages.Cast<NtTabPage>()
-                                                           where ntp.CI_TabPageInfo.NodeType.Equals(NtTreeView.NODE_TYPE.CREATE_TABLE)
+                                                           where ntp.CI_TabPageInfo.NodeType.Equals(NtTreeView.NODE_TYPE.TABLE_DESIGN)
                                                            select ntp;
                 foreach (var tp in TablesDesignPages)
                 {

@@ -224,7 +224,7 @@ namespace SPD
                 NtTreeNode tnSel = (NtTreeNode)this.treeView.SelectedNode;
                 // Only a database node can be renamed; with any other node selected nothing
                 // happens.
-                if (tnSel.CI_NodeType == NtTreeView.NODE_TYPE.DB)
+                if (tnSel.CI_NodeType == NtTreeView.NODE_TYPE.DBFILE)
                 {
                     using (frmRename frmRn = new frmRename())
                     {
@@ -280,7 +280,7 @@ namespace SPD
                 }
 
                 NtTreeNode tnSel = (NtTreeNode)this.treeView.SelectedNode;
-                if (tnSel.CI_NodeType == NtTreeView.NODE_TYPE.DB)
+                if (tnSel.CI_NodeType == NtTreeView.NODE_TYPE.DBFILE)
                 {
                     //クエリエディタで編集中か
                     IEnumerable<NtTabPage> ieNt = ntTabMain.TabPages.Cast<NtTabPage>().Where(ntBase => ntBase.CI_TabPageInfo.DBFullPath.Equals(tnSel.CI_DBFullPath));
@@ -335,7 +335,7 @@ namespace SPD
             try
             {
                 NtTreeNode tnSel = (NtTreeNode)this.treeView.SelectedNode;
-                if (tnSel.CI_NodeType == NtTreeView.NODE_TYPE.DB)
+                if (tnSel.CI_NodeType == NtTreeView.NODE_TYPE.DBFILE)
                 {
                     //ステータス領域にメッセージ表示
                     this.toolStripStatusLabel.Text = "最適化中...";
@@ -407,7 +407,7 @@ namespace SPD
                 bool boolMyNodeFlg = false;
                 // Walks up from the selected node to its owning database node, and sets the flag
                 // only when one is found.
-                NtTreeNode nvTrnKeep = GetNodeUp(nvTrnSel, NtTreeView.NODE_TYPE.DB, out boolMyNodeFlg);
+                NtTreeNode nvTrnKeep = GetNodeUp(nvTrnSel, NtTreeView.NODE_TYPE.DBFILE, out boolMyNodeFlg);
                 if (boolMyNodeFlg)
                 {
                     strDBAlias = nvTrnKeep.CI_DBAlias + ":";
@@ -471,7 +471,7 @@ namespace SPD
                 NtTreeNode nvTrnSel = (NtTreeNode)this.treeView.SelectedNode;
                 // With the root server node selected, the target database comes from the combo
                 // box; an empty path means the tab is not bound to any database.
-                if (nvTrnSel.CI_NodeType == NtTreeView.NODE_TYPE.SERVER)
+                if (nvTrnSel.CI_NodeType == NtTreeView.NODE_TYPE.SYSTEM)
                 {
                     //コンボボックスのアイテムが存在しない場合
                     if (this.toolStripQuery_Cmb.ComboBox.Items.Count.Equals(0))
@@ -497,7 +497,7 @@ namespace SPD
                 {
                     //Tabの対象DBを ツリービュー で選択したDBにする
                     bool boolMyNodeFlg = false;
-                    NtTreeNode nvTrn = GetNodeUp(nvTrnSel, NtTreeView.NODE_TYPE.DB, out boolMyNodeFlg);
+                    NtTreeNode nvTrn = GetNodeUp(nvTrnSel, NtTreeView.NODE_TYPE.DBFILE, out boolMyNodeFlg);
                     if (boolMyNodeFlg)
                     {
                         TPInfo.DBFullPath = nvTrn.CI_DBFullPath;
@@ -729,7 +729,7 @@ namespace SPD
             try
             {
                 //タブがデータタブでないか
-                if (ntp.CI_TabPageInfo.NodeType != NtTreeView.NODE_TYPE.TABLE)
+                if (ntp.CI_TabPageInfo.NodeType != NtTreeView.NODE_TYPE.TABLE_NODE)
                 {
                     return boolRetval;
                 }
@@ -786,7 +786,7 @@ namespace SPD
                 bool boolCancel = false;
                 switch (ntSel.CI_TabPageInfo.NodeType)
                 {
-                    case NtTreeView.NODE_TYPE.TABLE:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE:
                         //データのタブで編集中のセルにエラーがあったら中断
                         if (CheckDataGridViewErr(ntSel))
                         {
@@ -820,7 +820,7 @@ namespace SPD
                         }
                         break;
 
-                    case NtTreeView.NODE_TYPE.DESIGN:
+                    case NtTreeView.NODE_TYPE.TABLE_DESIGN:
                         //デザインが編集されていたら反映
                         if (DesignDataTableModCheck(ntSel))
                         {

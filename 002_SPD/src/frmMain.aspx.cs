@@ -11,9 +11,6 @@ using NtCom.NtConst;
 using NtCom.NtControl;
 using NtCom.NtDataBase;
 using NtCom.NtModule;
-using NtCom.NtSyntax;
-using SPD.SPDCommon;
-using SPD.SPDCommon.Const;
 
 
 namespace SPD
@@ -49,7 +46,7 @@ namespace SPD
                     NtDataReader ndr = new NtDataReader();
 
                     //テーブルでなければ戻す
-                    if (ntp.CI_TabPageInfo.NodeType != NtTreeView.NODE_TYPE.DESIGN_FLD)
+                    if (ntp.CI_TabPageInfo.NodeType != NtTreeView.NODE_TYPE.TABLE_DESIGN)
                     {
                         return false;
                     }
@@ -452,7 +449,7 @@ namespace SPD
                                     NtTreeNode ctn = new NtTreeNode();
                                     ctn.Text = curUpdTbl;
                                     ctn.CI_NodeObjectName = curUpdTbl;
-                                    ctn.CI_NodeType = NtTreeView.NODE_TYPE.TABLE;
+                                    ctn.CI_NodeType = NtTreeView.NODE_TYPE.TABLE_NODE;
                                     ctn.ImageIndex = (Int32)ctn.CI_NodeType;
                                     ctn.SelectedImageIndex = ctn.ImageIndex;
                                     ntp.CI_TabPageInfo.NtTreeNode.Parent.Nodes.Insert(ntp.CI_TabPageInfo.NtTreeNode.Index + 1, ctn);
@@ -488,7 +485,7 @@ namespace SPD
                             NtTreeNode ctn = new NtTreeNode();
                             ctn.Text = curSchmTbl;
                             ctn.CI_NodeObjectName = curSchmTbl;
-                            ctn.CI_NodeType = NtTreeView.NODE_TYPE.TABLE;
+                            ctn.CI_NodeType = NtTreeView.NODE_TYPE.TABLE_NODE;
                             ctn.ImageIndex = (Int32)ctn.CI_NodeType;
                             ctn.SelectedImageIndex = ctn.ImageIndex;
 
@@ -502,7 +499,7 @@ namespace SPD
 
                             NtTreeNode tctn = new NtTreeNode();
                             tctn = dtn.Nodes
-                                          .Cast<NtTreeNode>().Where(tfn => tfn.CI_NodeType == NtTreeView.NODE_TYPE.TABLE_TOP_FOLDER).ToList()[0];
+                                          .Cast<NtTreeNode>().Where(tfn => tfn.CI_NodeType == NtTreeView.NODE_TYPE.TABLE_GROUP).ToList()[0];
 
                             tctn.Nodes.Insert(tctn.Nodes.Count, ctn);
                             tpi.NtTreeNode = ctn;
@@ -718,7 +715,7 @@ namespace SPD
                         //マスタに合わせてアイコンのリセット
                         switch (ntp.CI_TabPageInfo.NodeType)
                         {
-                            case NtTreeView.NODE_TYPE.TABLE:
+                            case NtTreeView.NODE_TYPE.TABLE_NODE:
                                 // On a table grid, column 1 holding "1" is reset to 0 once the
                                 // filter is closed; a null value in that cell would throw on
                                 // ToString.
@@ -738,7 +735,7 @@ namespace SPD
                                         ntp.CI_TabPageInfo.dgvData.Rows.GetFirstRow(DataGridViewElementStates.Displayed)
                                         ].Cells[2];
                                 break;
-                            case NtTreeView.NODE_TYPE.VANISH_TABLE:
+                            case NtTreeView.NODE_TYPE.VIEW_NODE:
                                 ntp.CI_TabPageInfo.dgvData.CurrentCell =
                                     ntp.CI_TabPageInfo.dgvData.Rows[
                                         ntp.CI_TabPageInfo.dgvData.Rows.GetFirstRow(DataGridViewElementStates.Displayed)

@@ -5,7 +5,6 @@ using System.Drawing;
 using NtCom.NtModule;
 using NtCom.NtConst;
 using NtCom.NtControl;
-using NtCom.NtEnum;
 using System.Xml.Linq;
 using InfoManager;
 using System.Reflection;

@@ -23,8 +23,8 @@ namespace SPD
 
                 // Only the index folder nodes are accepted. Any other selection returns before a
                 // tab is opened.
-                if ( treeNode.CI_NodeType != NtTreeView.NODE_TYPE.INDEXES_CONTENT
-                  && treeNode.CI_NodeType != NtTreeView.NODE_TYPE.INDEXS )
+                if ( treeNode.CI_NodeType != NtTreeView.NODE_TYPE.INDEX_GROUP
+                  && treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_INDEX )
                 {
                     return;
                 }
@@ -39,12 +39,12 @@ namespace SPD
 
                 // An INDEXS node sits under a table, so the template can be filled with that
                 // table's name. Otherwise the placeholder table name is left in the template.
-                if ( treeNode.CI_NodeType == NtTreeView.NODE_TYPE.INDEXS )
+                if ( treeNode.CI_NodeType == NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_INDEX )
                 {
                     bool b = false;
                     NtTreeNode tableNode = GetNodeUp(
                                   treeNode
-                                , NtTreeView.NODE_TYPE.TABLE
+                                , NtTreeView.NODE_TYPE.TABLE_NODE
                                 , out b
                              );
 
@@ -89,8 +89,8 @@ namespace SPD
 
                 // Both the INDEX and INDEXES node types name a single index through
                 // CI_NodeObjectName. The folder types are excluded.
-                if ( treeNode.CI_NodeType != NtTreeView.NODE_TYPE.INDEX
-                  && treeNode.CI_NodeType != NtTreeView.NODE_TYPE.INDEXES )
+                if ( treeNode.CI_NodeType != NtTreeView.NODE_TYPE.INDEX_NODE
+                  && treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_INDEX_NODE )
                 {
                     return;
                 }
@@ -99,7 +99,7 @@ namespace SPD
                 NtTreeNode database
                     = GetNodeUp(
                       treeNode
-                    , NtTreeView.NODE_TYPE.DATABASE
+                    , NtTreeView.NODE_TYPE.DBFILE
                     , out b
                  );
 
@@ -151,7 +151,7 @@ namespace SPD
                     sb.AppendLine("    WHERE");
                     // The object name is embedded as a string literal with its single quotes
                     // doubled; for example, O'Brien becomes 'O''Brien'.
-                    sb.AppendLine("        NAME = '" + EscapeSqlLiteral( treeNode.CI_NodeObjectName ) + "'" );
+                    sb.AppendLine("        NAME = '" + EscapeSqlLiteralText( treeNode.CI_NodeObjectName ) + "'" );
                     sb.AppendLine("    AND TYPE IN('index')" );
 
                     // UNION joins the main schema with the temp schema, so an index created in the
@@ -164,7 +164,7 @@ namespace SPD
                     sb.AppendLine("    ,SQL");
                     sb.AppendLine("    FROM sqlite_temp_master");
                     sb.AppendLine("    WHERE");
-                    sb.AppendLine("        NAME = '" + EscapeSqlLiteral( treeNode.CI_NodeObjectName ) + "'" );
+                    sb.AppendLine("        NAME = '" + EscapeSqlLiteralText( treeNode.CI_NodeObjectName ) + "'" );
                     sb.AppendLine("    AND TYPE IN('index')" );
 
                     reader = db.ExecuteReader( sb.ToString() );
@@ -210,8 +210,8 @@ namespace SPD
             {
                 NtTreeNode treeNode = (NtTreeNode)this.treeView.SelectedNode;
 
-                if ( treeNode.CI_NodeType != NtTreeView.NODE_TYPE.INDEX
-                  && treeNode.CI_NodeType != NtTreeView.NODE_TYPE.INDEXES )
+                if ( treeNode.CI_NodeType != NtTreeView.NODE_TYPE.INDEX_NODE
+                  && treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_INDEX_NODE )
                 {
                     return;
                 }
@@ -220,7 +220,7 @@ namespace SPD
                 NtTreeNode database
                     = GetNodeUp(
                       treeNode
-                    , NtTreeView.NODE_TYPE.DATABASE
+                    , NtTreeView.NODE_TYPE.DBFILE
                     , out b
                  );
 
@@ -285,7 +285,7 @@ namespace SPD
                         string index_name = treeNode.CI_NodeObjectName;
                         // The name is quoted as an identifier so that names with spaces or quotes
                         // still work; for example, my"idx becomes "my""idx".
-                        db.ExecuteNonQuery( "DROP INDEX " + QuoteSqlIdentifier( treeNode.CI_NodeObjectName ) );
+                        db.ExecuteNonQuery( "DROP INDEX " + QuoteSqlIdentifierName( treeNode.CI_NodeObjectName ) );
                         treeNode.Remove();
 
                         bool isNode = false;
@@ -297,11 +297,11 @@ namespace SPD
                         // other type is looked up by name under the database node and removed too.
                         switch ( treeNode.CI_NodeType )
                         {
-                            case NtTreeView.NODE_TYPE.INDEX:
+                            case NtTreeView.NODE_TYPE.INDEX_NODE:
                                 rootNode =
                                     GetNodeDown(
                                           database
-                                        , NtTreeView.NODE_TYPE.INDEXES
+                                        , NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_INDEX_NODE
                                         , index_name
                                         , out isNode
                                      );
@@ -312,11 +312,11 @@ namespace SPD
                                 }
                                 break;
 
-                            case NtTreeView.NODE_TYPE.INDEXES:
+                            case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_INDEX_NODE:
                                 rootNode =
                                     GetNodeDown(
                                           database
-                                        , NtTreeView.NODE_TYPE.INDEX
+                                        , NtTreeView.NODE_TYPE.INDEX_NODE
                                         , index_name
                                         , out isNode
                                      );
@@ -354,8 +354,8 @@ namespace SPD
 
                 // Only the trigger folder nodes are accepted. Other selections return before any
                 // tab is created.
-                if ( treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TRIGGERS_CONTENT
-                  && treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TABLE_TRIGGERS )
+                if ( treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TRIGGER_GROUP
+                  && treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_TRIGGER )
                 {
                     return;
                 }
@@ -368,12 +368,12 @@ namespace SPD
 
                 // For a TABLE_TRIGGERS node, the owning table's name replaces the placeholder. For
                 // TRIGGERS_CONTENT, the placeholder stays.
-                if ( treeNode.CI_NodeType == NtTreeView.NODE_TYPE.TABLE_TRIGGERS )
+                if ( treeNode.CI_NodeType == NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_TRIGGER )
                 {
                     bool b = false;
                     NtTreeNode tableNode = GetNodeUp(
                                   treeNode
-                                , NtTreeView.NODE_TYPE.TABLE
+                                , NtTreeView.NODE_TYPE.TABLE_NODE
                                 , out b
                              );
 
@@ -419,8 +419,8 @@ namespace SPD
 
                 // Both the TRIGGER and TRIGGERS node types carry a single trigger name. Other node
                 // types are ignored.
-                if ( treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TRIGGER
-                  && treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TRIGGERS )
+                if ( treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TRIGGER_NODE
+                  && treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_TRIGGER_NODE )
                 {
                     return;
                 }
@@ -429,7 +429,7 @@ namespace SPD
                 NtTreeNode database = 
                     GetNodeUp(
                       treeNode
-                    , NtTreeView.NODE_TYPE.DATABASE
+                    , NtTreeView.NODE_TYPE.DBFILE
                     , out b
                  );
 
@@ -464,7 +464,7 @@ namespace SPD
                     sb.AppendLine("    ,SQL");
                     sb.AppendLine("    FROM sqlite_master");
                     sb.AppendLine("    WHERE");
-                    sb.AppendLine("        NAME = '" + EscapeSqlLiteral( treeNode.CI_NodeObjectName ) + "'" );
+                    sb.AppendLine("        NAME = '" + EscapeSqlLiteralText( treeNode.CI_NodeObjectName ) + "'" );
                     sb.AppendLine("    AND TYPE IN('trigger')" );
 
                     sb.AppendLine("UNION");
@@ -474,7 +474,7 @@ namespace SPD
                     sb.AppendLine("    ,SQL");
                     sb.AppendLine("    FROM sqlite_temp_master");
                     sb.AppendLine("    WHERE");
-                    sb.AppendLine("        NAME = '" + EscapeSqlLiteral( treeNode.CI_NodeObjectName ) + "'" );
+                    sb.AppendLine("        NAME = '" + EscapeSqlLiteralText( treeNode.CI_NodeObjectName ) + "'" );
                     sb.AppendLine("    AND TYPE IN('trigger')" );
 
                     reader = db.ExecuteReader( sb.ToString() );
@@ -518,8 +518,8 @@ namespace SPD
             {
                 NtTreeNode treeNode = (NtTreeNode)this.treeView.SelectedNode;
 
-                if ( treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TRIGGER
-                  && treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TRIGGERS )
+                if ( treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TRIGGER_NODE
+                  && treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_TRIGGER_NODE )
                 {
                     return;
                 }
@@ -528,7 +528,7 @@ namespace SPD
                 NtTreeNode database
                     = GetNodeUp(
                       treeNode
-                    , NtTreeView.NODE_TYPE.DATABASE
+                    , NtTreeView.NODE_TYPE.DBFILE
                     , out b
                  );
 
@@ -575,7 +575,7 @@ namespace SPD
                         // The tree node is removed only after ExecuteNonQuery returns. If the drop
                         // throws, control passes to the catch, so the tree still shows the
                         // trigger.
-                        db.ExecuteNonQuery( "DROP TRIGGER " + QuoteSqlIdentifier( treeNode.CI_NodeObjectName ) );
+                        db.ExecuteNonQuery( "DROP TRIGGER " + QuoteSqlIdentifierName( treeNode.CI_NodeObjectName ) );
                         treeNode.Remove();
 
                         bool isNode = false;
@@ -586,11 +586,11 @@ namespace SPD
                         // removed, so neither view keeps a stale entry.
                         switch ( treeNode.CI_NodeType )
                         {
-                            case NtTreeView.NODE_TYPE.TRIGGER:
+                            case NtTreeView.NODE_TYPE.TRIGGER_NODE:
                                 rootNode =
                                     GetNodeDown(
                                           database
-                                        , NtTreeView.NODE_TYPE.TRIGGERS
+                                        , NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_TRIGGER_NODE
                                         , trigger_name
                                         , out isNode
                                      );
@@ -601,11 +601,11 @@ namespace SPD
                                 }
                                 break;
 
-                            case NtTreeView.NODE_TYPE.TRIGGERS:
+                            case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_TRIGGER_NODE:
                                 rootNode =
                                     GetNodeDown(
                                           database
-                                        , NtTreeView.NODE_TYPE.TRIGGER
+                                        , NtTreeView.NODE_TYPE.TRIGGER_NODE
                                         , trigger_name
                                         , out isNode
                                      );
@@ -633,7 +633,7 @@ namespace SPD
         /// <summary>
         /// SQL文字列リテラル用エスケープ
         /// </summary>
-        private static string EscapeSqlLiteral( string value )
+        private static string EscapeSqlLiteralText( string value )
         {
             // A null value is returned unchanged. Any other value has each single quote doubled.
             return value == null ? value : value.Replace( "'", "''" );
@@ -642,7 +642,7 @@ namespace SPD
         /// <summary>
         /// SQL識別子用クォート
         /// </summary>
-        private static string QuoteSqlIdentifier( string value )
+        private static string QuoteSqlIdentifierName( string value )
         {
             // A null value is returned unchanged. Any other value is wrapped in double quotes with
             // inner double quotes doubled; for example, a"b becomes "a""b".

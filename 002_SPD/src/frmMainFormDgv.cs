@@ -5,20 +5,10 @@ using System.Windows.Forms;
 
 
 
-using FenbeLia.AutoUpdateClient;//リモートプログラムの最新版チェック（送信主）
-using FenbeLia.NtModule;//NT共通モジュール
-using FenbeLia.NtModule.NtFileLock;//ファイルロック
-using FenbeLia.NtModule.NtXML;//NT XML入出力
-using FenbeLia.NtModule.NtIniFile;//iniファイル
-using FenbeLia.NtModule.NtConnStrBuilder;//接続文字列生成
-using FenbeLia.NtControl;//コントロール
-using FenbeLia.NtDataBase;//データベース
-using FenbeLia.NtDataBase.NtSQLite;//SQLite
-using FenbeLia.NtDataBase.NtOracle;//Oracle
-using FenbeLia.NtDataBase.NtMySql;//MySQL
-using FenbeLia.NtDataBase.NtMsSql;//Microsoft SQLServer
+using NtCom.NtModule;//NT共通モジュール
+using NtCom.NtControl;//コントロール
+using NtCom.NtDataBase;//データベース
 
-using SPDCommon;//共通定数
 
 namespace SPD
 {

@@ -5,23 +5,12 @@ using System.Windows.Forms;
 using System.Text;
 using System.Data.SQLite;
 
-using FenbeLia.AutoUpdateClient;//リモートプログラムの最新版チェック（送信主）
-using FenbeLia.NtModule;//NT共通モジュール
-using FenbeLia.NtModule.NtFileLock;//ファイルロック
-using FenbeLia.NtModule.NtXML;//NT XML入出力
-using FenbeLia.NtModule.NtIniFile;//iniファイル
-using FenbeLia.NtModule.NtConnStrBuilder;//接続文字列生成
-using FenbeLia.NtControl;//コントロール
-using FenbeLia.NtControl.NtEditor;//エディター
-using FenbeLia.NtDataBase;//データベース
-using FenbeLia.NtDataBase.NtSQLite;//SQLite
-using FenbeLia.NtDataBase.NtOracle;//Oracle
-using FenbeLia.NtDataBase.NtMySql;//MySQL
-using FenbeLia.NtDataBase.NtMsSql;//Microsoft SQLServer
+using NtCom.NtModule;//NT共通モジュール
+using NtCom.NtControl;//コントロール
+using NtCom.NtControl.NtEditor;//エディター
+using NtCom.NtDataBase;//データベース
 
-using SPDCommon;//共通定数
 
-using SPD.MariaDBEvent;
 using Encoding = System.Text.Encoding;
 
 
@@ -87,7 +76,7 @@ namespace SPD
             try
             {
                 // The root is rebuilt from XmlData rather than from a database.
-                if (ntTreeNode.CI_NodeType == NtTreeView.NODE_TYPE.ROOT)
+                if (ntTreeNode.CI_NodeType == NtTreeView.NODE_TYPE.SYSTEM)
                 {
                     //ルートノードの再取得
                     CreateNodeTop(XmlData, ntTreeNode);
@@ -95,7 +84,7 @@ namespace SPD
                 else
                 {
                     //親のDBノードを取得
-                    NtTreeNode parentNtTreeNode = GetNodeUp(ntTreeNode, NtTreeView.NODE_TYPE.DB, out blnResult);
+                    NtTreeNode parentNtTreeNode = GetNodeUp(ntTreeNode, NtTreeView.NODE_TYPE.DBFILE, out blnResult);
 
                     //エラーなし
                     if (blnResult)
@@ -107,114 +96,114 @@ namespace SPD
                             switch (ntTreeNode.CI_NodeType)
                             {
                                 //DB
-                                case NtTreeView.NODE_TYPE.DB:
+                                case NtTreeView.NODE_TYPE.DBFILE:
                                     //取得処理-DB子ノード
                                     SetDBChildNode(DB, ntTreeNode);
                                     // Rebuilds the children of the DB node.
                                     break;
 
                                 //テーブル
-                                case NtTreeView.NODE_TYPE.TABLE:
+                                case NtTreeView.NODE_TYPE.TABLE_GROUP:
                                     //「TABLE」ノード
                                     SetTableNode(DB, ntTreeNode);
                                     // Rebuilds the table list.
                                     break;
 
                                 //テーブル子
-                                case NtTreeView.NODE_TYPE.TABLE_CHILD:
+                                case NtTreeView.NODE_TYPE.TABLE_NODE:
                                     //取得処理-テーブル子ノード
                                     SetTableNodeChild(DB, ntTreeNode);
                                     // Rebuilds the parts of one table.
                                     break;
 
                                 //テーブル子（列）
-                                case NtTreeView.NODE_TYPE.TABLE_CHILD_COL:
+                                case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_COL:
                                     //取得処理-テーブル子（列）ノード
                                     SetTableNodeChildCol(DB, ntTreeNode);
                                     // Rebuilds the column list.
                                     break;
 
                                 //テーブル子（列）
-                                case NtTreeView.NODE_TYPE.TABLE_CHILD_COL_CHILD:
+                                case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_COL_NODE:
                                     //何もしない
                                     break;
 
                                 //テーブル子（主キー）
-                                case NtTreeView.NODE_TYPE.TABLE_CHILD_KEY:
+                                case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_KEY:
                                     //取得処理-テーブル子（主キー）ノード
                                     SetTableNodeChildKey(DB, ntTreeNode);
                                     // Rebuilds the primary key list.
                                     break;
 
                                 //テーブル子（主キー）
-                                case NtTreeView.NODE_TYPE.TABLE_CHILD_KEY_CHILD:
+                                case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_KEY_NODE:
                                     //何もしない
                                     break;
 
                                 //テーブル子（索引）
-                                case NtTreeView.NODE_TYPE.TABLE_CHILD_INDEX:
+                                case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_INDEX:
                                     //取得処理-テーブル子（索引）ノード
                                     SetTableNodeChildIndex(DB, ntTreeNode);
                                     // Rebuilds the index list.
                                     break;
 
                                 //テーブル子（索引）
-                                case NtTreeView.NODE_TYPE.TABLE_CHILD_INDEX_CHILD:
+                                case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_INDEX_NODE:
                                     //何もしない
                                     break;
 
                                 //テーブル子（トリガー）
-                                case NtTreeView.NODE_TYPE.TABLE_CHILD_TRIGER:
+                                case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_TRIGGER:
                                     //取得処理-テーブル子（トリガー）ノード
                                     SetTableNodeChildTrigger(DB, ntTreeNode);
                                     // Rebuilds the trigger list.
                                     break;
 
                                 //テーブル子（トリガー）
-                                case NtTreeView.NODE_TYPE.TABLE_CHILD_TRIGER_CHILD:
+                                case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_TRIGGER_NODE:
                                     //何もしない
                                     break;
 
                                 //「VIEW」ノード
-                                case NtTreeView.NODE_TYPE.VIEW:
+                                case NtTreeView.NODE_TYPE.VIEW_GROUP:
                                     //取得処理-「VIEW」ノード
                                     SetViewNode(DB, ntTreeNode);
                                     // Rebuilds the view list.
                                     break;
 
                                 //ビュー子
-                                case NtTreeView.NODE_TYPE.VIEW_CHILD:
+                                case NtTreeView.NODE_TYPE.VIEW_NODE:
                                     //取得処理-ビュー子ノード
                                     SetViewNodeChild(DB, ntTreeNode);
                                     // Rebuilds the parts of one view.
                                     break;
 
                                 //ビュー子（列）
-                                case NtTreeView.NODE_TYPE.VIEW_CHILD_COL:
+                                case NtTreeView.NODE_TYPE.VIEW_NODE_CHILD_COL:
                                     //取得処理-ビュー子（列）ノード
                                     SetViewNodeChildCol(DB, ntTreeNode);
                                     // Rebuilds the view column list.
                                     break;
 
                                 //ビュー子（列）
-                                case NtTreeView.NODE_TYPE.VIEW_CHILD_COL_CHILD:
+                                case NtTreeView.NODE_TYPE.VIEW_NODE_CHILD_COL_NODE:
                                     //何もしない
                                     break;
 
                                 //「INDEX」ノード
-                                case NtTreeView.NODE_TYPE.INDEX:
+                                case NtTreeView.NODE_TYPE.INDEX_GROUP:
                                     //取得処理-「INDEX」ノード
                                     SetIndexNode(DB, ntTreeNode);
                                     // Rebuilds the index list under the DB node.
                                     break;
 
                                 //索引ノード
-                                case NtTreeView.NODE_TYPE.INDEX_CHILD:
+                                case NtTreeView.NODE_TYPE.INDEX_NODE:
                                     //何もしない
                                     break;
 
                                 //「TRIGER」ノード
-                                case NtTreeView.NODE_TYPE.TRIGER:
+                                case NtTreeView.NODE_TYPE.TRIGGER_GROUP:
                                     //取得処理-「TRIGER」ノード
                                     SetTriggerNode(DB, ntTreeNode);
                                     // Rebuilds the trigger list under the DB node; leaf nodes fall
@@ -222,7 +211,7 @@ namespace SPD
                                     break;
 
                                 //トリガーノード
-                                case NtTreeView.NODE_TYPE.TRIGER_CHILD:
+                                case NtTreeView.NODE_TYPE.TRIGGER_NODE:
                                     //何もしない
                                     break;
                             }

@@ -7,20 +7,10 @@ using System.Linq;
 using System.Data.SQLite;
 
 
-using FenbeLia.AutoUpdateClient;//リモートプログラムの最新版チェック（送信主）
-using FenbeLia.NtModule;//NT共通モジュール
-using FenbeLia.NtModule.NtFileLock;//ファイルロック
-using FenbeLia.NtModule.NtXML;//NT XML入出力
-using FenbeLia.NtModule.NtIniFile;//iniファイル
-using FenbeLia.NtModule.NtConnStrBuilder;//接続文字列生成
-using FenbeLia.NtControl;//コントロール
-using FenbeLia.NtDataBase;//データベース
-using FenbeLia.NtDataBase.NtSQLite;//SQLite
-using FenbeLia.NtDataBase.NtOracle;//Oracle
-using FenbeLia.NtDataBase.NtMySql;//MySQL
-using FenbeLia.NtDataBase.NtMsSql;//Microsoft SQLServer
+using NtCom.NtModule;//NT共通モジュール
+using NtCom.NtControl;//コントロール
+using NtCom.NtDataBase;//データベース
 
-using SPDCommon;//共通定数
 using System.Linq;
 
 namespace SPD
@@ -58,7 +48,7 @@ namespace SPD
                 //データ参照（子ノード）の場合、「タブを閉じる」「他のタブを閉じる」のみ表示
                 switch (ntTabPage.CI_TabPageInfo.NodeType) {
                     //データ参照（子ノード）
-                    case NtTreeView.NODE_TYPE.TABLE_CHILD:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE:
                         // Data view tabs have nothing to save, so only the close items are shown.
                         menuTabMain.Items.Add(mnuTabMainTabClose);
                         // Adds close other tabs.
@@ -66,7 +56,7 @@ namespace SPD
                         // Ends the data view case.
                         break;
                     //データ参照（VIEW子ノード）
-                    case NtTreeView.NODE_TYPE.VIEW_CHILD:
+                    case NtTreeView.NODE_TYPE.VIEW_NODE:
                         // Same close-only menu for view data tabs.
                         menuTabMain.Items.Add(mnuTabMainTabClose);
                         // Adds close other tabs.
@@ -74,7 +64,7 @@ namespace SPD
                         // Ends the view data case.
                         break;
                     //データ参照（DB子ノード）
-                    case NtTreeView.NODE_TYPE.DB_CHILD:
+                    case NtTreeView.NODE_TYPE.TABLE_DESIGN:
                         // Same close-only menu for DB child tabs.
                         menuTabMain.Items.Add(mnuTabMainTabClose);
                         // Adds close other tabs.
@@ -82,7 +72,7 @@ namespace SPD
                         // Ends the DB child case.
                         break;
                     //クエリ編集
-                    case NtTreeView.NODE_TYPE.QUERY_EDITOR:
+                    case NtTreeView.NODE_TYPE.QUERY:
                         //保存、タブを閉じる、他のタブを閉じるを表示
                         menuTabMain.Items.Add(mnuTabMainSave);
                         // Query tabs get save as well as the two close items.

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
-using FenbeLia.NtControl;
-using FenbeLia.NtModule;
+using NtCom.NtControl;
+using NtCom.NtModule;
 using System.Reflection;
 
 
@@ -54,10 +54,10 @@ namespace SPD
                 switch (TabPage.CI_TabPageInfo.NodeType)
                 {
                     // テーブル／ビューノード
-                    case NtTreeView.NODE_TYPE.TABLE:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE:
                     // Table and view-object tabs keep every item enabled by default; only Execute
                     // and Cancel are switched off below when the condition panel is collapsed.
-                    case NtTreeView.NODE_TYPE.VIEW_OBJECT:
+                    case NtTreeView.NODE_TYPE.VIEW_NODE:
                         // ポップアップ・メニュー（表示／非表示）
                         mnuFilter.DropDownItems.Add(mnuFilterOpenClose);
 
@@ -91,10 +91,10 @@ namespace SPD
                         break;
 
                     // ビューノード
-                    case NtTreeView.NODE_TYPE.VIEW:
+                    case NtTreeView.NODE_TYPE.TABLE_DESIGN:
                     // View and view-data tabs list the filter items but disable all three, so
                     // filtering is never available from these tabs.
-                    case NtTreeView.NODE_TYPE.VIEW_DATA:
+                    case NtTreeView.NODE_TYPE.QUERY:
                         // ポップアップ・メニュー（表示／非表示）
                         mnuFilter.DropDownItems.Add(mnuFilterOpenClose);
 

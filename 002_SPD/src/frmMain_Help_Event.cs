@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
-using FenbeLia.NtControl;
-using FenbeLia.NtModule;
+using NtCom.NtControl;
+using NtCom.NtModule;
 using System.Reflection;
 
 
@@ -43,15 +43,15 @@ namespace SPD
                 switch (TabPage.CI_TabPageInfo.NodeType)
                 {
                     // テーブル／ビューノード
-                    case NtTreeView.NODE_TYPE.TABLE:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE:
                     // Every listed node type gives the same two items; the tab type does not
                     // change the Help menu.
-                    case NtTreeView.NODE_TYPE.VIEW_OBJECT:
+                    case NtTreeView.NODE_TYPE.VIEW_NODE:
                     // ビューノード
-                    case NtTreeView.NODE_TYPE.VIEW:
+                    case NtTreeView.NODE_TYPE.TABLE_DESIGN:
                     // Any node type not listed here leaves the Help drop-down empty after the
                     // clear above.
-                    case NtTreeView.NODE_TYPE.VIEW_DATA:
+                    case NtTreeView.NODE_TYPE.QUERY:
                         // ポップアップ・メニュー（ヘルプ表示）
                         mnuHelp.DropDownItems.Add(mnuHelpDisp);
 

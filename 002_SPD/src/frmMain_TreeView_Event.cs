@@ -3,8 +3,8 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
-using FenbeLia.NtControl;
-using FenbeLia.NtModule;
+using NtCom.NtControl;
+using NtCom.NtModule;
 using System.Reflection;
 
 namespace SPD
@@ -73,7 +73,7 @@ namespace SPD
                 switch (nttreeViewNode.CI_NodeType)
                 {
                     // コネクションノード
-                    case NtTreeView.NODE_TYPE.CONNECTION:
+                    case NtTreeView.NODE_TYPE.SYSTEM:
                         // データベース作成を追加
                         menuTreeView.Items.Add(menuTreeView_DBFileNew);
 
@@ -90,7 +90,7 @@ namespace SPD
                         break;
 
                     // データベースファイルノード
-                    case NtTreeView.NODE_TYPE.DB_FILE:
+                    case NtTreeView.NODE_TYPE.DBFILE:
                         // データベースの別名変更を追加
                         menuTreeView.Items.Add(menuTreeView_DBFileAliasChange);
 
@@ -110,7 +110,7 @@ namespace SPD
                         break;
 
                     // テーブルノード
-                    case NtTreeView.NODE_TYPE.TABLE_FOLDER:
+                    case NtTreeView.NODE_TYPE.TABLE_GROUP:
                         // テーブル作成を追加
                         menuTreeView.Items.Add(menuTreeView_TableAdd);
 
@@ -123,7 +123,7 @@ namespace SPD
                         break;
 
                     // テーブルノード
-                    case NtTreeView.NODE_TYPE.TABLE:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE:
                         // テーブルデータドキュメント表示を追加
                         menuTreeView.Items.Add(menuTreeView_TableDataOpen);
 
@@ -167,14 +167,14 @@ namespace SPD
                         break;
 
                     // テーブルフロートノード
-                    case NtTreeView.NODE_TYPE.TABLE_FLOAT:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_COL:
                         // 最新情報に更新を追加
                         menuTreeView.Items.Add(menuTreeView_NewDisp);
                         // Float nodes offer only refresh.
                         break;
 
                     // テーブルフロートノード（ダブルクリック）
-                    case NtTreeView.NODE_TYPE.TABLE_FLOAT_DOUBLE:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_COL_NODE:
                         // カラム名コピーを追加
                         menuTreeView.Items.Add(menuTreeView_ColNameCopy);
                         // Double-click float nodes offer only column-name copy.
@@ -182,21 +182,21 @@ namespace SPD
 
 
                     // テーブルフロートノード（データドキュメント）
-                    case NtTreeView.NODE_TYPE.TABLE_DATA_FLOAT:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_KEY:
                         // 最新情報に更新を追加
                         menuTreeView.Items.Add(menuTreeView_NewDisp);
                         // Data-document float nodes offer only refresh.
                         break;
 
                     // テーブルフロートノード（ダブルクリック）（データドキュメント）
-                    case NtTreeView.NODE_TYPE.TABLE_DATA_FLOAT_DOUBLE:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_KEY_NODE:
                         // カラム名コピーを追加
                         menuTreeView.Items.Add(menuTreeView_ColNameCopy);
                         // Data-document double-click float nodes offer only column-name copy.
                         break;
 
                     // インデックスノード
-                    case NtTreeView.NODE_TYPE.INDEX_FOLDER:
+                    case NtTreeView.NODE_TYPE.INDEX_GROUP:
                         // インデックス作成を追加
                         menuTreeView.Items.Add(menuTreeView_IndexAdd);
 
@@ -209,7 +209,7 @@ namespace SPD
                         break;
 
                     // インデックスノード
-                    case NtTreeView.NODE_TYPE.INDEX_OBJECT:
+                    case NtTreeView.NODE_TYPE.INDEX_NODE:
                         // インデックス変更を追加
                         menuTreeView.Items.Add(menuTreeView_IndexMod);
 
@@ -232,7 +232,7 @@ namespace SPD
 
 
                     // トリガーノード
-                    case NtTreeView.NODE_TYPE.TRIGGER_FOLDER:
+                    case NtTreeView.NODE_TYPE.TRIGGER_GROUP:
                         // トリガー作成を追加
                         menuTreeView.Items.Add(menuTreeView_TriggerAdd);
 
@@ -245,7 +245,7 @@ namespace SPD
                         break;
 
                     // トリガーノード
-                    case NtTreeView.NODE_TYPE.TRIGGER_OBJECT:
+                    case NtTreeView.NODE_TYPE.TRIGGER_NODE:
                         // トリガー変更を追加
                         menuTreeView.Items.Add(menuTreeView_TriggerMod);
 
@@ -259,7 +259,7 @@ namespace SPD
                         break;
 
                     // ビューノード
-                    case NtTreeView.NODE_TYPE.VIEW_FOLDER:
+                    case NtTreeView.NODE_TYPE.VIEW_GROUP:
                         // ビュー作成を追加
                         menuTreeView.Items.Add(menuTreeView_ViewAdd);
 
@@ -272,7 +272,7 @@ namespace SPD
                         break;
 
                     // ビューノード
-                    case NtTreeView.NODE_TYPE.VIEW_OBJECT:
+                    case NtTreeView.NODE_TYPE.VIEW_NODE:
                         // ビューデータドキュメント表示を追加
                         menuTreeView.Items.Add(menuTreeView_ViewDataOpen);
 
@@ -298,21 +298,21 @@ namespace SPD
                         break;
 
                     // ビューフロートノード
-                    case NtTreeView.NODE_TYPE.VIEW_FLOAT:
+                    case NtTreeView.NODE_TYPE.VIEW_NODE_CHILD_COL:
                         // 最新情報に更新を追加
                         menuTreeView.Items.Add(menuTreeView_NewDisp);
                         // View float nodes offer only refresh.
                         break;
 
                     // ビューフロートノード（ダブルクリック）
-                    case NtTreeView.NODE_TYPE.VIEW_FLOAT_DOUBLE:
+                    case NtTreeView.NODE_TYPE.VIEW_NODE_CHILD_COL_NODE:
                         // カラム名コピーを追加
                         menuTreeView.Items.Add(menuTreeView_ColNameCopy);
                         // View double-click float nodes offer only column-name copy.
                         break;
 
                     // インデックスノード
-                    case NtTreeView.NODE_TYPE.VIEW_INDEX_FOLDER:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_INDEX:
                         // インデックス作成を追加
                         menuTreeView.Items.Add(menuTreeView_IndexAdd);
 
@@ -325,7 +325,7 @@ namespace SPD
                         break;
 
                     // インデックスノード
-                    case NtTreeView.NODE_TYPE.VIEW_INDEX_OBJECT:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_INDEX_NODE:
                         // インデックス変更を追加
                         menuTreeView.Items.Add(menuTreeView_IndexMod);
 
@@ -346,7 +346,7 @@ namespace SPD
                         break;
 
                     // トリガーノード
-                    case NtTreeView.NODE_TYPE.VIEW_TRIGGER_FOLDER:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_TRIGGER:
                         // トリガー作成を追加
                         menuTreeView.Items.Add(menuTreeView_TriggerAdd);
 
@@ -359,7 +359,7 @@ namespace SPD
                         break;
 
                     // トリガーノード
-                    case NtTreeView.NODE_TYPE.VIEW_TRIGGER_OBJECT:
+                    case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_TRIGGER_NODE:
                         // トリガー変更を追加
                         menuTreeView.Items.Add(menuTreeView_TriggerMod);
 
@@ -520,13 +520,13 @@ namespace SPD
                 bool bFind = false;
 
                 // DBファイルノードを取得
-                nttreeViewNode = GetNodeUp(ntn, NtTreeView.NODE_TYPE.DB_FILE, out bFind);
+                nttreeViewNode = GetNodeUp(ntn, NtTreeView.NODE_TYPE.DBFILE, out bFind);
 
                 // DBファイルノード取得成功
                 if (bFind == true)
                 {
                     // DB接続
-                    using (FenbeLia.NtDataBase.NtDataBase cnDB = new FenbeLia.NtDataBase.NtDataBase(nttreeViewNode.CI_DBFullPath))
+                    using (NtCom.NtDataBase.NtDataBase cnDB = new NtCom.NtDataBase.NtDataBase(nttreeViewNode.CI_DBFullPath))
                     {
                         // Opens its own connection to the file only for this check; the using
                         // block closes it before returning.

@@ -9,7 +9,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using NtCom.NtModule;
-using NtCom.NtModule.NtXML.XML_DATA;
+using static NtCom.NtModule.NtXML.XML_DATA;
 
 #endregion
 

@@ -9,9 +9,7 @@ using System.Xml.Serialization;
 
 using NtCom.NtModule;
 using NtCom.NtConst;
-using NtCom.NtModule.NtXML.XML_DATA;
-using NtCom.NtModule.NtXML;
-using NtCom.NtModule.NtCnect;
+using static NtCom.NtModule.NtXML.XML_DATA;
 
 namespace SPD
 {

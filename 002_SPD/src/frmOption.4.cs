@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using NtCom.NtModule;
-using NtCom.NtModule.NtXML.XML_DATA;
-using SPD.Const;
-using SPD.Common;
+using static NtCom.NtModule.NtXML.XML_DATA;
 #endregion
 
 

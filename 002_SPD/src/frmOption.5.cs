@@ -7,15 +7,6 @@ using System.Drawing;
 using System.Drawing.Text;
 using NtCom.NtConst;
 using NtCom.NtModule;
-using NtCom.NtModule.NtString;
-using NtCom.NtModule.NtComp;
-using NtCom.NtModule.NtFileCtrl;
-using NtCom.NtModule.NtConvert;
-using NtCom.NtModule.NtControl;
-using NtCom.NtModule.NtNumber;
-using NtCom.NtModule.NtProcMng;
-using NtCom.NtModule.NtDataCtrl.NtDataSet.Excel;
-using NtCom.NtModule.NtDataCtrl.NtDataSet.XML;
 using NtCom.NtControl;
 using NtCom.NtControl.NtEditor;
 

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using FenbeLia.NtControl.NtEditor;
+using NtCom.NtControl.NtEditor;
 
 namespace SPD
 {
@@ -133,12 +133,6 @@ namespace SPD
         private GroupBox grpOptControl_FileExtension;
         private Button btnFileExtensionCls;
         private Button btnFileExtensionSet;
-
-        /// <summary>
-        /// Filled by the designer-generated initialisation; it holds the non-visual components that
-        /// the form owns and frees in Dispose.
-        /// </summary>
-        private IContainer components;
 
         /// <summary>
         /// Releases the designer's component container before the base form disposes its child

@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using NtCom.NtConst;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SPD.Tests
+{
+    /// <summary>
+    /// Drives the real forms: starts frmMain, pumps its messages, answers its modal dialogs and reaches its
+    /// private parts by name.
+    /// </summary>
+    internal static class Ui
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        /// <summary>Removes the settings file and the trial stores, so the next start is a first run.</summary>
+        public static void ResetStores()
+        {
+            if (Directory.Exists(SystemValue.APPLICATION_DATA_PATH)) Directory.Delete(SystemValue.APPLICATION_DATA_PATH, true);
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(SystemValue.REGISTRY_KEY, false);
+        }
+
+        /// <summary>Starts the main window as Program does and waits until it has faded in.</summary>
+        public static frmMain StartMain()
+        {
+            var form = new frmMain();
+            form.Show();
+            Pump(() => form.Enabled && form.Opacity >= 1.0);
+            return form;
+        }
+
+        /// <summary>Takes the window down without its closing handler, which ends the process.</summary>
+        public static void Stop(Form form)
+        {
+            form.Hide();
+            form.Dispose();
+            Pump(() => true);
+        }
+
+        public static void Pump(Func<bool> done, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            do { Application.DoEvents(); System.Threading.Thread.Sleep(10); } while (!done() && DateTime.Now < end);
+            Assert.True(done(), "timed out");
+        }
+
+        public static T Get<T>(object target, string name)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, Any);
+                if (f != null) return (T)f.GetValue(target);
+                PropertyInfo p = t.GetProperty(name, Any);
+                if (p != null) return (T)p.GetValue(target);
+            }
+            throw new MissingMemberException(target.GetType().Name, name);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            MethodInfo m = target.GetType().GetMethods(Any).First(x => x.Name == name && x.GetParameters().Length == args.Length
+                && x.GetParameters().Select((p, i) => args[i] == null || p.ParameterType.IsInstanceOfType(args[i]) || p.ParameterType.IsByRef).All(ok => ok));
+            try { return m.Invoke(target, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        /// <summary>Clicks a menu item or button of the form by its field name.</summary>
+        public static void Click(object form, string name)
+        {
+            object item = Get<object>(form, name);
+            if (item is ToolStripItem tsi) tsi.PerformClick(); else ((Button)item).PerformClick();
+            Pump(() => true);
+        }
+
+        /// <summary>
+        /// Answers the modal dialogs that open while it lives, the newest first: each one is handed to the answer
+        /// function with its text (a message box's message, else the caption); the texts are kept in Seen.
+        /// </summary>
+        public sealed class Dialogs : IDisposable
+        {
+            public readonly List<string> Seen = new List<string>();
+            readonly Timer timer = new Timer { Interval = 100 };
+            readonly HashSet<Form> handled = new HashSet<Form>();
+
+            public Dialogs(Func<Form, string, DialogResult?> answer)
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
+                    {
+                        if (!f.Modal || !f.Visible || handled.Contains(f)) continue;
+                        FieldInfo msg = f.GetType().GetField("msgbox_text", Any);
+                        string text = msg != null ? (string)msg.GetValue(f) : f.Text;
+                        DialogResult? result = answer(f, text);
+                        if (result == null) continue;
+                        handled.Add(f);
+                        Seen.Add(text);
+                        f.DialogResult = result.Value;
+                        break;
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose() { timer.Dispose(); }
+        }
+    }
+}
