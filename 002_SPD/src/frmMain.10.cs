@@ -140,10 +140,9 @@ namespace SPD
                     return;
                 }
 
-                // Tabs are chosen by matching Tag text with the current tab, not by a dirty check.
-                // Every matching tab, including the current one, goes through the save prompt. Tag
-                // must be non-null on every page, or ToString throws and the exception is logged.
-                var ntps = from NtCom.NtControl.NtTabPage ntp in ntTabMain.TabPages where ntp.Tag.ToString() == tabpage.Tag.ToString() select ntp;
+                // The other tabs with unsaved changes go through the save prompt, chosen as in
+                // TabAllMainClose.
+                var ntps = from NtCom.NtControl.NtTabPage ntp in ntTabMain.TabPages where ntp != tabpage && (ntp.CI_TabPageInfo.NodeType == NtCom.NtControl.NtTreeView.NODE_TYPE.QUERY && ntp.CI_TabPageInfo.nteQueryEditor.Document.IsDirty || ntp.CI_TabPageInfo.NodeType == NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_DESIGN && DesignDataTableModCheck(ntp)) select ntp;
 
                 if (TabPageSave(ntps) == false)
                 {

@@ -233,11 +233,10 @@ namespace SPD
 
                         #region ---------- 実行時間 ----------
 
-                        // ts.Milliseconds is only the millisecond component (0-999), not the total
-                        // duration, so a run of 1.25 s shows as 250. A value of 0 is labelled as
+                        // The whole duration in milliseconds. A value of 0 is labelled as
                         // "or less" because the clock did not resolve it.
-                        if (ts.Milliseconds == 0) { MillisecondeName = "以下"; }
-                        msg.AppendLine("実行時間：" + ts.Milliseconds + "ミリ秒" + MillisecondeName);
+                        if ((int)ts.TotalMilliseconds == 0) { MillisecondeName = "以下"; }
+                        msg.AppendLine("実行時間：" + (int)ts.TotalMilliseconds + "ミリ秒" + MillisecondeName);
                         msg.AppendLine("--------------------------------------------------");
                         #endregion ---------- 実行時間 ----------
 
@@ -254,8 +253,9 @@ namespace SPD
                         else
                         {
                             // RecordsAffected is read after the loop, when the reader has moved
-                            // past every result set. Zero prints no row-count line.
-                            if (ntReader.SqlReader.RecordsAffected != 0)
+                            // past every result set. Zero (or -1 for a plain SELECT) prints no
+                            // row-count line.
+                            if (ntReader.SqlReader.RecordsAffected > 0)
                             {
                                 msg.AppendLine("処理件数:" + ntReader.SqlReader.RecordsAffected + "件が処理されました。");
                                 msg.AppendLine("--------------------------------------------------");

@@ -336,7 +336,7 @@ namespace SPD
                             SortSpritFlg = true;
                         }
 
-                        Filter_OrderBy.AppendLine(No.SortColumn + " " + No.SortOrder);
+                        Filter_OrderBy.Append(No.SortColumn + " " + No.SortOrder);
                     }
                 }
 

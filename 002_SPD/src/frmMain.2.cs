@@ -120,6 +120,8 @@ namespace SPD
                 // cancelled and the window stays open with nothing persisted.
                 if (this.TabPageSave(source))
                 {
+                    // File > Exit set blnEnd before Close; the program goes on, so it is cleared.
+                    this.blnEnd = false;
                     e.Cancel = true;
                     return;
                 }

@@ -88,9 +88,9 @@ namespace SPD
                         }
                         else
                         {
-                            // An empty word list registers nothing, so the class for that index is
-                            // left without a color.
-                            if (XmlData.Option_Info.Option_Info_QueryEditor.Reserved_Word_Info[i].ReservedWords.Count() != 0)
+                            // An empty word list (frmOption stores it as null) registers nothing, so
+                            // the class for that index is left without a color.
+                            if (XmlData.Option_Info.Option_Info_QueryEditor.Reserved_Word_Info[i].ReservedWords?.Count() > 0)
                             {
                                 hl.AddKeywordSet(XmlData.Option_Info.Option_Info_QueryEditor.Reserved_Word_Info[i].ReservedWords, (CharClass)(100 + (byte)i), true);
                                 nec.ColorScheme.SetColor((CharClass)(100 + (byte)i),

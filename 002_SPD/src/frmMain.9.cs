@@ -244,6 +244,10 @@ namespace SPD
                                     // Only the segment after the first colon is kept, so any colon
                                     // later in the name and the text that follows it are lost.
                                     ntTabMain.TabPages[i].Text = frmRn.CI_DBName + ":" + ntTabMain.TabPages[i].Text.Split(':')[1].ToString();
+                                    // The tab's own alias follows too, since releasing the database finds its tabs by it.
+                                    NtTabPage ntp = (NtTabPage)ntTabMain.TabPages[i];
+                                    NtTabPage.TAB_PAGE_INFO tpi = ntp.CI_TabPageInfo;
+                                    if (tnSel.CI_DBAlias.Equals(tpi.DBAlias)) { tpi.DBAlias = frmRn.CI_DBName; ntp.CI_TabPageInfo = tpi; }
                                 }
                             }
 
@@ -302,14 +306,13 @@ namespace SPD
                     toolStripQuery_Cmb_CreateComboBox();
 
                     //タブデータベース開放
-                    foreach (NtTabPage tp in ntTabMain.TabPages)
+                    foreach (NtTabPage tp in ntTabMain.TabPages.Cast<NtTabPage>().ToArray())
                     {
                         // Tabs are matched by alias here, while the unsaved check above matched
                         // them by full path.
                         if (tnSel.CI_DBAlias.Equals(tp.CI_TabPageInfo.DBAlias))
                         {
-                            // A tab is removed from the collection while that same collection is
-                            // being enumerated.
+                            // The loop walks a copy, so removing a tab skips none of the others.
                             ntTabMain.TabPages.Remove(tp);
                         }
                     }
@@ -469,9 +472,10 @@ namespace SPD
 
                 //対象DBファイルフルパス
                 NtTreeNode nvTrnSel = (NtTreeNode)this.treeView.SelectedNode;
-                // With the root server node selected, the target database comes from the combo
-                // box; an empty path means the tab is not bound to any database.
-                if (nvTrnSel.CI_NodeType == NtTreeView.NODE_TYPE.SYSTEM)
+                // With the root server node selected (or none, as at a first start), the target
+                // database comes from the combo box; an empty path means the tab is not bound to
+                // any database.
+                if (nvTrnSel == null || nvTrnSel.CI_NodeType == NtTreeView.NODE_TYPE.SYSTEM)
                 {
                     //コンボボックスのアイテムが存在しない場合
                     if (this.toolStripQuery_Cmb.ComboBox.Items.Count.Equals(0))

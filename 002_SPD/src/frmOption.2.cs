@@ -23,7 +23,7 @@ namespace SPD
         private IContainer components = null;
         private OPTION_INFO option_Info = new OPTION_INFO();
         private Point GroupBoxLocation = new Point(252, 12);
-        private readonly Size GroupBoxSize = new Size(555, 580);
+        private Size GroupBoxSize = new Size(555, 580);
 
         private readonly NtString ntString = new NtString();
         private bool blnCancel;
@@ -134,6 +134,10 @@ namespace SPD
         {
             // Only the first root node is expanded.
             tvOption.Nodes[0].ExpandAll();
+            // The pages fill the space right of the tree, which the form's font scaling may have
+            // widened (at the designed scale this gives 252, 12 and 555 x 580).
+            GroupBoxLocation = new Point(tvOption.Right + 6, tvOption.Top);
+            GroupBoxSize = new Size(btnCancel.Right - 4 - GroupBoxLocation.X, tvOption.Height);
         }
 
         private void frmOption_Shown(object sender, EventArgs e)
@@ -325,12 +329,11 @@ namespace SPD
                 {
                     The_Group_box2 = from GroupBox c in The_Group_box1
                                      where c.GetType().Name == "GroupBox"
-                                           && c.Text == tn.Text
+                                           && c.Name == "grp" + tn.Name
                                      select c;
                     if (!The_Group_box2.Count().Equals(0))
                     {
-                        // When several boxes share a node's caption, the first one in Controls
-                        // order is used. A node with no matching box keeps its existing Tag.
+                        // A node with no matching box keeps its existing Tag.
                         tn.Tag = The_Group_box2.ToArray()[0];
                     }
                     if (!tn.Nodes.Count.Equals(0))

@@ -106,12 +106,12 @@ namespace NtCom.NtConst
         };
 
         /// <summary>
-        /// WM_COPYDATA で渡すデータ。
+        /// WM_COPYDATA で渡すデータ（dwData はポインタ幅：64ビットでも Win32 の配置と合う）。
         /// </summary>
         [StructLayout(LayoutKind.Sequential)]
         public struct COPYDATASTRUCT
         {
-            public int dwData;
+            public nint dwData;
             public int cbData;
             [MarshalAs(UnmanagedType.LPStr)]
             public string lpData;

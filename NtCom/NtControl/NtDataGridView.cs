@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 
@@ -20,6 +22,79 @@ namespace NtCom.NtControl
         /// <summary>Enter キーでフォーカスを右（次の表示列）へ移動する</summary>
         public bool CI_EnterRightMove { get; set; }
 
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>
+        /// 行を離れるとき RowValidating・RowValidated を通知する（Mono は通知しない）。行の編集は RowValidated の前に確定する
+        /// </summary>
+        protected override void OnRowLeave(DataGridViewCellEventArgs e)
+        {
+            base.OnRowLeave(e);
+            if (!IsMono || e.RowIndex == NewRowIndex) { return; }
+            DataGridViewCellCancelEventArgs ce = new DataGridViewCellCancelEventArgs(e.ColumnIndex, e.RowIndex);
+            OnRowValidating(ce);
+            if (ce.Cancel) { return; }
+            if (DataSource != null && BindingContext != null) { BindingContext[DataSource, DataMember].EndCurrentEdit(); }
+            OnRowValidated(e);
+        }
+
+        /// <summary>データに結び付けて列を作成した後に通知する（Mono は列の作成前に通知するか、通知しないため）</summary>
+        public new event EventHandler BindingContextChanged;
+
+        /// <summary>
+        /// Mono では byte[] の列を画像列で作成し（自動生成しない）、一覧のリセットで描き直す。その後 BindingContextChanged を通知する
+        /// </summary>
+        protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+        {
+            if (IsMono && DataSource != null && BindingContext != null)
+            {
+                CurrencyManager cm = (CurrencyManager)BindingContext[DataSource, DataMember];
+                cm.ListChanged -= List_Reset;
+                cm.ListChanged += List_Reset;
+                PropertyDescriptorCollection props = cm.GetItemProperties();
+                for (int i = 0; AutoGenerateColumns && i < props.Count; i++)
+                {
+                    if (props[i].PropertyType != typeof(byte[])) { continue; }
+                    foreach (DataGridViewColumn c in Columns)
+                    {
+                        if (c.DataPropertyName == props[i].Name) { Columns.Remove(c); break; }
+                    }
+                    DataGridViewImageColumn col = new DataGridViewImageColumn();
+                    col.Name = props[i].Name;
+                    col.DataPropertyName = props[i].Name;
+                    col.ValueType = typeof(byte[]);
+                    col.CellTemplate = new BinaryCell();
+                    Columns.Insert(Math.Min(i, Columns.Count), col);
+                }
+            }
+            base.OnDataBindingComplete(e);
+            BindingContextChanged?.Invoke(this, e);
+        }
+
+        /// <summary>行を作り直したら描き直して表示中の行を確定する（Mono は描画時にしか Displayed を設定しない）</summary>
+        private void List_Reset(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.Reset && IsHandleCreated && Visible) { Refresh(); }
+        }
+
+        /// <summary>すべて選択（行ヘッダ選択では全行を選択する。Mono はセルだけを選択するため）</summary>
+        public new void SelectAll()
+        {
+            if (!IsMono || SelectionMode != DataGridViewSelectionMode.RowHeaderSelect) { base.SelectAll(); return; }
+            foreach (DataGridViewRow row in Rows) { row.Selected = true; }
+        }
+
+        /// <summary>画像として読めないバイナリは画像なしで表示する（.NET と同じく例外にしない）</summary>
+        public class BinaryCell : DataGridViewImageCell
+        {
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle,
+                TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+            {
+                try { return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context); }
+                catch (Exception) { return null; }
+            }
+        }
+
         protected override bool ProcessDialogKey(Keys keyData)
         {
             if (keyData == Keys.Enter && CI_EnterRightMove) { return MoveRight(); }
@@ -29,6 +104,13 @@ namespace NtCom.NtControl
         protected override bool ProcessDataGridViewKey(KeyEventArgs e)
         {
             if (e.KeyData == Keys.Enter && CI_EnterRightMove) { return MoveRight(); }
+            //セルのコピー（Mono の DataGridView はコピーしない）
+            if (IsMono && !e.Handled && (e.KeyData == (Keys.Control | Keys.C) || e.KeyData == (Keys.Control | Keys.Insert)))
+            {
+                DataObject content = GetClipboardContent();
+                if (content != null) { Clipboard.SetDataObject(content); }
+                return true;
+            }
             return base.ProcessDataGridViewKey(e);
         }
 

@@ -268,6 +268,22 @@ namespace NtCom.NtControl
         }
 
         /// <summary>
+        /// フォーカスが来た時（Mono はタブを外す途中、選択位置を直す前にここへ来るので、その間は選択タブを扱わない）
+        /// </summary>
+        protected override void OnEnter(EventArgs e)
+        {
+            if (SelectedIndex < TabCount) base.OnEnter(e);
+        }
+
+        /// <summary>
+        /// フォーカスが離れた時（OnEnter と同じ理由）
+        /// </summary>
+        protected override void OnLeave(EventArgs e)
+        {
+            if (SelectedIndex < TabCount) base.OnLeave(e);
+        }
+
+        /// <summary>
         /// マウスが離れたらホット表示を消す
         /// </summary>
         protected override void OnMouseLeave(EventArgs e)

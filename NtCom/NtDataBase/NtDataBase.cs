@@ -242,7 +242,8 @@ namespace NtCom.NtDataBase
                         }
                     }
                 }
-                dataTable.AcceptChanges();
+                //行ごとに確定する（表全体の確定は一覧のリセットになり、行を移動中のグリッドが行を作り直すため）
+                foreach (DataRow row in dataTable.Select(null, null, DataViewRowState.Added | DataViewRowState.ModifiedCurrent | DataViewRowState.Deleted)) { row.AcceptChanges(); }
                 return false;
             }
             catch (Exception)

@@ -26,14 +26,23 @@ namespace SPD.Tests
             Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(SystemValue.REGISTRY_KEY, false);
         }
 
-        /// <summary>Starts the main window as Program does and waits until it has faded in.</summary>
+        /// <summary>
+        /// Starts the main window as Program does and waits until it has faded in. frmMain_Shown opens the
+        /// process's arguments as query files, which here are the test host's: they are made in a scratch folder
+        /// and their tabs are taken away again.
+        /// </summary>
         public static frmMain StartMain()
         {
+            Environment.CurrentDirectory = Scratch;
             var form = new frmMain();
             form.Show();
             Pump(() => form.Enabled && form.Opacity >= 1.0);
+            Get<TabControl>(form, "ntTabMain").TabPages.Clear();
             return form;
         }
+
+        /// <summary>A folder of this test run's own for the files the tests make.</summary>
+        public static readonly string Scratch = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "spd-tests-" + Guid.NewGuid().ToString("N"))).FullName;
 
         /// <summary>Takes the window down without its closing handler, which ends the process.</summary>
         public static void Stop(Form form)

@@ -1,0 +1,329 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using NtCom.NtControl;
+using Xunit;
+
+namespace SPD.Tests
+{
+    public class DataTabTests
+    {
+        static string MakeDb()
+        {
+            string path = Path.Combine(Ui.Scratch, Guid.NewGuid().ToString("N") + ".db");
+            Sql(path, "CREATE TABLE item (id INTEGER PRIMARY KEY AUTOINCREMENT, name TEXT CHECK (name <> 'bad'), data BLOB);"
+                + "INSERT INTO item (name, data) VALUES ('apple', x'0102'), ('banana', NULL), ('cherry', x'FF');"
+                + "CREATE VIEW v_item AS SELECT id, name, data FROM item;"
+                + "CREATE TABLE memo (note TEXT); INSERT INTO memo VALUES ('a'), ('b');");
+            return path;
+        }
+
+        static List<object[]> Sql(string path, string sql)
+        {
+            var rows = new List<object[]>();
+            using (var con = new SQLiteConnection("Data Source=" + path + ";Pooling=False"))
+            {
+                con.Open();
+                using (var cmd = new SQLiteCommand(sql, con))
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read()) { var v = new object[r.FieldCount]; r.GetValues(v); rows.Add(v); }
+            }
+            return rows;
+        }
+
+        static string Names(string path) { return string.Join(",", Sql(path, "SELECT name FROM item ORDER BY id").Select(r => r[0])); }
+
+        /// <summary>Registers the file as DBFileOpen does after its dialogs and opens the object's data tab from the tree menu.</summary>
+        static NtTabPage Open(frmMain form, string path, string name = "item", string menu = "menuTreeView_TableDataOpen")
+        {
+            var tree = Ui.Get<NtTreeView>(form, "treeView");
+            var db = tree.Nodes[0].Nodes.Cast<NtTreeNode>().FirstOrDefault(n => n.CI_DBFullPath == path)
+                ?? (NtTreeNode)Ui.Call(form, "SetDBNode", "test", path, (NtTreeNode)tree.Nodes[0]);
+            tree.SelectedNode = Find(db, name);
+            Ui.Click(form, menu);
+            var tab = (NtTabPage)Ui.Get<TabControl>(form, "ntTabMain").SelectedTab;
+            tab.CI_TabPageInfo.dgvData.Focus();
+            Ui.Pump(() => true);
+            return tab;
+        }
+
+        static NtTreeNode Find(TreeNode n, string name)
+        {
+            if (n is NtTreeNode t && t.CI_NodeObjectName == name && (t.CI_NodeType == NtTreeView.NODE_TYPE.TABLE_NODE || t.CI_NodeType == NtTreeView.NODE_TYPE.VIEW_NODE)) return t;
+            foreach (TreeNode c in n.Nodes) { var f = Find(c, name); if (f != null) return f; }
+            return null;
+        }
+
+        static int Count(DataGridView dgv) { return dgv.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow); }
+
+        static void Type(DataGridView dgv, int col, int row, string text)
+        {
+            dgv.CurrentCell = dgv[col, row];
+            dgv.BeginEdit(true);
+            dgv.EditingControl.Text = text;
+            Ui.Pump(() => true);
+        }
+
+        static void SelectRows(DataGridView dgv, params int[] rows)
+        {
+            dgv.ClearSelection();
+            foreach (int r in rows) dgv.Rows[r].Selected = true;
+        }
+
+        [Theory]
+        [InlineData("True", 1)]
+        [InlineData("False", 0)]
+        public void OpenTableDataShowsEveryRowHidesRowidAndFlagAndNotesAutoincrementWhenAsked(string notice, int notices)
+        {
+            Ui.ResetStores();
+            frmMain form = Ui.StartMain();
+            try
+            {
+                using (var d = new Ui.Dialogs((f, t) => DialogResult.OK))
+                {
+                    Ui.Get<NtCom.NtModule.NtXML.XML_DATA.OPTION_INFO>(form, "XmlOptionInfo").Option_Info_TableData.AutoIncrementConfirmationMessage = notice;
+                    var dgv = Open(form, MakeDb()).CI_TabPageInfo.dgvData;
+                    Assert.Equal(3, Count(dgv));
+                    Assert.Equal(new[] { false, false, true, true, true }, dgv.Columns.Cast<DataGridViewColumn>().Select(c => c.Visible));
+                    Assert.Equal("banana", dgv[3, 1].Value);
+                    Assert.IsType<DataGridViewImageColumn>(dgv.Columns[4]);
+                    Assert.Equal(notices, d.Seen.Count(t => t.StartsWith("フィールドの型にオートインクリメントを発見しました。")));
+                }
+            }
+            finally { Ui.Stop(form); }
+        }
+
+        [Fact]
+        public void EditAddAndDeleteRowsAreWrittenToTheFile()
+        {
+            Ui.ResetStores();
+            frmMain form = Ui.StartMain();
+            string path = MakeDb();
+            try
+            {
+                using (var d = new Ui.Dialogs((f, t) => t.StartsWith("行の削除") ? DialogResult.Yes : DialogResult.OK))
+                {
+                    var dgv = Open(form, path).CI_TabPageInfo.dgvData;
+                    Type(dgv, 3, 0, "avocado");
+                    dgv.CurrentCell = dgv[3, 1];
+                    Ui.Pump(() => true);
+                    Assert.Equal("avocado,banana,cherry", Names(path));
+                    Type(dgv, 3, 3, "damson");
+                    dgv.CurrentCell = dgv[3, 0];
+                    Ui.Pump(() => true);
+                    Assert.Equal("avocado,banana,cherry,damson", Names(path));
+                    SelectRows(dgv, 1, 2);
+                    Ui.Call(form, "dgvData_KeyDown", dgv, new KeyEventArgs(Keys.Delete));
+                    Assert.Equal("avocado,damson", Names(path));
+                    Assert.Equal(2, Count(dgv));
+                }
+            }
+            finally { Ui.Stop(form); }
+        }
+
+        [Fact]
+        public void CopyRowsWithAndWithoutHeaderThenPasteThemAsNewRows()
+        {
+            Ui.ResetStores();
+            frmMain form = Ui.StartMain();
+            string path = MakeDb();
+            try
+            {
+                using (var d = new Ui.Dialogs((f, t) => DialogResult.OK))
+                {
+                    var dgv = Open(form, path).CI_TabPageInfo.dgvData;
+                    SelectRows(dgv, 0, 1);
+                    Ui.Click(form, "mnuCopyInHead");
+                    Assert.Equal("id\tname\tdata\r\n1\tapple\t【Binary Data】\r\n2\tbanana\t【Binary Data】", Clipboard.GetText());
+                    var menu = Ui.Get<ContextMenuStrip>(form, "menuDgvData");
+                    menu.Show(dgv, new System.Drawing.Point(5, 5));
+                    Ui.Pump(() => true);
+                    Assert.Contains(Ui.Get<ToolStripItem>(form, "menuDgvData_mnuCopyNoHead"), menu.Items.Cast<ToolStripItem>());
+                    Ui.Click(form, "menuDgvData_mnuCopyNoHead");
+                    menu.Close();
+                    Assert.Equal("1\tapple\t【Binary Data】\r\n2\tbanana\t【Binary Data】", Clipboard.GetText());
+                    dgv.CurrentCell = dgv[3, 2];
+                    dgv.ClearSelection();
+                    dgv.CurrentCell.Selected = true;
+                    // The Edit menu's cell copy sends Ctrl+C to the active window, which Xvfb lacks: the key itself is sent.
+                    Ui.Call(dgv, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+                    Assert.Equal("cherry", Clipboard.GetText());
+                    Ui.Click(form, "mnuAllSelect");
+                    Assert.Equal(3, dgv.SelectedRows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+
+                    dgv = Open(form, path, "memo").CI_TabPageInfo.dgvData;
+                    Clipboard.SetText("x\r\ny\r\n");
+                    SelectRows(dgv, 1, 0);
+                    Ui.Click(form, "mnuPaste");
+                    Assert.Equal(new object[] { "x", "y" }, Sql(path, "SELECT note FROM memo ORDER BY ROWID").Select(r => r[0]));
+                    Assert.Equal("y", dgv[2, 1].Value);
+                }
+            }
+            finally { Ui.Stop(form); }
+        }
+        [Fact]
+        public void BlobCellOpensBinaryDialogSavesTheCellLoadsAFileAndOkWritesItToTheTable()
+        {
+            Ui.ResetStores();
+            frmMain form = Ui.StartMain();
+            string path = MakeDb(), saved = Path.Combine(Ui.Scratch, "saved.bin"), load = Path.Combine(Ui.Scratch, "load.bin");
+            byte[] bytes = Enumerable.Range(0, 40).Select(i => (byte)(i * 7)).ToArray();
+            File.WriteAllBytes(load, bytes);
+            object shown = null;
+            try
+            {
+                using (var d = new Ui.Dialogs((f, t) =>
+                {
+                    if (f is frmBinaryIO b)
+                    {
+                        object data = Ui.Get<NtHexBox>(b, "ntHexBox").GetHexBoxData();
+                        string step = (string)b.Tag;
+                        if (step == null) { shown = data; b.Tag = "save"; b.BeginInvoke((Action)Ui.Get<Button>(b, "btnSaveFile").PerformClick); }
+                        else if (step == "save" && File.Exists(saved)) { b.Tag = "load"; b.BeginInvoke((Action)Ui.Get<Button>(b, "btnLoadFile").PerformClick); }
+                        else if (step == "load" && data is byte[] got && got.Length == bytes.Length) { b.Tag = "ok"; b.BeginInvoke((Action)Ui.Get<Button>(b, "btnOK").PerformClick); }
+                        return null;
+                    }
+                    if (f.AcceptButton != null && f.Tag == null && f.GetType().Name != "MessageBoxForm") return FileDialog(f, File.Exists(saved) ? load : saved);
+                    return DialogResult.OK;
+                }))
+                {
+                    var dgv = Open(form, path).CI_TabPageInfo.dgvData;
+                    dgv.CurrentCell = dgv[4, 0];
+                    Ui.Call(form, "dgvDataResult_CellDoubleClick", dgv, new DataGridViewCellEventArgs(4, 0));
+                    dgv.CurrentCell = dgv[3, 1];
+                    Ui.Pump(() => true);
+                }
+                Assert.Equal(new byte[] { 1, 2 }, shown);
+                Assert.Equal(new byte[] { 1, 2 }, File.ReadAllBytes(saved));
+                Assert.Equal(bytes, Sql(path, "SELECT data FROM item WHERE name = 'apple'").Single()[0]);
+            }
+            finally { Ui.Stop(form); }
+        }
+
+        [Fact]
+        public void FilterShowsConditionsExecutesThemWithSortAndCancelRestoresEveryRow()
+        {
+            Ui.ResetStores();
+            frmMain form = Ui.StartMain();
+            try
+            {
+                using (var d = new Ui.Dialogs((f, t) => DialogResult.OK))
+                {
+                    var info = Open(form, MakeDb()).CI_TabPageInfo;
+                    // The conditions go into the grid's table; Mono's grid adds blank rows of its own around a new-row placeholder.
+                    var conditions = (DataTable)info.dgvCondition.DataSource;
+                    info.dgvCondition.AllowUserToAddRows = false;
+                    conditions.Rows.Add("id", ">=", "2", null, "");
+                    conditions.Rows.Add("id", "", "", 1, "DESC");
+                    info.dgvCondition.DataSource = null;
+                    info.dgvCondition.DataSource = conditions;
+                    Ui.Click(form, "toolStripFilter_OpenClose");
+                    Assert.False(info.splitContainer.Panel1Collapsed);
+                    Ui.Click(form, "toolStripFilter_Execute");
+                    Assert.Equal(new object[] { "cherry", "banana" }, info.dgvData.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[3].Value));
+                    Ui.Click(form, "toolStripFilter_Cancel");
+                    Assert.Equal(3, Count(info.dgvData));
+                    Ui.Click(form, "toolStripFilter_OpenClose");
+                    Assert.True(info.splitContainer.Panel1Collapsed);
+                    Assert.Empty(d.Seen.Skip(1));
+                }
+            }
+            finally { Ui.Stop(form); }
+        }
+
+        [Fact]
+        public void ViewDataOpensReadOnlyAndRefreshRereadsTheFile()
+        {
+            Ui.ResetStores();
+            frmMain form = Ui.StartMain();
+            string path = MakeDb();
+            try
+            {
+                using (var d = new Ui.Dialogs((f, t) => DialogResult.OK))
+                {
+                    var dgv = Open(form, path, "v_item", "menuTreeView_ViewDataOpen").CI_TabPageInfo.dgvData;
+                    Assert.True(dgv.ReadOnly);
+                    Assert.False(dgv.AllowUserToAddRows);
+                    Assert.Equal(new object[] { "apple", "banana", "cherry" }, dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+                    Sql(path, "INSERT INTO item (name) VALUES ('damson')");
+                    Ui.Click(form, "menuDgvData_mnuNewDisp");
+                    dgv = ((NtTabPage)Ui.Get<TabControl>(form, "ntTabMain").SelectedTab).CI_TabPageInfo.dgvData;
+                    Assert.Equal(4, dgv.Rows.Count);
+                }
+            }
+            finally { Ui.Stop(form); }
+        }
+
+        [Fact]
+        public void RowTheFileRejectsIsRolledBackAndLeavesTheFileAsItWas()
+        {
+            Ui.ResetStores();
+            frmMain form = Ui.StartMain();
+            string path = MakeDb();
+            try
+            {
+                using (var d = new Ui.Dialogs((f, t) => DialogResult.OK))
+                {
+                    var dgv = Open(form, path).CI_TabPageInfo.dgvData;
+                    Type(dgv, 3, 1, "bad");
+                    dgv.CurrentCell = dgv[3, 0];
+                    Ui.Pump(() => true);
+                    Assert.Equal("apple,banana,cherry", Names(path));
+                    Assert.Equal(DataRowState.Modified, dgv.dtData.Rows[1].RowState);
+                }
+            }
+            finally { Ui.Stop(form); }
+        }
+
+        [Theory]
+        [InlineData("menuTreeView_TableDataOpen", "item", 4, true)]
+        [InlineData("menuTreeView_ViewDataOpen", "v_item", 2, false)]
+        public void BinaryDialogEditsBytesByTypingOnlyOnTableTabs(string menu, string name, int blob, bool editable)
+        {
+            Ui.ResetStores();
+            frmMain form = Ui.StartMain();
+            string path = MakeDb();
+            bool okVisible = false;
+            object typed = null;
+            try
+            {
+                using (var d = new Ui.Dialogs((f, t) =>
+                {
+                    if (!(f is frmBinaryIO b)) return DialogResult.OK;
+                    var hex = Ui.Get<NtHexBox>(b, "ntHexBox");
+                    foreach (char c in "ab") Ui.Call(hex, "OnKeyPress", new KeyPressEventArgs(c));
+                    okVisible = Ui.Get<Button>(b, "btnOK").Visible;
+                    b.BeginInvoke((Action)(okVisible ? Ui.Get<Button>(b, "btnOK") : Ui.Get<Button>(b, "btnCancel")).PerformClick);
+                    typed = hex.GetHexBoxData();
+                    return null;
+                }))
+                {
+                    var dgv = Open(form, path, name, menu).CI_TabPageInfo.dgvData;
+                    dgv.CurrentCell = dgv[blob, 0];
+                    Ui.Call(form, "dgvDataResult_CellDoubleClick", dgv, new DataGridViewCellEventArgs(blob, 0));
+                    dgv.CurrentCell = dgv[blob - 1, 1];
+                    Ui.Pump(() => true);
+                }
+                Assert.Equal(editable, okVisible);
+                Assert.Equal(editable ? new byte[] { 0xAB, 2 } : new byte[] { 1, 2 }, typed);
+                Assert.Equal(editable ? new byte[] { 0xAB, 2 } : new byte[] { 1, 2 }, Sql(path, "SELECT data FROM item WHERE id = 1").Single()[0]);
+            }
+            finally { Ui.Stop(form); }
+        }
+
+        /// <summary>Types the path into a Mono file dialog (a form of its own) and presses its OK button.</summary>
+        static DialogResult? FileDialog(Form f, string path)
+        {
+            f.Tag = path;
+            Descendants(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            f.BeginInvoke((Action)f.AcceptButton.PerformClick);
+            return null;
+        }
+
+        static IEnumerable<Control> Descendants(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x))); }
+    }
+}
