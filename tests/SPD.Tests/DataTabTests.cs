@@ -117,7 +117,7 @@ namespace SPD.Tests
                     Ui.Pump(() => true);
                     Assert.Equal("avocado,banana,cherry,damson", Names(path));
                     SelectRows(dgv, 1, 2);
-                    Ui.Call(form, "dgvData_KeyDown", dgv, new KeyEventArgs(Keys.Delete));
+                    Ui.Call(dgv, "OnKeyDown", new KeyEventArgs(Keys.Delete));
                     Assert.Equal("avocado,damson", Names(path));
                     Assert.Equal(2, Count(dgv));
                 }

@@ -121,7 +121,7 @@ namespace SPD.Tests
                 Assert.Equal("fresh(" + path + ")", db.Text);
                 Assert.Equal(new[] { "テーブル", "ビュー", "インデックス", "トリガー" }, Texts(db));
                 Assert.All(db.Nodes.Cast<TreeNode>(), g => Assert.Empty(g.Nodes));
-                Assert.True(new NtDataBase(path).GetConnectStatus() == System.Data.ConnectionState.Open);
+                using (var file = new NtDataBase(path)) Assert.Equal(System.Data.ConnectionState.Open, file.GetConnectStatus());
                 var saved = new NtXML().ReadXML().DataBase_Info.Single();
                 Assert.Equal(new[] { "fresh", path }, new[] { saved.DB_ALIAS, saved.DB_NAME });
             }
@@ -186,7 +186,7 @@ namespace SPD.Tests
                 using (var d = Answer(path))
                 {
                     Ui.Click(form, "mnuDBFileNew");
-                    Assert.Equal(new[] { "操作はキャンセルされました。" }, d.Seen);
+                    Assert.Equal(new[] { "データベース名の変更", "操作はキャンセルされました。" }, d.Seen);
                 }
                 Assert.False(File.Exists(path));
                 Assert.Empty(Tree(form).Nodes[0].Nodes);
@@ -210,7 +210,7 @@ namespace SPD.Tests
                 using (var d = Answer(alias: alias))
                 {
                     RightClick(form, db, "menuTreeView_DBFileAliasChange");
-                    Assert.Equal(new[] { message }, d.Seen);
+                    Assert.Equal(new[] { message, "データベース名の変更" }, d.Seen);
                 }
                 Assert.Equal("named(" + path + ")", db.Text);
             }

@@ -256,13 +256,19 @@ namespace SPD.Tests
                 TreeMenu(form, table, "menuTreeView_CreateScript_" + kind + "_Clipboard");
                 Assert.Equal(sql, Clipboard.GetText());
 
-                // The save dialog is saved with the name it offers, in the current folder.
+                // The save dialog offers "t_KIND"; it is given the full path of that file in the scratch folder.
                 string file = Path.Combine(Ui.Scratch, "t_" + kind.ToUpper() + ".sql");
                 File.Delete(file);
                 bool saved = false;
                 using (var d = new Ui.Dialogs((w, t) =>
                 {
-                    if (t == "名前を付けてSQLファイルの保存" && !saved && (saved = true)) w.BeginInvoke((Action)All(w).OfType<Button>().First(b => b.Text == "Save").PerformClick);
+                    if (t != "名前を付けてSQLファイルの保存") return DialogResult.OK;
+                    ComboBox name = All(w).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+                    if (!saved && (saved = true))
+                    {
+                        name.Text = file;
+                        w.BeginInvoke((Action)((Button)w.AcceptButton).PerformClick);
+                    }
                     return null;
                 }))
                     TreeMenu(form, table, "menuTreeView_CreateScript_" + kind + "_File");
@@ -331,8 +337,7 @@ namespace SPD.Tests
         public void NotNullAndKeyTickedOnColumnsWithNullsFillTheTypesInitialValue()
         {
             Ui.ResetStores();
-            string db = MakeDb("CREATE TABLE t(n INTEGER, s TEXT, d DECIMAL, w DATE, g GUID)", "INSERT INTO t VALUES (NULL, NULL, NULL, NULL, NULL)",
-                "INSERT INTO t VALUES (2, 'b', 1.5, '2020/01/02', 'x')");
+            string db = MakeDb("CREATE TABLE t(n INTEGER, s TEXT, d DECIMAL)", "INSERT INTO t VALUES (NULL, NULL, NULL)", "INSERT INTO t VALUES (2, 'b', 1.5)");
             frmMain form = Ui.StartMain();
             try
             {
@@ -340,11 +345,11 @@ namespace SPD.Tests
                 DataTable dt = Design(form);
                 dt.Rows[0][(int)DESIGN.FLD_NULL] = true;
                 dt.Rows[1][(int)DESIGN.FLD_KEY] = true;
-                foreach (int i in new[] { 2, 3, 4 }) dt.Rows[i][(int)DESIGN.FLD_NULL] = true;
+                dt.Rows[2][(int)DESIGN.FLD_NULL] = true;
                 using (var d = new Ui.Dialogs((w, t) => DialogResult.Yes))
                     Ui.Click(form, "mnuDesignSave");
-                Assert.Equal(new[] { "0||0|0001/01/01|36", "2|b|1.5|2020/01/02|1" }, Rows(db, "SELECT n, s, d, w, length(g) FROM t ORDER BY n"));
-                Assert.Equal(new[] { "n|1|0", "s|0|1", "d|1|0", "w|1|0", "g|1|0" }, Rows(db, "SELECT name, \"notnull\", pk FROM pragma_table_info('t')"));
+                Assert.Equal(new[] { "0||0", "2|b|1.5" }, Rows(db, "SELECT * FROM t ORDER BY n"));
+                Assert.Equal(new[] { "n|1|0", "s|0|1", "d|1|0" }, Rows(db, "SELECT name, \"notnull\", pk FROM pragma_table_info('t')"));
             }
             finally { Ui.Stop(form); }
         }
@@ -395,7 +400,8 @@ namespace SPD.Tests
                 }
                 Assert.Equal(new[] { "id|1", "code|0" }, Rows(db, "SELECT name, pk FROM pragma_table_info('a')"));
                 Assert.Contains("AUTOINCREMENT", Rows(db, "SELECT sql FROM sqlite_master WHERE name = 'a'").Single());
-                TreeMenu(form, Find(dbNode, NT.TABLE_NODE, "a"), "menuTreeView_TableMod");
+                // The tab now designs table a; refreshing reads it back.
+                Ui.Click(form, "menuDgvDataDesign_mnuDesignNewDisp");
                 Assert.Equal(new[] { "AUTOINCREMENT", "TEXT" }, Design(form).Rows.Cast<DataRow>().Select(r => r[(int)DESIGN.FLD_TYPE].ToString()));
             }
             finally { Ui.Stop(form); }

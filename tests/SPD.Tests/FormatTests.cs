@@ -31,7 +31,8 @@ namespace SPD.Tests
             {
                 NtEditorControl editor = NewQueryTab(form, "select a,b from t where a=1 and b=2");
                 object m = Ui.Get<object>(form, menu);
-                if (m is ToolStripMenuItem mi) mi.ShowDropDown(); else ((ContextMenuStrip)m).Show(editor, Point.Empty);
+                if (m is ToolStripMenuItem mi) mi.ShowDropDown();
+                else { Ui.Call(m, "SetSourceControl", editor); ((ContextMenuStrip)m).Show(editor, Point.Empty); }   // as a right-click does
                 Ui.Click(form, item);
                 Assert.Equal("select\r\n\ta\r\n\t,b\r\nfrom\r\n\tt\r\nwhere\r\n\ta = 1\r\n\tand b = 2", editor.Text);
                 Assert.False(Ui.Get<ToolStripProgressBar>(form, "toolStripProgressBar").Visible);
@@ -51,7 +52,7 @@ namespace SPD.Tests
                 using (new Ui.Dialogs((f, text) =>
                 {
                     TreeView tv = f is frmOption ? Ui.Get<TreeView>(f, "tvOption") : null;
-                    TreeNode node = tv?.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>().Prepend(n)).FirstOrDefault(n => n.Text == "クエリ整形");
+                    TreeNode node = tv == null ? null : Find(tv.Nodes, "クエリ整形");
                     if (node?.Tag == null || f.Tag != null) return null;   // wait for frmOption_Shown
                     f.Tag = "done";
                     tv.SelectedNode = node;
@@ -74,6 +75,9 @@ namespace SPD.Tests
             }
             finally { Ui.Stop(form); }
         }
+
+        private static TreeNode Find(TreeNodeCollection nodes, string text)
+            => nodes.Cast<TreeNode>().Select(n => n.Text == text ? n : Find(n.Nodes, text)).FirstOrDefault(n => n != null);
 
         /// <summary>Formats as QueryIndent does: the rule from the stored options, the word lists from the query editor's.</summary>
         private static string Format(string sql, string comma = "Before", string indent = "Tab", string reserved = "NoConv",
