@@ -19,10 +19,9 @@ namespace SPD
             try
             {
                 SystemValue.InitProcFlg = true;
-                // The window is kept invisible and disabled until frmMain_Shown fades it in.
+                // The window is kept invisible until frmMain_Shown disables it and fades it in.
                 // DoEvents lets the splash paint before the blocking setup work starts.
                 base.Opacity = 0.0;
-                base.Enabled = false;
                 Application.DoEvents();
                 this.frmstart.pbRead.Value = 0;
                 // The progress bar counts 6 steps, and this method advances it by only one.
@@ -66,6 +65,9 @@ namespace SPD
         {
             try
             {
+                // Disabled only once the window exists: Mono leaves the child windows disabled
+                // when the form is disabled before it is shown.
+                base.Enabled = false;
                 string[] commandLineArgs = Environment.GetCommandLineArgs();
                 // Argument 0 is the program path, so only the arguments after it are opened as
                 // query files.
