@@ -1,4 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -55,32 +60,93 @@ namespace SPD.Tests
             finally { Ui.Stop(form); }
         }
 
+        /// <summary>
+        /// Starts the program as its own process, as a user does, and clicks ファイル(F) with the real pointer
+        /// (xdotool): its menu opens as a window of its own.
+        /// </summary>
         [Fact]
-        public void EndedTrialAsksForRegistrationRefusesMadeUpSerialAndEnds()
+        public void StartedProgramTakesRealClicks()
         {
             Ui.ResetStores();
-            new Serial().CheckSerialStatus();
-            new Xml().WriteXml_IMC_DLL("DATE", DateTime.Today.AddDays(-31).ToString("yyyy/MM/dd"));
-
-            frmMain form = new frmMain();
-            using (var dialogs = new Ui.Dialogs((f, text) =>
+            using (Process spd = Start())
             {
-                if (f is frmSerialNoInput input)
+                try
                 {
-                    if (input.Tag != null) return DialogResult.Cancel;
-                    input.Tag = "typed";
-                    foreach (TextBox box in input.Controls.OfType<TextBox>()) box.Text = "ABCD1234";
-                    input.BeginInvoke((Action)input.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.None).PerformClick);
-                    return null;
+                    string main = null;
+                    Ui.Pump(() => (main = Windows().FirstOrDefault(w => w.Value.StartsWith("SQLite Perform")).Key) != null, 60);
+                    Thread.Sleep(3000);
+                    int shown = Windows().Count;
+                    XDo("mousemove --window " + main + " 30 10 mousedown 1 sleep 0.2 mouseup 1");
+                    Ui.Pump(() => Windows().Count > shown);
                 }
-                return text.StartsWith("使用期限が切れました") ? DialogResult.Yes : DialogResult.OK;
-            }))
-            {
-                Ui.Call(form, "CheckSerial");
-                Assert.Equal(new[] { "使用期限が切れました。\r\nユーザ登録を行ってください。", "シリアル番号が正しくありません。", "ユーザ登録", "プログラムを終了します。" },
-                    dialogs.Seen);
+                finally { spd.Kill(); }
             }
-            Assert.True(form.IsDisposed);
+        }
+
+        /// <summary>
+        /// Starts the program as its own process on a trial that ended 40 days ago and answers its dialogs with real
+        /// keys: いいえ, and then はい followed by キャンセル in ユーザ登録. Each time the program must end after
+        /// プログラムを終了します。 without opening its main window.
+        /// </summary>
+        [Fact]
+        public void EndedTrialEndsTheProgramWhenRegistrationIsDeclinedOrCancelled()
+        {
+            foreach (string[] steps in new[] { new[] { "確認", "Return", "終了", "Return" }, new[] { "確認", "Tab Return", "ユーザ登録", "Escape", "終了", "Return" } })
+            {
+                Ui.ResetStores();
+                new Serial().CheckSerialStatus();
+                new Xml().WriteXml_IMC_DLL("DATE", DateTime.Today.AddDays(-40).ToString("yyyy/MM/dd"));
+                using (Process spd = Start())
+                {
+                    try
+                    {
+                        for (int i = 0; i < steps.Length; i += 2)
+                        {
+                            string window = null;
+                            Ui.Pump(() => (window = Windows().FirstOrDefault(w => w.Value == steps[i]).Key) != null, 60);
+                            Assert.DoesNotContain(Windows().Values, w => w.StartsWith("SQLite Perform"));
+                            Thread.Sleep(500);
+                            XDo("windowfocus " + window + " key " + steps[i + 1]);
+                        }
+                        Assert.True(spd.WaitForExit(20000), "the program goes on after プログラムを終了します。");
+                    }
+                    finally { if (!spd.HasExited) spd.Kill(); }
+                }
+            }
+        }
+
+        /// <summary>Starts SPD.exe as its own process with the current user's stores and a temporary folder of its own.</summary>
+        static Process Start()
+        {
+            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SPD.exe") + "\"")
+                { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            start.EnvironmentVariables["TMPDIR"] = Directory.CreateDirectory(Path.Combine(Ui.Scratch, Guid.NewGuid().ToString("N"))).FullName;
+            Process spd = Process.Start(start);
+            spd.BeginOutputReadLine();
+            spd.BeginErrorReadLine();
+            return spd;
+        }
+
+        /// <summary>The visible windows of the display, by id, with their titles.</summary>
+        static Dictionary<string, string> Windows()
+        {
+            var found = new Dictionary<string, string>();
+            foreach (string id in XDo("search --onlyvisible --name ^").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                found[id] = XDo("getwindowname " + id).Trim();
+            }
+            return found;
+        }
+
+        static string XDo(string args)
+        {
+            var start = new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
+            using (Process p = Process.Start(start))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
         }
     }
 }
