@@ -233,10 +233,11 @@ namespace SPD
                 var info = ntp.CI_TabPageInfo;
 
                 // An editor that already has a file path saves to it. Otherwise the name is taken
-                // from the tab caption.
+                // from the tab caption. The alias is taken from the caption in both cases.
                 if (!string.IsNullOrEmpty(ntp.CI_TabPageInfo.nteQueryEditor.CI_SQLFilePath))
                 {
                     filename = ntp.CI_TabPageInfo.nteQueryEditor.CI_SQLFilePath;
+                    info.DBAlias = ntp.Text.Split(':').Count() > 1 ? ntp.Text.Split(':')[0].ToString() : string.Empty;
                 }
                 else
                 {
@@ -299,6 +300,7 @@ namespace SPD
                 if (!string.IsNullOrEmpty(ntp.CI_TabPageInfo.nteQueryEditor.CI_SQLFilePath))
                 {
                     filename = ntp.CI_TabPageInfo.nteQueryEditor.CI_SQLFilePath;
+                    info.DBAlias = ntp.Text.Split(':').Count() > 1 ? ntp.Text.Split(':')[0].ToString() : string.Empty;
                 }
                 else
                 {

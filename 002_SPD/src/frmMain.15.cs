@@ -83,7 +83,7 @@ namespace SPD
                             // 非活性にする
                             this.mnuCut.Enabled = false;
 
-                            // ノード種別がテーブルの場合
+                            // ノード種別がビューの場合
                             if (ntTabPage.CI_TabPageInfo.NodeType == (NtTreeView.NODE_TYPE.VIEW_NODE))
                             {
                                 // 非活性にする
@@ -91,7 +91,7 @@ namespace SPD
                                 this.mnuDel.Enabled = false;
                             }
 
-                            // ノード種別が統計情報の場合
+                            // ノード種別がテーブルの場合
                             else
                             {
                                 // 選択行がなしの場合

@@ -247,7 +247,11 @@ namespace SPD
                                     // The tab's own alias follows too, since releasing the database finds its tabs by it.
                                     NtTabPage ntp = (NtTabPage)ntTabMain.TabPages[i];
                                     NtTabPage.TAB_PAGE_INFO tpi = ntp.CI_TabPageInfo;
-                                    if (tnSel.CI_DBAlias.Equals(tpi.DBAlias)) { tpi.DBAlias = frmRn.CI_DBName; ntp.CI_TabPageInfo = tpi; }
+                                    if (tnSel.CI_DBAlias.Equals(tpi.DBAlias))
+                                    {
+                                        tpi.DBAlias = frmRn.CI_DBName;
+                                        ntp.CI_TabPageInfo = tpi;
+                                    }
                                 }
                             }
 

@@ -393,15 +393,15 @@ namespace NtCom.NtModule
                 && prev != '(' && prev != '.' && last != "," && !glue
                 && !(t.Text == "(" && (char.IsLetterOrDigit(prev) || prev == '_' || prev == '"' || prev == ']' || prev == '`')
                     && !SpaceBeforeParen.Any(w => last.EndsWith(w, StringComparison.OrdinalIgnoreCase)));
-            Append(Word(t), space);
+            Append(Word(t, prev == '.'), space);
             glue = false;
         }
 
-        /// <summary>語の大文字・小文字を変換する（文字列・引用符付き名前・数値等はそのまま）。</summary>
-        private string Word(Token t)
+        /// <summary>語の大文字・小文字を変換する（文字列・引用符付き名前・数値等はそのまま。"." の後の語は名前とする）。</summary>
+        private string Word(Token t, bool afterDot = false)
         {
             if (t.Kind != K.Word) return t.Text;
-            ReservedConversion conv = reserved.Contains(t.Text) ? rule.ReservedConversion : rule.NoKeywordConversion;
+            ReservedConversion conv = reserved.Contains(t.Text) && !afterDot ? rule.ReservedConversion : rule.NoKeywordConversion;
             if (conv == ReservedConversion.NoConversion) return t.Text;
             char[] cs = t.Text.ToCharArray();
             for (int i = 0; i < cs.Length; i++)

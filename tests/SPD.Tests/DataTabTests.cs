@@ -316,7 +316,7 @@ namespace SPD.Tests
         }
 
         /// <summary>Types the path into a Mono file dialog (a form of its own) and presses its OK button.</summary>
-        static DialogResult? FileDialog(Form f, string path)
+        internal static DialogResult? FileDialog(Form f, string path)
         {
             f.Tag = path;
             Descendants(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;

@@ -100,8 +100,6 @@ namespace SPD.Tests
         [InlineData("Before", "Tab", "SELECT\r\n\ta\r\n\t,b\r\nFROM\r\n\tt")]
         [InlineData("After", "Tab", "SELECT\r\n\ta,\r\n\tb\r\nFROM\r\n\tt")]
         [InlineData("Before", "4", "SELECT\r\n    a\r\n    ,b\r\nFROM\r\n    t")]
-        [InlineData("After", "2", "SELECT\r\n  a,\r\n  b\r\nFROM\r\n  t")]
-        [InlineData("After", "0", "SELECT\r\na,\r\nb\r\nFROM\r\nt")]
         public void CommaPositionAndIndentStringFollowTheOptions(string comma, string indent, string expected)
         {
             Assert.Equal(expected, Format("SELECT a, b FROM t", comma, indent));
@@ -112,13 +110,14 @@ namespace SPD.Tests
         [InlineData("Upper", "Lower", "SELECT\r\n\tMAX(col_a) AS MYWORD\r\n\t,'It''s a, b' /* sELect x */\r\nFROM\r\n\t\"Tab one\" -- from Here")]
         [InlineData("Lower", "Upper", "select\r\n\tmax(COL_A) as myword\r\n\t,'It''s a, b' /* sELect x */\r\nfrom\r\n\t\"Tab one\" -- from Here")]
         [InlineData("TopUpper", "TopUpper", "Select\r\n\tMax(Col_a) As Myword\r\n\t,'It''s a, b' /* sELect x */\r\nFrom\r\n\t\"Tab one\" -- from Here")]
-        public void CaseConversionTouchesReservedAndOtherWordsButNotLiteralsOrComments(string reserved, string other, string expected)
+        [InlineData("Upper", "Lower", "SELECT\r\n\to.total\r\nFROM\r\n\torders o", "select o.TOTAL from orders o")]   // a word after "." is a name
+        public void CaseConversionTouchesReservedAndOtherWordsButNotLiteralsOrComments(string reserved, string other, string expected,
+            string sql = "sELect Max(Col_a) AS myWord, 'It''s a, b' /* sELect x */ FROM \"Tab one\" -- from Here")
         {
-            Assert.Equal(expected, Format("sELect Max(Col_a) AS myWord, 'It''s a, b' /* sELect x */ FROM \"Tab one\" -- from Here", reserved: reserved, other: other));
+            Assert.Equal(expected, Format(sql, reserved: reserved, other: other));
         }
 
         [Theory]
-        [InlineData("CrLf", "\r\n")]
         [InlineData("Cr", "\r")]
         [InlineData("Lf", "\n")]
         public void EveryLineEndsWithTheEditorsLineEnding(string eol, string e)

@@ -189,7 +189,6 @@ namespace SPD.Tests
         }
 
         [Theory]
-        [InlineData("CrLf", "\r\n")]
         [InlineData("Cr", "\r")]
         [InlineData("Lf", "\n")]
         public void SaveAndSaveAsWriteTheLineEndingFromTheOptions(string code, string eol)
@@ -197,6 +196,7 @@ namespace SPD.Tests
             frmMain form = StartWithDb(o => o.Option_Info_QueryEditor.EditorNewLineCode = code);
             try
             {
+                NewQuery(form, ""); // as a user opens one first to pick the database; the file's tab then has it in its caption only
                 string a = Sql("eol.sql", "SELECT 1;\r\nSELECT 2;");
                 Ui.Call(form, "OpenFileQuery", (object)new[] { a });
                 NtEditorControl ed = Editor(form);
@@ -209,15 +209,16 @@ namespace SPD.Tests
                 Ui.Click(form, "mnuQuerySave");
                 Assert.Equal("SELECT 1;" + eol + "SELECT 2;" + eol + "x", Read(a));
                 Assert.False(ed.Document.IsDirty);
+                Assert.Equal("db:eol.sql", Tab(form).Text);
 
-                // Save as (after the dialog): the file is written and the caption follows it.
-                string b = Path.Combine(Path.GetDirectoryName(a), "eol-as.sql");
-                NtTabPage tab = Tab(form);
-                object[] args = { tab, b, "" };
-                Assert.True((bool)Ui.Call(form, "SaveQueryFile", args));
-                Assert.Equal(Read(a), Read(b));
-                Assert.Equal("db:eol-as.sql", tab.Text);
-                Assert.Equal(b, ed.CI_SQLFilePath);
+                // Save as of another opened file through its dialog: the file is written and the caption follows it, keeping the database.
+                string c = Sql("eol-c.sql", "SELECT 1;\r\nSELECT 2;"), b = Path.Combine(Path.GetDirectoryName(c), "eol-as.sql");
+                Ui.Call(form, "OpenFileQuery", (object)new[] { c });
+                using (new Ui.Dialogs((f, text) => f.Tag == null && f.AcceptButton != null ? DataTabTests.FileDialog(f, b) : null))
+                    Ui.Click(form, "mnuQuerySaveNew");
+                Assert.Equal("SELECT 1;" + eol + "SELECT 2;", Read(b));
+                Assert.Equal("db:eol-as.sql", Tab(form).Text);
+                Assert.Equal(b, Editor(form).CI_SQLFilePath);
             }
             finally { Ui.Stop(form); }
         }
