@@ -797,9 +797,9 @@ namespace SPD
 
       try
       {
-        // The type name is matched exactly, so case and spaces count. The last match's strSizeUnu
-        // wins. Only a value other than "1" returns true, and an unknown type returns false.
-        IEnumerable<string> v = from COLUMN_DATA_TYPE cdt in this.aryType where cdt.strDataType == strDataType select cdt.strSizeUnu;
+        // The type name is matched without regard to case, but spaces count. The last match's
+        // strSizeUnu wins. Only a value other than "1" returns true, and an unknown type returns false.
+        IEnumerable<string> v = from COLUMN_DATA_TYPE cdt in this.aryType where cdt.strDataType == strDataType.ToUpper() select cdt.strSizeUnu;
 
         // 指定された値が使用可能かチェック
         if( v.Count() > 0 )
@@ -832,9 +832,9 @@ namespace SPD
 
       try
       {
-        // The method returns false only when no entry in aryType has this exact name. If the
-        // lookup throws, it is logged and true is returned.
-        IEnumerable<string> v = from COLUMN_DATA_TYPE cdt in this.aryType where cdt.strDataType == strDataType select cdt.strSizeUnu;
+        // The method returns false only when no entry in aryType has this name, compared without
+        // regard to case. If the lookup throws, it is logged and true is returned.
+        IEnumerable<string> v = from COLUMN_DATA_TYPE cdt in this.aryType where cdt.strDataType == strDataType.ToUpper() select cdt.strSizeUnu;
 
         // 指定された値が使用可能かチェック
         if( v.Count() == 0 )

@@ -64,10 +64,9 @@ namespace SPD
                     // Null同然の場合、チェックをスキップ
                     if (strValue.Trim() == string.Empty)
                     {
-                        // A blank size ends the whole check with success, so rows after the first
-                        // blank one are never checked; for rows "10", "", "x" the result is true.
-                        blnRet = true;
-                        return blnRet;
+                        // A blank size skips only this row; the rows after it are still checked,
+                        // so for rows "10", "", "x" the result is false.
+                        continue;
                     }
 
                     // A size holds at most two comma-separated parts, as in "10,2" for precision
@@ -421,16 +420,17 @@ namespace SPD
                         case "DATETIME":
                             DateTime dt = DateTime.MinValue;
                             // DATETIME defaults to DateTime.MinValue formatted as a date, which
-                            // gives 0001/01/01 with the slash separator of the current culture.
-                            retVal = dt.ToString("yyyy/MM/dd");
+                            // gives '0001/01/01' (with the slash separator of the current
+                            // culture) as an SQL string literal.
+                            retVal = "'" + dt.ToString("yyyy/MM/dd") + "'";
                             break;
                         case "BINARY":
                             retVal = "''";
                             break;
                         case "GUID":
                             // GUID gets a fresh value on every call, so two calls never return the
-                            // same default.
-                            retVal = Guid.NewGuid().ToString();
+                            // same default. It is quoted as an SQL string literal.
+                            retVal = "'" + Guid.NewGuid().ToString() + "'";
                             break;
                         // An attribute not listed here returns an empty string, which is also what
                         // is returned after an exception.

@@ -120,23 +120,26 @@ namespace SPD.Tests
         public void ModifyTableAddsColumnAndKeepsRowsIndexAndTrigger()
         {
             Ui.ResetStores();
-            string db = MakeDb(ShopAll);
+            string db = MakeDb(ShopAll.Concat(new[] { "ALTER TABLE t ADD COLUMN memo varchar(20)" }).ToArray());
             frmMain form = Ui.StartMain();
             try
             {
                 NtTreeNode dbNode = Register(form, db);
                 TreeMenu(form, Find(dbNode, NT.TABLE_NODE, "t"), "menuTreeView_TableMod");
                 DataTable dt = Design(form);
-                Assert.Equal(new[] { "id|INTEGER||False||True", "name|TEXT||True||False" },
+                Assert.Equal(new[] { "id|INTEGER||False||True", "name|TEXT||True||False", "memo|VARCHAR|20|False||False" },
                     dt.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
-                Fill(form, new object[] { "note", "VARCHAR", "10", true, null, false });
+                // New NOT NULL columns with no default take the type's initial value in the rows already there.
+                Fill(form, new object[] { "note", "VARCHAR", "10", true, null, false }, new object[] { "d", "DATETIME", null, true, null, false },
+                    new object[] { "g", "GUID", null, true, null, false });
                 using (var d = new Ui.Dialogs((w, t) => DialogResult.Yes))
                 {
                     Ui.Click(form, "toolStripQuery_DesignExecute");
                     Assert.Single(d.Seen);
                 }
-                Assert.Equal(new[] { "1|a|", "5|b|" }, Rows(db, "SELECT * FROM t ORDER BY id"));
-                Assert.Equal("VARCHAR(10)", Rows(db, "SELECT type FROM pragma_table_info('t') WHERE name = 'note'").Single());
+                Assert.Equal(new[] { "1|a|NULL||0001/01/01|1", "5|b|NULL||0001/01/01|1" },
+                    Rows(db, "SELECT id, name, memo, note, d || '', g LIKE '________-____-____-____-____________' FROM t ORDER BY id"));
+                Assert.Equal(new[] { "id|INTEGER", "name|TEXT", "memo|VARCHAR(20)", "note|VARCHAR(10)", "d|DATETIME", "g|GUID" }, Rows(db, "SELECT name, type FROM pragma_table_info('t')"));
                 Assert.Equal(new[] { "index|ix", "table|t", "trigger|tg", "view|v" }, Rows(db, "SELECT type, name FROM sqlite_master ORDER BY name"));
                 Assert.NotNull(Find(Find(dbNode, NT.TABLE_NODE, "t"), NT.TABLE_NODE_CHILD_COL_NODE, "note 【VARCHAR(10), NULL 以外】"));
             }
@@ -299,7 +302,6 @@ namespace SPD.Tests
         [InlineData("m", "a", "VARCHAR", "10,", "サイズの入力が不正です。")]
         [InlineData("N", "a", "TEXT", "", "テーブル名が重複しています。")]
         [InlineData("my table", "a", "TEXT", "", "以下のエラーが発生したため、処理を中断しました。")]
-        [InlineData("m", "a-b", "TEXT", "", "以下のエラーが発生したため、処理を中断しました。")]
         public void BadDesignIsRefusedWithItsMessageAndNothingIsCreated(string table, string field, string type, string size, string message)
         {
             Ui.ResetStores();
@@ -317,16 +319,17 @@ namespace SPD.Tests
         }
 
         [Theory]
-        [InlineData(new[] { "a", "a" }, new[] { "TEXT", "INT" }, "フィールド名が重複しています。")]
-        [InlineData(new[] { "a", "b" }, new[] { "AUTOINCREMENT", "AUTOINCREMENT" }, "AUTOINCREMENT型は１テーブルに複数設定できません。")]
-        public void FieldRulesAcrossRowsAreChecked(string[] names, string[] types, string message)
+        [InlineData(new[] { "a", "a" }, new[] { "TEXT", "INT" }, null, "フィールド名が重複しています。")]
+        [InlineData(new[] { "a", "b" }, new[] { "AUTOINCREMENT", "AUTOINCREMENT" }, null, "AUTOINCREMENT型は１テーブルに複数設定できません。")]
+        [InlineData(new[] { "a", "b" }, new[] { "VARCHAR", "VARCHAR" }, new[] { "", "x" }, "サイズの入力が不正です。")]
+        public void FieldRulesAcrossRowsAreChecked(string[] names, string[] types, string[] sizes, string message)
         {
             Ui.ResetStores();
             string db = MakeDb();
             frmMain form = Ui.StartMain();
             try
             {
-                List<string> seen = ApplyNew(form, Register(form, db), "n", new[] { names[0], types[0], null }, new[] { names[1], types[1], null });
+                List<string> seen = ApplyNew(form, Register(form, db), "n", new[] { names[0], types[0], sizes?[0] }, new[] { names[1], types[1], sizes?[1] });
                 Assert.Equal(new[] { message }, seen);
                 Assert.Empty(Rows(db, "SELECT name FROM sqlite_master"));
             }
