@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Runtime.InteropServices;
 
 namespace NtCom.NtConst
@@ -117,10 +118,39 @@ namespace NtCom.NtConst
             public string lpData;
         }
 
-        [DllImport("user32.dll")]
-        public static extern int FindWindow(string lpClassName, string lpWindowName);
+        [DllImport("user32.dll", EntryPoint = "FindWindow")]
+        private static extern int FindWindowUser32(string lpClassName, string lpWindowName);
 
-        [DllImport("user32.dll")]
-        public static extern int SendMessage(int hWnd, int Msg, int wParam, ref COPYDATASTRUCT lParam);
+        [DllImport("user32.dll", EntryPoint = "SendMessage")]
+        private static extern int SendMessageUser32(int hWnd, int Msg, int wParam, ref COPYDATASTRUCT lParam);
+
+        /// <summary>
+        /// user32 が使えるか（一度だけ調べる）。Mono には無く、その時は stubs/User32Stub が
+        /// FindWindow / SendMessage に代わる（Mono では SendMessage だけは例外なしに何もしないため）。
+        /// </summary>
+        private static readonly bool User32 = CanLinkUser32();
+
+        private static bool CanLinkUser32()
+        {
+            try
+            {
+                Marshal.Prelink(typeof(SystemValue).GetMethod(nameof(FindWindowUser32), BindingFlags.NonPublic | BindingFlags.Static));
+                return true;
+            }
+            catch (Exception ex) when (ex is EntryPointNotFoundException || ex is DllNotFoundException)
+            {
+                return false;
+            }
+        }
+
+        public static int FindWindow(string lpClassName, string lpWindowName)
+        {
+            return User32 ? FindWindowUser32(lpClassName, lpWindowName) : NtCom.Stubs.User32Stub.FindWindow(lpClassName, lpWindowName);
+        }
+
+        public static int SendMessage(int hWnd, int Msg, int wParam, ref COPYDATASTRUCT lParam)
+        {
+            return User32 ? SendMessageUser32(hWnd, Msg, wParam, ref lParam) : NtCom.Stubs.User32Stub.SendMessage(hWnd, Msg, wParam, ref lParam);
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Data;
 using System.Data.SQLite;
 using System.Drawing;
@@ -7,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using Microsoft.VisualBasic.ApplicationServices;
 using NtCom.NtControl;
 using NtCom.NtControl.NtEditor;
 using NtCom.NtModule;
@@ -454,6 +456,22 @@ namespace SPD.Tests
                 Assert.True(ed.Focused);
                 Key(Keys.F9);
                 Assert.True(Tab(form).CI_TabPageInfo.ntcResult.TabPages[0].Controls[0].Focused);
+            }
+            finally { Ui.Stop(form); }
+        }
+
+        [Fact]
+        public void SecondStartOpensItsFilesInTabsInOrder()
+        {
+            Ui.ResetStores();
+            frmMain form = Ui.StartMain();
+            try
+            {
+                string[] files = { Sql("b.sql", "SELECT 2;"), Sql("a.sql", "SELECT 1;") };
+                object program = Activator.CreateInstance(typeof(frmMain).Assembly.GetType("SPD.Program"));
+                Ui.Call(program, "set_MainForm", form);
+                Ui.Call(program, "Program_StartupNextInstance", program, new StartupNextInstanceEventArgs(new ReadOnlyCollection<string>(files), true));
+                Assert.Equal(files, Tabs(form).TabPages.Cast<NtTabPage>().Select(p => p.CI_TabPageInfo.nteQueryEditor.CI_SQLFilePath));
             }
             finally { Ui.Stop(form); }
         }
