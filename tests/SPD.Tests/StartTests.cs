@@ -62,10 +62,10 @@ namespace SPD.Tests
 
         /// <summary>
         /// Starts the program as its own process, as a user does, and clicks ファイル(F) with the real pointer
-        /// (xdotool): its menu opens as a window of its own.
+        /// (xdotool): its menu opens as a window of its own. Then types into a new query with real keys.
         /// </summary>
         [Fact]
-        public void StartedProgramTakesRealClicks()
+        public void StartedProgramTakesRealClicksAndKeys()
         {
             Ui.ResetStores();
             using (Process spd = Start())
@@ -76,8 +76,14 @@ namespace SPD.Tests
                     Ui.Pump(() => (main = Windows().FirstOrDefault(w => w.Value.StartsWith("SQLite Perform")).Key) != null, 60);
                     Thread.Sleep(3000);
                     int shown = Windows().Count;
-                    XDo("mousemove --window " + main + " 30 10 mousedown 1 sleep 0.2 mouseup 1");
+                    Ui.XDo("mousemove --window " + main + " 30 10 mousedown 1 sleep 0.2 mouseup 1");
                     Ui.Pump(() => Windows().Count > shown);
+                    // Letters typed into a new query go into its text: none opens a menu by its mnemonic.
+                    Ui.XDo("key Escape sleep 0.5 key ctrl+n sleep 2");
+                    shown = Windows().Count;
+                    Ui.XDo("type --delay 100 edit");
+                    Thread.Sleep(1500);
+                    Assert.Equal(shown, Windows().Count);
                 }
                 finally { spd.Kill(); }
             }
@@ -106,7 +112,7 @@ namespace SPD.Tests
                             Ui.Pump(() => (window = Windows().FirstOrDefault(w => w.Value == steps[i]).Key) != null, 60);
                             Assert.DoesNotContain(Windows().Values, w => w.StartsWith("SQLite Perform"));
                             Thread.Sleep(500);
-                            XDo("windowfocus " + window + " key " + steps[i + 1]);
+                            Ui.XDo("windowfocus " + window + " key " + steps[i + 1]);
                         }
                         Assert.True(spd.WaitForExit(20000), "the program goes on after プログラムを終了します。");
                     }
@@ -131,22 +137,11 @@ namespace SPD.Tests
         static Dictionary<string, string> Windows()
         {
             var found = new Dictionary<string, string>();
-            foreach (string id in XDo("search --onlyvisible --name ^").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (string id in Ui.XDo("search --onlyvisible --name ^").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                found[id] = XDo("getwindowname " + id).Trim();
+                found[id] = Ui.XDo("getwindowname " + id).Trim();
             }
             return found;
-        }
-
-        static string XDo(string args)
-        {
-            var start = new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
-            using (Process p = Process.Start(start))
-            {
-                string output = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                return output;
-            }
         }
     }
 }

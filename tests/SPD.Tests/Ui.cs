@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using NtCom.NtConst;
 using Xunit;
@@ -77,6 +79,18 @@ namespace SPD.Tests
                 && x.GetParameters().Select((p, i) => args[i] == null || p.ParameterType.IsInstanceOfType(args[i]) || p.ParameterType.IsByRef).All(ok => ok));
             try { return m.Invoke(target, args); }
             catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        /// <summary>Runs xdotool on the test display (real pointer and keys) and returns what it prints.</summary>
+        public static string XDo(string args)
+        {
+            var start = new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
+            using (Process p = Process.Start(start))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
         }
 
         /// <summary>Clicks a menu item or button of the form by its field name.</summary>
