@@ -673,7 +673,13 @@ namespace SPD
                 {
                     case NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_NODE:
 
-                        if (ntp.CI_TabPageInfo.dgvData.Focused || ntp.CI_TabPageInfo.dgvCondition.Focused)
+                        if (ntp.CI_TabPageInfo.dgvData.Focused)
+                        {
+                            // The data grid runs its Delete key handling directly, since Mono's
+                            // SendKeys does not send the Delete key.
+                            dgvData_KeyDown(ntp.CI_TabPageInfo.dgvData, new KeyEventArgs(Keys.Delete));
+                        }
+                        else if (ntp.CI_TabPageInfo.dgvCondition.Focused)
                         {
                             // The Delete key is sent so that the focused grid's own key handling
                             // performs the delete.

@@ -284,6 +284,15 @@ namespace NtCom.NtControl
         }
 
         /// <summary>
+        /// 選択タブが変わった時（Mono は SelectedIndex = -1 を経ると前のページを隠さないので、選択ページだけを表示する）
+        /// </summary>
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            foreach (Control page in TabPages) page.Visible = page == SelectedTab;
+            base.OnSelectedIndexChanged(e);
+        }
+
+        /// <summary>
         /// マウスが離れたらホット表示を消す
         /// </summary>
         protected override void OnMouseLeave(EventArgs e)

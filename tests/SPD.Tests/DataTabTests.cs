@@ -120,6 +120,17 @@ namespace SPD.Tests
                     Ui.Call(dgv, "OnKeyDown", new KeyEventArgs(Keys.Delete));
                     Assert.Equal("avocado,damson", Names(path));
                     Assert.Equal(2, Count(dgv));
+                    // The Edit menu's and the grid menu's Delete ask and delete the selected rows as the key does
+                    // (the grid takes the focus back, which Xvfb without a window manager leaves after a dialog).
+                    dgv.Focus();
+                    SelectRows(dgv, 1);
+                    Ui.Click(form, "mnuDel");
+                    Assert.Equal("avocado", Names(path));
+                    dgv.Focus();
+                    SelectRows(dgv, 0);
+                    Ui.Click(form, "menuDgvData_mnuDel");
+                    Assert.Equal("", Names(path));
+                    Assert.Equal(3, d.Seen.Count(t => t.StartsWith("行の削除を行います。")));
                 }
             }
             finally { Ui.Stop(form); }
@@ -236,7 +247,7 @@ namespace SPD.Tests
         }
 
         [Fact]
-        public void ViewDataOpensReadOnlyAndRefreshRereadsTheFile()
+        public void ViewDataOpensReadOnlyShowingOnlyItsOwnPageAndRefreshRereadsTheFile()
         {
             Ui.ResetStores();
             frmMain form = Ui.StartMain();
@@ -245,14 +256,19 @@ namespace SPD.Tests
             {
                 using (var d = new Ui.Dialogs((f, t) => DialogResult.OK))
                 {
+                    var tabs = Ui.Get<TabControl>(form, "ntTabMain");
+                    Open(form, path);
                     var dgv = Open(form, path, "v_item", "menuTreeView_ViewDataOpen").CI_TabPageInfo.dgvData;
+                    Assert.Equal(new[] { false, true }, tabs.TabPages.Cast<TabPage>().Select(p => p.Visible));
                     Assert.True(dgv.ReadOnly);
                     Assert.False(dgv.AllowUserToAddRows);
                     Assert.Equal(new object[] { "apple", "banana", "cherry" }, dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
                     Sql(path, "INSERT INTO item (name) VALUES ('damson')");
                     Ui.Click(form, "menuDgvData_mnuNewDisp");
-                    dgv = ((NtTabPage)Ui.Get<TabControl>(form, "ntTabMain").SelectedTab).CI_TabPageInfo.dgvData;
+                    dgv = ((NtTabPage)tabs.SelectedTab).CI_TabPageInfo.dgvData;
                     Assert.Equal(4, dgv.Rows.Count);
+                    Open(form, path, "item", "menuTreeView_TableMod");
+                    Assert.Equal(new[] { false, false, true }, tabs.TabPages.Cast<TabPage>().Select(p => p.Visible));
                 }
             }
             finally { Ui.Stop(form); }
