@@ -489,12 +489,12 @@ namespace SPD
                         if (ntp.CI_TabPageInfo.dgvData.Focused)
                         {
                             var ndgv = ntp.CI_TabPageInfo.dgvData;
-                            // With no whole rows selected, Ctrl+C is sent to the focused grid so
+                            // With no whole rows selected, Ctrl+C is pressed on the focused grid so
                             // its own cell copy runs. With rows selected, whole lines are copied,
                             // with headers when HeaderCopy is true.
                             if (ndgv == null || ndgv.SelectedRows.Count.Equals(0))
                             {
-                                SendKeys.Send("^C");
+                                ndgv.PressKey(Keys.Control | Keys.C);
                             }
                             else
                             {
@@ -508,7 +508,7 @@ namespace SPD
                             var ndgv = ntp.CI_TabPageInfo.dgvCondition;
                             if (ndgv == null || ndgv.SelectedRows.Count.Equals(0))
                             {
-                                SendKeys.Send("^C");
+                                ndgv.PressKey(Keys.Control | Keys.C);
                             }
                             else
                             {
@@ -522,7 +522,7 @@ namespace SPD
                         {
                             if (ntp.CI_TabPageInfo.dgvData == null || ntp.CI_TabPageInfo.dgvData.SelectedRows.Count.Equals(0))
                             {
-                                SendKeys.Send("^C");
+                                ntp.CI_TabPageInfo.dgvData.PressKey(Keys.Control | Keys.C);
                             }
                             else
                             {
@@ -564,7 +564,7 @@ namespace SPD
                                         var ndgv = (NtCom.NtControl.NtDataGridView)item;
                                         if (ndgv == null || ndgv.SelectedRows.Count.Equals(0))
                                         {
-                                            SendKeys.Send("^C");
+                                            ndgv.PressKey(Keys.Control | Keys.C);
                                         }
                                         else
                                         {
@@ -683,9 +683,9 @@ namespace SPD
                         }
                         else if (ntp.CI_TabPageInfo.dgvCondition.Focused)
                         {
-                            // The Delete key is sent so that the focused grid's own key handling
-                            // performs the delete.
-                            SendKeys.Send("{DELETE}");
+                            // The Delete key is pressed on the focused grid so that its own key
+                            // handling performs the delete.
+                            ntp.CI_TabPageInfo.dgvCondition.PressKey(Keys.Delete);
                         }
 
                         break;
@@ -701,7 +701,7 @@ namespace SPD
 
                         if (ntp.CI_TabPageInfo.dgvData.Focused)
                         {
-                            SendKeys.Send("{DELETE}");
+                            ntp.CI_TabPageInfo.dgvData.PressKey(Keys.Delete);
                         }
                         else if (ntp.CI_TabPageInfo.txtTableName.Focused)
                         {

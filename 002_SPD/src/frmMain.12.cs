@@ -815,13 +815,12 @@ namespace SPD
         {
             try
             {
-                // With no grid, or no whole rows selected, Ctrl+C is sent to the focused control
-                // so its own copy handling runs; selected rows go through the row copy with or
-                // without headers.
+                // With no whole rows selected, Ctrl+C is pressed on the grid so its own copy
+                // handling runs; selected rows go through the row copy with or without headers.
                 if (ndgv == null || ndgv.SelectedRows.Count.Equals(0))
                 {
                     // キーでダイレクトにコピー
-                    SendKeys.Send("^C");
+                    ndgv?.PressKey(Keys.Control | Keys.C);
                 }
                 else
                 {

@@ -136,5 +136,16 @@ namespace NtCom.NtControl
             else { SetCurrentCellAddressCore(col.Index, row, true, false, false); }
             return true;
         }
+
+        /// <summary>
+        /// キーが押された時と同じ処理（KeyDown、続いてグリッドのキー処理）を行う。Mono の SendKeys はキーを
+        /// 正しく送らないため、メニューからのキー送信の代わりに使う。
+        /// </summary>
+        public void PressKey(Keys keyData)
+        {
+            KeyEventArgs e = new KeyEventArgs(keyData);
+            OnKeyDown(e);
+            if (!e.Handled) { ProcessDataGridViewKey(e); }
+        }
     }
 }
