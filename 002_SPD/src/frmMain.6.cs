@@ -314,9 +314,8 @@ namespace SPD
 
                     tmp.CI_NodeType = NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_COL_NODE;
 
-                    // As in GetNullName, only a pk field of exactly "1" gets the key image here.
-                    // Other non-zero pk positions fall through to the normal column image.
-                    if (ntdr.GetCnvString(5).Equals("1"))
+                    // As in GetNullName, every column in the key (pk field not "0") gets the key image here.
+                    if (!ntdr.GetCnvString(5).Equals("0"))
                     {
                         tmp.ImageIndex = 20;
                     }
@@ -362,9 +361,8 @@ namespace SPD
 
                 while (ntdr.Read())
                 {
-                    // Key nodes are the columns whose pk field reads "1". Columns with any other
-                    // pk value are not listed under the key group.
-                    if (ntdr.GetCnvString(5).Equals("1"))
+                    // Key nodes are the columns whose pk field (their position in the key) is not "0".
+                    if (!ntdr.GetCnvString(5).Equals("0"))
                     {
                         NtTreeNode tmp = new NtTreeNode(ntdr.GetCnvString(1));
                         tmp.CI_NodeType = NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_KEY_NODE;
@@ -514,10 +512,8 @@ namespace SPD
             try
             {
                 // TABLE_INFO field 3 is the notnull flag and field 5 is the pk position. A column
-                // whose pk value is exactly "1" is also shown as not-NULL even when its notnull
-                // flag is 0. Only the text "1" counts: a column with pk "2" and notnull "0" shows
-                // as NULL.
-                if (strNull.Equals("1") || strKey.Equals("1"))
+                // in the key (pk not "0") is also shown as not-NULL even when its notnull flag is 0.
+                if (strNull.Equals("1") || !strKey.Equals("0"))
                 {
                     s = "NULL 以外";
                 }

@@ -286,8 +286,8 @@ namespace SPD
                 NtTreeNode tnSel = (NtTreeNode)this.treeView.SelectedNode;
                 if (tnSel.CI_NodeType == NtTreeView.NODE_TYPE.DBFILE)
                 {
-                    //クエリエディタで編集中か
-                    IEnumerable<NtTabPage> ieNt = ntTabMain.TabPages.Cast<NtTabPage>().Where(ntBase => ntBase.CI_TabPageInfo.DBFullPath.Equals(tnSel.CI_DBFullPath));
+                    //クエリエディタ・テーブル設計で編集中か
+                    IEnumerable<NtTabPage> ieNt = ntTabMain.TabPages.Cast<NtTabPage>().Where(ntBase => ntBase.CI_TabPageInfo.DBFullPath.Equals(tnSel.CI_DBFullPath) && (ntBase.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.QUERY && ntBase.CI_TabPageInfo.nteQueryEditor.Document.IsDirty || ntBase.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.TABLE_DESIGN && DesignDataTableModCheck(ntBase)));
                     // A true result means the user chose to stop, so nothing is released.
                     if (TabPageSave(ieNt))
                     {
@@ -302,20 +302,21 @@ namespace SPD
                     //ノード削除
                     tnSel.Parent.Nodes[tnSel.Index].Remove();
 
-                    //ツールバー ComboBox にDBファイルフルパスを削除
-                    toolStripQuery_Cmb_CreateComboBox();
-
                     //タブデータベース開放
                     foreach (NtTabPage tp in ntTabMain.TabPages.Cast<NtTabPage>().ToArray())
                     {
-                        // Tabs are matched by alias here, while the unsaved check above matched
-                        // them by full path.
-                        if (tnSel.CI_DBAlias.Equals(tp.CI_TabPageInfo.DBAlias))
+                        // Tabs are matched by full path, as in the unsaved check above, since a
+                        // query tab's alias may be empty.
+                        if (tnSel.CI_DBFullPath.Equals(tp.CI_TabPageInfo.DBFullPath))
                         {
                             // The loop walks a copy, so removing a tab skips none of the others.
                             ntTabMain.TabPages.Remove(tp);
                         }
                     }
+
+                    //ツールバー ComboBox にDBファイルフルパスを削除
+                    // Done after the tabs close, as rebuilding it rebinds the selected query tab.
+                    toolStripQuery_Cmb_CreateComboBox();
 
                     //DBリスト(DB.xml)に書き込む
                     XmlDataSave();

@@ -132,20 +132,25 @@ namespace SPD.Tests
         public void OpenDatabaseFileFillsItsFourFolders()
         {
             Ui.ResetStores();
-            string path = MakeDb("shop.db");
+            string path = MakeDb("shop.db", "CREATE TABLE line(order_id INTEGER, line_no INTEGER, qty INTEGER, PRIMARY KEY(order_id, line_no));");
             frmMain form = Ui.StartMain();
             try
             {
                 NtTreeNode db = Open(form, path, "shop");
-                Assert.Equal(new[] { "items", "sqlite_sequence", "tags" }, Texts(Node(db, "テーブル")));
+                Assert.Equal(new[] { "items", "line", "sqlite_sequence", "tags" }, Texts(Node(db, "テーブル")));
                 NtTreeNode items = Node(db, "テーブル", "items");
                 Assert.Equal(new[] { "列", "キー", "インデックス", "トリガー" }, Texts(items));
                 Assert.Equal(new[] { "id 【INTEGER(AUTOINCREMENT), NULL 以外】", "name 【TEXT, NULL 以外】", "price 【REAL, NULL】" }, Texts(Node(items, "列")));
                 Assert.Equal(new[] { "id" }, Texts(Node(items, "キー")));
                 Assert.Equal(new[] { "ix_items_name" }, Texts(Node(items, "インデックス")));
                 Assert.Equal(new[] { "tr_items" }, Texts(Node(items, "トリガー")));
+                // Every column of a composite key is a key, with the key image and not NULL.
+                NtTreeNode line = Node(db, "テーブル", "line");
+                Assert.Equal(new[] { "order_id", "line_no" }, Texts(Node(line, "キー")));
+                Assert.Equal(new[] { "order_id 【INTEGER, NULL 以外】", "line_no 【INTEGER, NULL 以外】", "qty 【INTEGER, NULL】" }, Texts(Node(line, "列")));
+                Assert.Equal(new[] { true, true, false }, Node(line, "列").Nodes.Cast<TreeNode>().Select(n => n.ImageIndex == 20));
                 Assert.Equal(new[] { "id 【INTEGER】", "name 【TEXT】" }, Texts(Node(db, "ビュー", "cheap", "列")));
-                Assert.Equal(new[] { "sqlite_autoindex_tags_1", "ix_items_name" }, Texts(Node(db, "インデックス")));
+                Assert.Equal(new[] { "sqlite_autoindex_tags_1", "ix_items_name", "sqlite_autoindex_line_1" }, Texts(Node(db, "インデックス")));
                 Assert.Equal(new[] { "tr_items" }, Texts(Node(db, "トリガー")));
                 Assert.Equal("shop", new NtXML().ReadXML().DataBase_Info.Single().DB_ALIAS);
             }
@@ -272,15 +277,35 @@ namespace SPD.Tests
             frmMain form = Ui.StartMain();
             try
             {
-                NtTreeNode db = Open(form, path, "rel");
+                NtTreeNode db = Open(form, path, "rel"), other = Open(form, MakeDb("other.db"), "other");
+                using (Answer()) RightClick(form, Node(other, "テーブル", "items"), "menuTreeView_TableDataOpen");
                 using (Answer()) RightClick(form, Node(db, "テーブル", "items"), "menuTreeView_TableDataOpen");
                 RightClick(form, Node(db, "テーブル", "tags"), "menuTreeView_TableDataOpen");
-                // The tabs still close after the database has been renamed.
+                // The second query tab of the database keeps an empty alias.
+                Ui.Click(form, "mnuQueryNew");
+                Ui.Click(form, "mnuQueryNew");
+                // The tabs still close after the database has been renamed; untouched tabs ask nothing.
                 using (Answer(alias: "renamed")) RightClick(form, db, "menuTreeView_DBFileAliasChange");
-                using (Answer()) RightClick(form, db, "menuTreeView_DBFileClose");
+                using (var d = Answer())
+                {
+                    RightClick(form, db, "menuTreeView_DBFileClose");
+                    Assert.Equal(new[] { "データベースを解放します。\r\nよろしいですか？" }, d.Seen);
+                }
                 Assert.Null(DbNode(form, "renamed"));
-                Assert.Empty(Ui.Get<TabControl>(form, "ntTabMain").TabPages);
-                Assert.Null(new NtXML().ReadXML().DataBase_Info);
+                var tabs = Ui.Get<TabControl>(form, "ntTabMain");
+                Assert.Equal(new[] { "other:items" }, tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
+                Assert.Equal("other", new NtXML().ReadXML().DataBase_Info.Single().DB_ALIAS);
+                // A changed query tab is offered for saving, and キャンセル keeps the database and its tabs.
+                db = Open(form, path, "rel");
+                Ui.Click(form, "mnuQueryNew");
+                ((NtTabPage)tabs.SelectedTab).CI_TabPageInfo.nteQueryEditor.Text = "SELECT 1";
+                using (var d = new Ui.Dialogs((f, text) => text.EndsWith("よろしいですか？") ? DialogResult.Yes : DialogResult.Cancel))
+                {
+                    RightClick(form, db, "menuTreeView_DBFileClose");
+                    Assert.Equal(new[] { "データベースを解放します。\r\nよろしいですか？", "【rel:クエリ[2].sql】は変更されています。\r\n保存しますか？" }, d.Seen);
+                }
+                Assert.NotNull(DbNode(form, "rel"));
+                Assert.Equal(2, tabs.TabPages.Count);
             }
             finally { Ui.Stop(form); }
         }
