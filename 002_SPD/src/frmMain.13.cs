@@ -327,12 +327,12 @@ namespace SPD {
                                 }
 
                                 //プライマリーキー対応(アンダーキー文字色)
-                                if (dr.GetCnvString(5).Equals("1")) {
+                                if (!dr.GetCnvString(5).Equals("0")) {
 
-                                    // プライマリーキーval値 = 1
+                                    // プライマリーキーval値 = キー内の位置（1, 2, …）
                                     unique.Add(TabPageInfo.dgvData.dtData.Columns[index]);  //左上ユニーク
 
-                                    // プライマリーキーval値 = 1の場合NULLはNG
+                                    // キーの列はNULLはNG
                                     TabPageInfo.dgvData.dtData.Columns[index].AllowDBNull = false;
 
                                 }
