@@ -144,8 +144,9 @@ namespace NtCom.NtControl
         public void PressKey(Keys keyData)
         {
             KeyEventArgs e = new KeyEventArgs(keyData);
+            //Mono の OnKeyDown はグリッドのキー処理まで行う
             OnKeyDown(e);
-            if (!e.Handled) { ProcessDataGridViewKey(e); }
+            if (!IsMono && !e.Handled) { ProcessDataGridViewKey(e); }
         }
     }
 }

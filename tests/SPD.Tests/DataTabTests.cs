@@ -160,8 +160,9 @@ namespace SPD.Tests
                     dgv.CurrentCell = dgv[3, 2];
                     dgv.ClearSelection();
                     dgv.CurrentCell.Selected = true;
-                    // The Edit menu's cell copy sends Ctrl+C to the active window, which Xvfb lacks: the key itself is sent.
-                    Ui.Call(dgv, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.C));
+                    dgv.Focus();
+                    Ui.Pump(() => dgv.Focused);
+                    Ui.Click(form, "mnuCopy");
                     Assert.Equal("cherry", Clipboard.GetText());
                     Ui.Click(form, "mnuAllSelect");
                     Assert.Equal(3, dgv.SelectedRows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));

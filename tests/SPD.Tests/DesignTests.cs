@@ -163,10 +163,11 @@ namespace SPD.Tests
 
                 grid.ClearSelection();
                 grid.Rows[0].Selected = true;
-                // The menu's Delete sends the Del key (SendKeys, which Mono does not deliver here); the key goes in directly.
+                grid.Focus();
+                Ui.Pump(() => grid.Focused);
                 using (var d = new Ui.Dialogs((w, t) => DialogResult.Yes))
                 {
-                    Ui.Call(grid, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                    Ui.Click(form, "mnuDel");
                     Assert.Equal(new[] { "行の削除を行います。\r\nよろしいですか？" }, d.Seen);
                 }
                 Assert.Equal(new[] { "", "name" }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value.ToString()));
