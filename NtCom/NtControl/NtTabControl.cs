@@ -293,6 +293,16 @@ namespace NtCom.NtControl
         }
 
         /// <summary>
+        /// タブが外された時（Mono は選択の変更を通知しないので、ここでも選択ページだけを表示する）
+        /// </summary>
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            if (SelectedIndex >= TabCount) return;
+            foreach (Control page in TabPages) page.Visible = page == SelectedTab;
+        }
+
+        /// <summary>
         /// マウスが離れたらホット表示を消す
         /// </summary>
         protected override void OnMouseLeave(EventArgs e)

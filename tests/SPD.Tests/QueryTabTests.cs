@@ -407,6 +407,15 @@ namespace SPD.Tests
                 }
                 Assert.Equal(new[] { tabs.TabPages[0] }, tabs.TabPages.Cast<TabPage>());
                 Assert.NotSame(first, tabs.TabPages[0]);
+
+                // Closing the selected tab shows the page of the tab selected after it.
+                NewQuery(form, "");
+                tabs.SelectedIndex = 0;
+                c = (Rectangle)Ui.Call(tabs, "GetCloserRect", 0);
+                Ui.Call(tabs, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, c.Left + 2, c.Top + 2, 0));
+                Ui.Call(tabs, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, c.Left + 2, c.Top + 2, 0));
+                Assert.Equal(1, tabs.TabCount);
+                Assert.True(((Control)tabs.SelectedTab).Visible);
             }
             finally { Ui.Stop(form); }
         }
