@@ -54,7 +54,7 @@ namespace SPD
                 // ノード種別による振分け
                 switch (ntTabPage.CI_TabPageInfo.NodeType)
                 {
-                    // テーブル：通常・統計情報
+                    // テーブル・ビュー
                     case NtTreeView.NODE_TYPE.TABLE_NODE:
                     case NtTreeView.NODE_TYPE.VIEW_NODE:
 
