@@ -25,17 +25,62 @@ namespace NtCom.NtControl
         private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
 
         /// <summary>
-        /// 行を離れるとき RowValidating・RowValidated を通知する（Mono は通知しない）。行の編集は RowValidated の前に確定する
+        /// 行を離れるとき RowValidating・RowValidated を通知する（Mono は通知しない）。行の編集は RowValidated の前に確定する。
+        /// Mono は同じ行の中でセルを移っても RowLeave を通知し、新規行に入ると一覧の位置を追加した行へ移してから既に離れた行をもう一度離れるため、
+        /// 移り先が同じ行のときと、一覧の位置が離れる行にないときは何もしない
         /// </summary>
         protected override void OnRowLeave(DataGridViewCellEventArgs e)
         {
             base.OnRowLeave(e);
-            if (!IsMono || e.RowIndex == NewRowIndex) { return; }
+            if (!IsMono || e.RowIndex == NewRowIndex || e.RowIndex == rowTo) { return; }
+            if (DataSource != null && BindingContext != null && BindingContext[DataSource, DataMember].Position != e.RowIndex) { return; }
             DataGridViewCellCancelEventArgs ce = new DataGridViewCellCancelEventArgs(e.ColumnIndex, e.RowIndex);
             OnRowValidating(ce);
             if (ce.Cancel) { return; }
             if (DataSource != null && BindingContext != null) { BindingContext[DataSource, DataMember].EndCurrentEdit(); }
             OnRowValidated(e);
+        }
+
+        /// <summary>移り先の行と、セルを移している深さ（Mono 用）</summary>
+        private int rowTo = -1, moving = 0;
+
+        /// <summary>新規行の編集を終えた（Mono は続けて新しい新規行へ移る）</summary>
+        private bool newRowEdited;
+
+        /// <summary>新規行の編集を終えたかを覚える</summary>
+        protected override void OnCellEndEdit(DataGridViewCellEventArgs e)
+        {
+            newRowEdited = IsMono && e.RowIndex == NewRowIndex;
+            base.OnCellEndEdit(e);
+        }
+
+        /// <summary>
+        /// Mono は新規行の編集を終えるか取り消すと、新しく作った新規行へ移る（.NET は移らない）。その移動は止める
+        /// </summary>
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            bool stay = IsMono && (moving > 0 || newRowEdited) && IsUnboundNewRow(rowIndex);
+            newRowEdited = false;
+            if (stay) { return false; }
+            rowTo = rowIndex;
+            moving++;
+            try { return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick); }
+            finally { moving--; }
+        }
+
+        /// <summary>
+        /// Mono は新規行を一覧に加えるとき、新規行にあるセルを前の行へ移して追加中の行を取り消し、もう一度加える。先に前の行へ移ってから加える
+        /// </summary>
+        protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+        {
+            if (IsMono && DataSource != null && IsUnboundNewRow(CurrentCellAddress.Y)) { SetCurrentCellAddressCore(e.Row.Index > 0 ? CurrentCellAddress.X : -1, e.Row.Index - 1, true, false, false); }
+            base.OnUserAddedRow(e);
+        }
+
+        /// <summary>一覧にまだ加えていない新規行か</summary>
+        private bool IsUnboundNewRow(int row)
+        {
+            return row >= 0 && row == NewRowIndex && (DataSource == null || BindingContext == null || row >= BindingContext[DataSource, DataMember].Count);
         }
 
         /// <summary>データに結び付けて列を作成した後に通知する（Mono は列の作成前に通知するか、通知しないため）</summary>
@@ -49,8 +94,8 @@ namespace NtCom.NtControl
             if (IsMono && DataSource != null && BindingContext != null)
             {
                 CurrencyManager cm = (CurrencyManager)BindingContext[DataSource, DataMember];
-                cm.ListChanged -= List_Reset;
-                cm.ListChanged += List_Reset;
+                cm.ListChanged -= List_Changed;
+                cm.ListChanged += List_Changed;
                 PropertyDescriptorCollection props = cm.GetItemProperties();
                 for (int i = 0; AutoGenerateColumns && i < props.Count; i++)
                 {
@@ -71,10 +116,14 @@ namespace NtCom.NtControl
             BindingContextChanged?.Invoke(this, e);
         }
 
-        /// <summary>行を作り直したら描き直して表示中の行を確定する（Mono は描画時にしか Displayed を設定しない）</summary>
-        private void List_Reset(object sender, ListChangedEventArgs e)
+        /// <summary>
+        /// 行を作り直したら描き直して表示中の行を確定する（Mono は描画時にしか Displayed を設定しない）。
+        /// 追加した行を確定すると一覧は同じ行の ItemAdded をもう一度通知し、Mono はそれを別の行として加えるため、余分な行を除く
+        /// </summary>
+        private void List_Changed(object sender, ListChangedEventArgs e)
         {
             if (e.ListChangedType == ListChangedType.Reset && IsHandleCreated && Visible) { Refresh(); }
+            if (e.ListChangedType == ListChangedType.ItemAdded && NewRowIndex > ((CurrencyManager)sender).Count) { Rows.RemoveAt(NewRowIndex - 1); }
         }
 
         /// <summary>すべて選択（行ヘッダ選択では全行を選択する。Mono はセルだけを選択するため）</summary>

@@ -120,6 +120,16 @@ namespace SPD.Tests
                     Ui.Call(dgv, "OnKeyDown", new KeyEventArgs(Keys.Delete));
                     Assert.Equal("avocado,damson", Names(path));
                     Assert.Equal(2, Count(dgv));
+                    // Passing through the new row adds nothing; a row typed into it is written once.
+                    var memo = Open(form, path, "memo").CI_TabPageInfo.dgvData;
+                    memo.CurrentCell = memo[2, 2];
+                    memo.CurrentCell = memo[2, 1];
+                    Assert.Equal(2, Count(memo));
+                    Type(memo, 2, 2, "c");
+                    memo.CurrentCell = memo[2, 0];
+                    Ui.Pump(() => true);
+                    Assert.Equal(new object[] { "a", "b", "c" }, Sql(path, "SELECT note FROM memo ORDER BY ROWID").Select(r => r[0]));
+                    Assert.Equal(3, Count(memo));
                 }
             }
             finally { Ui.Stop(form); }
