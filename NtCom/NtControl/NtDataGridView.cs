@@ -144,6 +144,25 @@ namespace NtCom.NtControl
             }
         }
 
+        /// <summary>編集を始めないキー（Ctrl・Alt を押したキーと、キーを離したとき）</summary>
+        private bool noEditKey;
+
+        /// <summary>
+        /// .NET と同じく、Ctrl・Alt を押したキーとキーを離したときは編集を始めない（Mono は編集を始めてキーを編集中のセルへ送るため、
+        /// Ctrl+V でクリップボードの全文がセルへ入る）
+        /// </summary>
+        protected override bool ProcessKeyEventArgs(ref Message m)
+        {
+            noEditKey = IsMono && (m.Msg == 0x101 || (ModifierKeys & (Keys.Control | Keys.Alt)) != 0);     // 0x101: WM_KEYUP
+            try { return base.ProcessKeyEventArgs(ref m); }
+            finally { noEditKey = false; }
+        }
+
+        public override bool BeginEdit(bool selectAll)
+        {
+            return !noEditKey && base.BeginEdit(selectAll);
+        }
+
         protected override bool ProcessDialogKey(Keys keyData)
         {
             if (keyData == Keys.Enter && CI_EnterRightMove) { return MoveRight(); }

@@ -171,6 +171,9 @@ namespace SPD.Tests
                     Ui.Click(form, "mnuPaste");
                     Assert.Equal(new object[] { "x", "y" }, Sql(path, "SELECT note FROM memo ORDER BY ROWID").Select(r => r[0]));
                     Assert.Equal("y", dgv[2, 1].Value);
+                    // Letting go of the pasting key does not start editing the current cell, which would take the clipboard text in.
+                    Ui.Call(dgv, "ProcessKeyEventArgs", Message.Create(dgv.Handle, 0x101, (IntPtr)Keys.V, IntPtr.Zero));
+                    Assert.False(dgv.IsCurrentCellInEditMode);
                 }
             }
             finally { Ui.Stop(form); }
