@@ -167,6 +167,9 @@ namespace SPD
                 {
                     alIndex.Add(dr.Index);
                 }
+                // Mono's SelectedRows leaves out the new row even when it is selected, so it is taken in here.
+                if (dgv.AllowUserToAddRows && dgv.Rows[dgv.NewRowIndex].Selected && !alIndex.Contains(dgv.NewRowIndex))
+                    alIndex.Add(dgv.NewRowIndex);
                 // Selected rows come back in selection order, so they are sorted to paste top to
                 // bottom.
                 alIndex.Sort();
@@ -182,7 +185,7 @@ namespace SPD
                     {
                         // Without any selected rows the first line breaks here and nothing is
                         // pasted, though the save below still runs.
-                        if (dgv.SelectedRows.Count <= copyRowIndex && copyFlg.Equals(false)) break;
+                        if (alIndex.Count <= copyRowIndex && copyFlg.Equals(false)) break;
                         if (copyFlg.Equals(true))
                             rowIndex = dataTable.Rows.Count;
                         else

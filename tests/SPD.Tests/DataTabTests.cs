@@ -174,6 +174,11 @@ namespace SPD.Tests
                     // Letting go of the pasting key does not start editing the current cell, which would take the clipboard text in.
                     Ui.Call(dgv, "ProcessKeyEventArgs", Message.Create(dgv.Handle, 0x101, (IntPtr)Keys.V, IntPtr.Zero));
                     Assert.False(dgv.IsCurrentCellInEditMode);
+                    // With the new row among the selected rows, the lines past the selected rows become new rows.
+                    Clipboard.SetText("p\r\nq\r\nr");
+                    Ui.Click(form, "mnuAllSelect");
+                    Ui.Click(form, "mnuPaste");
+                    Assert.Equal(new object[] { "p", "q", "r" }, Sql(path, "SELECT note FROM memo ORDER BY ROWID").Select(r => r[0]));
                 }
             }
             finally { Ui.Stop(form); }
