@@ -120,6 +120,12 @@ namespace SPD.Tests
                     Ui.Call(dgv, "OnKeyDown", new KeyEventArgs(Keys.Delete));
                     Assert.Equal("avocado,damson", Names(path));
                     Assert.Equal(2, Count(dgv));
+                    // Deleting the last row while it holds the current cell leaves a current cell the grid can move from.
+                    dgv.CurrentCell = dgv[3, 1];
+                    SelectRows(dgv, 1);
+                    Ui.Call(dgv, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                    dgv.CurrentCell = dgv[3, 0];
+                    Assert.Equal("avocado", Names(path));
                     // Passing through the new row adds nothing; a row typed into it is written once.
                     var memo = Open(form, path, "memo").CI_TabPageInfo.dgvData;
                     memo.CurrentCell = memo[2, 2];
