@@ -60,7 +60,7 @@ namespace NtCom.NtControl
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
             //現在の行を除くと Mono は次の行へ移るため、それが新規行なら行を加え始める：一覧の位置と同じく前の行へ移る
-            if (IsMono && moving == 0 && IsUnboundNewRow(rowIndex) && CurrentCellAddress.Y == rowIndex - 1 && CurrentCellAddress.Y >= BindingContext[DataSource, DataMember].Count)
+            if (IsMono && moving == 0 && DataSource != null && IsUnboundNewRow(rowIndex) && CurrentCellAddress.Y == rowIndex - 1 && CurrentCellAddress.Y >= BindingContext[DataSource, DataMember].Count)
             {
                 if (rowIndex < 2) { columnIndex = -1; }
                 rowIndex -= 2;
