@@ -132,6 +132,29 @@ namespace NtCom.NtControl
             if (e.ListChangedType == ListChangedType.ItemAdded && NewRowIndex > ((CurrencyManager)sender).Count) { Rows.RemoveAt(NewRowIndex - 1); }
         }
 
+        /// <summary>
+        /// Font を既定のセル・ヘッダのスタイルへ移す（.NET は移す。Mono は作ったときのフォントのままで描く）。
+        /// Mono は枠に収まらない文字を描かないため、列ヘッダと後から加わる行は Font に合う高さ（Mono の行の既定の高さと同じく Font.Height + 9）にする
+        /// </summary>
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            if (!IsMono) { return; }
+            DefaultCellStyle.Font = ColumnHeadersDefaultCellStyle.Font = RowHeadersDefaultCellStyle.Font = Font;
+            ColumnHeadersHeight = Math.Max(ColumnHeadersHeight, Font.Height + 9);
+            RowTemplate.Height = Font.Height + 9;
+        }
+
+        /// <summary>
+        /// 行の高さを内容に合わせる。Mono は文字の高さまで縮めるが、セルの文字は枠に収まらないと描かないため、Font に合う高さより低くしない
+        /// </summary>
+        public new void AutoResizeRows()
+        {
+            base.AutoResizeRows();
+            if (!IsMono) { return; }
+            foreach (DataGridViewRow row in Rows) { row.Height = Math.Max(row.Height, DefaultCellStyle.Font.Height + 9); }
+        }
+
         /// <summary>すべて選択（行ヘッダ選択では全行を選択する。Mono はセルだけを選択するため）</summary>
         public new void SelectAll()
         {

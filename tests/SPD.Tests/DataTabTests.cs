@@ -339,6 +339,31 @@ namespace SPD.Tests
             finally { Ui.Stop(form); }
         }
 
+        [Fact]
+        public void TableDataFontReachesTheCellsAndHeadersOfOpenAndNewTabs()
+        {
+            Ui.ResetStores();
+            frmMain form = Ui.StartMain();
+            string path = MakeDb();
+            try
+            {
+                using (var d = new Ui.Dialogs((f, t) => DialogResult.OK))
+                {
+                    var dgv = Open(form, path).CI_TabPageInfo.dgvData;
+                    Ui.Get<NtCom.NtModule.NtXML.XML_DATA.OPTION_INFO>(form, "XmlOptionInfo").Option_Info_TableData.EditorFontSize = "14";
+                    // The options dialog's OK hands the table settings to the open tabs through this.
+                    Ui.Call(form, "SetOptionValueTable");
+                    foreach (var grid in new[] { dgv, Open(form, path, "memo").CI_TabPageInfo.dgvData })
+                    {
+                        Assert.Equal(new[] { 14, 14 }, new[] { (int)grid.DefaultCellStyle.Font.Size, (int)grid.ColumnHeadersDefaultCellStyle.Font.Size });
+                        // Mono draws no text that its cell does not hold whole, so the rows and headers grow to the font.
+                        Assert.True(grid.Rows[0].Height >= grid.Font.Height + 9 && grid.ColumnHeadersHeight >= grid.Font.Height + 9);
+                    }
+                }
+            }
+            finally { Ui.Stop(form); }
+        }
+
         /// <summary>Types the path into a Mono file dialog (a form of its own) and presses its OK button.</summary>
         static DialogResult? FileDialog(Form f, string path)
         {
