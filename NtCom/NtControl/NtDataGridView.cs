@@ -25,17 +25,68 @@ namespace NtCom.NtControl
         private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
 
         /// <summary>
-        /// 行を離れるとき RowValidating・RowValidated を通知する（Mono は通知しない）。行の編集は RowValidated の前に確定する
+        /// 行を離れるとき RowValidating・RowValidated を通知する（Mono は通知しない）。行の編集は RowValidated の前に確定する。
+        /// Mono は同じ行の中でセルを移っても RowLeave を通知し、新規行に入ると一覧の位置を追加した行へ移してから既に離れた行をもう一度離れるため、
+        /// 移り先が同じ行のときと、一覧の位置が離れる行にないときは何もしない
         /// </summary>
         protected override void OnRowLeave(DataGridViewCellEventArgs e)
         {
             base.OnRowLeave(e);
-            if (!IsMono || e.RowIndex == NewRowIndex) { return; }
+            if (!IsMono || e.RowIndex == NewRowIndex || e.RowIndex == rowTo) { return; }
+            if (DataSource != null && BindingContext != null && BindingContext[DataSource, DataMember].Position != e.RowIndex) { return; }
             DataGridViewCellCancelEventArgs ce = new DataGridViewCellCancelEventArgs(e.ColumnIndex, e.RowIndex);
             OnRowValidating(ce);
             if (ce.Cancel) { return; }
             if (DataSource != null && BindingContext != null) { BindingContext[DataSource, DataMember].EndCurrentEdit(); }
             OnRowValidated(e);
+        }
+
+        /// <summary>移り先の行と、セルを移している深さ（Mono 用）</summary>
+        private int rowTo = -1, moving = 0;
+
+        /// <summary>新規行の編集を終えた（Mono は続けて新しい新規行へ移る）</summary>
+        private bool newRowEdited;
+
+        /// <summary>新規行の編集を終えたかを覚える</summary>
+        protected override void OnCellEndEdit(DataGridViewCellEventArgs e)
+        {
+            newRowEdited = IsMono && e.RowIndex == NewRowIndex;
+            base.OnCellEndEdit(e);
+        }
+
+        /// <summary>
+        /// Mono は新規行の編集を終えるか取り消すと、新しく作った新規行へ移る（.NET は移らない）。その移動は止める
+        /// </summary>
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            //現在の行を除くと Mono は次の行へ移るため、それが新規行なら行を加え始める：一覧の位置と同じく前の行へ移る
+            if (IsMono && moving == 0 && DataSource != null && IsUnboundNewRow(rowIndex) && CurrentCellAddress.Y == rowIndex - 1 && CurrentCellAddress.Y >= BindingContext[DataSource, DataMember].Count)
+            {
+                if (rowIndex < 2) { columnIndex = -1; }
+                rowIndex -= 2;
+            }
+            bool stay = IsMono && (moving > 0 || newRowEdited) && IsUnboundNewRow(rowIndex);
+            newRowEdited = false;
+            if (stay) { return false; }
+            rowTo = rowIndex;
+            moving++;
+            try { return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick); }
+            finally { moving--; }
+        }
+
+        /// <summary>
+        /// Mono は新規行を一覧に加えるとき、新規行にあるセルを前の行へ移して追加中の行を取り消し、もう一度加える。先に前の行へ移ってから加える
+        /// </summary>
+        protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+        {
+            if (IsMono && DataSource != null && IsUnboundNewRow(CurrentCellAddress.Y)) { SetCurrentCellAddressCore(e.Row.Index > 0 ? CurrentCellAddress.X : -1, e.Row.Index - 1, true, false, false); }
+            base.OnUserAddedRow(e);
+        }
+
+        /// <summary>一覧にまだ加えていない新規行か</summary>
+        private bool IsUnboundNewRow(int row)
+        {
+            return row >= 0 && row == NewRowIndex && (DataSource == null || BindingContext == null || row >= BindingContext[DataSource, DataMember].Count);
         }
 
         /// <summary>データに結び付けて列を作成した後に通知する（Mono は列の作成前に通知するか、通知しないため）</summary>
@@ -49,8 +100,8 @@ namespace NtCom.NtControl
             if (IsMono && DataSource != null && BindingContext != null)
             {
                 CurrencyManager cm = (CurrencyManager)BindingContext[DataSource, DataMember];
-                cm.ListChanged -= List_Reset;
-                cm.ListChanged += List_Reset;
+                cm.ListChanged -= List_Changed;
+                cm.ListChanged += List_Changed;
                 PropertyDescriptorCollection props = cm.GetItemProperties();
                 for (int i = 0; AutoGenerateColumns && i < props.Count; i++)
                 {
@@ -71,10 +122,37 @@ namespace NtCom.NtControl
             BindingContextChanged?.Invoke(this, e);
         }
 
-        /// <summary>行を作り直したら描き直して表示中の行を確定する（Mono は描画時にしか Displayed を設定しない）</summary>
-        private void List_Reset(object sender, ListChangedEventArgs e)
+        /// <summary>
+        /// 行を作り直したら描き直して表示中の行を確定する（Mono は描画時にしか Displayed を設定しない）。
+        /// 追加した行を確定すると一覧は同じ行の ItemAdded をもう一度通知し、Mono はそれを別の行として加えるため、余分な行を除く
+        /// </summary>
+        private void List_Changed(object sender, ListChangedEventArgs e)
         {
             if (e.ListChangedType == ListChangedType.Reset && IsHandleCreated && Visible) { Refresh(); }
+            if (e.ListChangedType == ListChangedType.ItemAdded && NewRowIndex > ((CurrencyManager)sender).Count) { Rows.RemoveAt(NewRowIndex - 1); }
+        }
+
+        /// <summary>
+        /// Font を既定のセル・ヘッダのスタイルへ移す（.NET は移す。Mono は作ったときのフォントのままで描く）。
+        /// Mono は枠に収まらない文字を描かないため、列ヘッダと後から加わる行は Font に合う高さ（Mono の行の既定の高さと同じく Font.Height + 9）にする
+        /// </summary>
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            if (!IsMono) { return; }
+            DefaultCellStyle.Font = ColumnHeadersDefaultCellStyle.Font = RowHeadersDefaultCellStyle.Font = Font;
+            ColumnHeadersHeight = Math.Max(ColumnHeadersHeight, Font.Height + 9);
+            RowTemplate.Height = Font.Height + 9;
+        }
+
+        /// <summary>
+        /// 行の高さを内容に合わせる。Mono は文字の高さまで縮めるが、セルの文字は枠に収まらないと描かないため、Font に合う高さより低くしない
+        /// </summary>
+        public new void AutoResizeRows()
+        {
+            base.AutoResizeRows();
+            if (!IsMono) { return; }
+            foreach (DataGridViewRow row in Rows) { row.Height = Math.Max(row.Height, DefaultCellStyle.Font.Height + 9); }
         }
 
         /// <summary>すべて選択（行ヘッダ選択では全行を選択する。Mono はセルだけを選択するため）</summary>
@@ -95,6 +173,25 @@ namespace NtCom.NtControl
             }
         }
 
+        /// <summary>編集を始めないキー（Ctrl・Alt を押したキーと、キーを離したとき）</summary>
+        private bool noEditKey;
+
+        /// <summary>
+        /// .NET と同じく、Ctrl・Alt を押したキーとキーを離したときは編集を始めない（Mono は編集を始めてキーを編集中のセルへ送るため、
+        /// Ctrl+V でクリップボードの全文がセルへ入る）
+        /// </summary>
+        protected override bool ProcessKeyEventArgs(ref Message m)
+        {
+            noEditKey = IsMono && (m.Msg == 0x101 || (ModifierKeys & (Keys.Control | Keys.Alt)) != 0);     // 0x101: WM_KEYUP
+            try { return base.ProcessKeyEventArgs(ref m); }
+            finally { noEditKey = false; }
+        }
+
+        public override bool BeginEdit(bool selectAll)
+        {
+            return !noEditKey && base.BeginEdit(selectAll);
+        }
+
         protected override bool ProcessDialogKey(Keys keyData)
         {
             if (keyData == Keys.Enter && CI_EnterRightMove) { return MoveRight(); }
@@ -103,6 +200,8 @@ namespace NtCom.NtControl
 
         protected override bool ProcessDataGridViewKey(KeyEventArgs e)
         {
+            //KeyDown で処理済みのキーはグリッドで処理しない（Mono の OnKeyDown は処理済みのキーも処理し、「いいえ」と答えた行を削除する）
+            if (IsMono && e.Handled) { return true; }
             if (e.KeyData == Keys.Enter && CI_EnterRightMove) { return MoveRight(); }
             //セルのコピー（Mono の DataGridView はコピーしない）
             if (IsMono && !e.Handled && (e.KeyData == (Keys.Control | Keys.C) || e.KeyData == (Keys.Control | Keys.Insert)))

@@ -105,7 +105,8 @@ namespace SPD.Tests
             string path = MakeDb();
             try
             {
-                using (var d = new Ui.Dialogs((f, t) => t.StartsWith("行の削除") ? DialogResult.Yes : DialogResult.OK))
+                DialogResult answer = DialogResult.No;
+                using (var d = new Ui.Dialogs((f, t) => t.StartsWith("行の削除") ? answer : DialogResult.OK))
                 {
                     var dgv = Open(form, path).CI_TabPageInfo.dgvData;
                     Type(dgv, 3, 0, "avocado");
@@ -116,10 +117,24 @@ namespace SPD.Tests
                     dgv.CurrentCell = dgv[3, 0];
                     Ui.Pump(() => true);
                     Assert.Equal("avocado,banana,cherry,damson", Names(path));
+                    // いいえ keeps the rows, in the grid too.
+                    SelectRows(dgv, 1, 2);
+                    Ui.Call(dgv, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                    Assert.Equal(4, Count(dgv));
+                    answer = DialogResult.Yes;
                     SelectRows(dgv, 1, 2);
                     Ui.Call(dgv, "OnKeyDown", new KeyEventArgs(Keys.Delete));
                     Assert.Equal("avocado,damson", Names(path));
                     Assert.Equal(2, Count(dgv));
+                    // Deleting the last row while it holds the current cell leaves a current cell the grid can move from.
+                    dgv.CurrentCell = dgv[3, 1];
+                    SelectRows(dgv, 1);
+                    Ui.Call(dgv, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                    dgv.CurrentCell = dgv[3, 0];
+                    Assert.Equal("avocado", Names(path));
+                    Type(dgv, 3, 1, "elder");
+                    dgv.CurrentCell = dgv[3, 0];
+                    Ui.Pump(() => true);
                     // The Edit menu's and the grid menu's Delete ask and delete the selected rows as the key does
                     // (the grid takes the focus back, which Xvfb without a window manager leaves after a dialog).
                     dgv.Focus();
@@ -130,7 +145,17 @@ namespace SPD.Tests
                     SelectRows(dgv, 0);
                     Ui.Click(form, "menuDgvData_mnuDel");
                     Assert.Equal("", Names(path));
-                    Assert.Equal(3, d.Seen.Count(t => t.StartsWith("行の削除を行います。")));
+                    Assert.Equal(5, d.Seen.Count(t => t.StartsWith("行の削除を行います。")));
+                    // Passing through the new row adds nothing; a row typed into it is written once.
+                    var memo = Open(form, path, "memo").CI_TabPageInfo.dgvData;
+                    memo.CurrentCell = memo[2, 2];
+                    memo.CurrentCell = memo[2, 1];
+                    Assert.Equal(2, Count(memo));
+                    Type(memo, 2, 2, "c");
+                    memo.CurrentCell = memo[2, 0];
+                    Ui.Pump(() => true);
+                    Assert.Equal(new object[] { "a", "b", "c" }, Sql(path, "SELECT note FROM memo ORDER BY ROWID").Select(r => r[0]));
+                    Assert.Equal(3, Count(memo));
                 }
             }
             finally { Ui.Stop(form); }
@@ -173,6 +198,14 @@ namespace SPD.Tests
                     Ui.Click(form, "mnuPaste");
                     Assert.Equal(new object[] { "x", "y" }, Sql(path, "SELECT note FROM memo ORDER BY ROWID").Select(r => r[0]));
                     Assert.Equal("y", dgv[2, 1].Value);
+                    // Letting go of the pasting key does not start editing the current cell, which would take the clipboard text in.
+                    Ui.Call(dgv, "ProcessKeyEventArgs", Message.Create(dgv.Handle, 0x101, (IntPtr)Keys.V, IntPtr.Zero));
+                    Assert.False(dgv.IsCurrentCellInEditMode);
+                    // With the new row among the selected rows, the lines past the selected rows become new rows.
+                    Clipboard.SetText("p\r\nq\r\nr");
+                    Ui.Click(form, "mnuAllSelect");
+                    Ui.Click(form, "mnuPaste");
+                    Assert.Equal(new object[] { "p", "q", "r" }, Sql(path, "SELECT note FROM memo ORDER BY ROWID").Select(r => r[0]));
                 }
             }
             finally { Ui.Stop(form); }
@@ -328,6 +361,31 @@ namespace SPD.Tests
                 Assert.Equal(editable, okVisible);
                 Assert.Equal(editable ? new byte[] { 0xAB, 2 } : new byte[] { 1, 2 }, typed);
                 Assert.Equal(editable ? new byte[] { 0xAB, 2 } : new byte[] { 1, 2 }, Sql(path, "SELECT data FROM item WHERE id = 1").Single()[0]);
+            }
+            finally { Ui.Stop(form); }
+        }
+
+        [Fact]
+        public void TableDataFontReachesTheCellsAndHeadersOfOpenAndNewTabs()
+        {
+            Ui.ResetStores();
+            frmMain form = Ui.StartMain();
+            string path = MakeDb();
+            try
+            {
+                using (var d = new Ui.Dialogs((f, t) => DialogResult.OK))
+                {
+                    var dgv = Open(form, path).CI_TabPageInfo.dgvData;
+                    Ui.Get<NtCom.NtModule.NtXML.XML_DATA.OPTION_INFO>(form, "XmlOptionInfo").Option_Info_TableData.EditorFontSize = "14";
+                    // The options dialog's OK hands the table settings to the open tabs through this.
+                    Ui.Call(form, "SetOptionValueTable");
+                    foreach (var grid in new[] { dgv, Open(form, path, "memo").CI_TabPageInfo.dgvData })
+                    {
+                        Assert.Equal(new[] { 14, 14 }, new[] { (int)grid.DefaultCellStyle.Font.Size, (int)grid.ColumnHeadersDefaultCellStyle.Font.Size });
+                        // Mono draws no text that its cell does not hold whole, so the rows and headers grow to the font.
+                        Assert.True(grid.Rows[0].Height >= grid.Font.Height + 9 && grid.ColumnHeadersHeight >= grid.Font.Height + 9);
+                    }
+                }
             }
             finally { Ui.Stop(form); }
         }
