@@ -37,9 +37,21 @@ namespace NtCom.NtControl
             DataGridViewCellCancelEventArgs ce = new DataGridViewCellCancelEventArgs(e.ColumnIndex, e.RowIndex);
             OnRowValidating(ce);
             if (ce.Cancel) { return; }
-            if (DataSource != null && BindingContext != null) { BindingContext[DataSource, DataMember].EndCurrentEdit(); }
+            try
+            {
+                if (DataSource != null && BindingContext != null) { BindingContext[DataSource, DataMember].EndCurrentEdit(); }
+            }
+            catch (Exception ex) when (ex is DataException)
+            {
+                //確定できない行は .NET と同じく DataError で通知し、行を移らない
+                OnDataError(false, new DataGridViewDataErrorEventArgs(ex, e.ColumnIndex, e.RowIndex, DataGridViewDataErrorContexts.Commit));
+                throw new CommitFailedException();
+            }
             OnRowValidated(e);
         }
+
+        /// <summary>行を確定できず、セルの移動を取り消す（Mono 用）</summary>
+        private class CommitFailedException : Exception { }
 
         /// <summary>移り先の行と、セルを移している深さ（Mono 用）</summary>
         private int rowTo = -1, moving = 0;
@@ -71,6 +83,7 @@ namespace NtCom.NtControl
             rowTo = rowIndex;
             moving++;
             try { return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick); }
+            catch (CommitFailedException) { return false; }
             finally { moving--; }
         }
 

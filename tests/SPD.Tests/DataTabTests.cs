@@ -162,6 +162,29 @@ namespace SPD.Tests
         }
 
         [Fact]
+        public void LeavingANewRowThatBreaksNotNullMarksItAndKeepsItUntilMended()
+        {
+            Ui.ResetStores();
+            frmMain form = Ui.StartMain();
+            string path = Path.Combine(Ui.Scratch, Guid.NewGuid().ToString("N") + ".db");
+            Sql(path, "CREATE TABLE k (code TEXT NOT NULL, city TEXT); INSERT INTO k VALUES ('a', 'x');");
+            try
+            {
+                var dgv = Open(form, path, "k").CI_TabPageInfo.dgvData;
+                Type(dgv, 3, 1, "y");
+                dgv.CurrentCell = dgv[3, 0];
+                Ui.Pump(() => true);
+                Assert.NotEqual("", dgv.Rows[1].ErrorText);
+                Assert.Single(Sql(path, "SELECT * FROM k"));
+                Type(dgv, 2, 1, "b");
+                dgv.CurrentCell = dgv[3, 0];
+                Ui.Pump(() => true);
+                Assert.Equal(new object[] { "b", "y" }, Sql(path, "SELECT code, city FROM k WHERE ROWID = 2").Single());
+            }
+            finally { Ui.Stop(form); }
+        }
+
+        [Fact]
         public void CopyRowsWithAndWithoutHeaderThenPasteThemAsNewRows()
         {
             Ui.ResetStores();
