@@ -77,6 +77,11 @@ namespace NtCom.NtControl
                 if (rowIndex < 2) { columnIndex = -1; }
                 rowIndex -= 2;
             }
+            //Mono は追加中の新規行の中でセルを移っても行を取り消し、取り消す前の移り先へ移ろうとして例外になる：先に前の行へ出てから移る
+            if (IsMono && moving == 0 && DataSource != null && columnIndex != CurrentCellAddress.X && rowIndex == CurrentCellAddress.Y && rowIndex == NewRowIndex && !IsUnboundNewRow(rowIndex) && !IsCurrentCellInEditMode)
+            {
+                SetCurrentCellAddressCore(rowIndex > 0 ? CurrentCellAddress.X : -1, rowIndex - 1, true, false, false);
+            }
             bool stay = IsMono && (moving > 0 || newRowEdited) && IsUnboundNewRow(rowIndex);
             newRowEdited = false;
             if (stay) { return false; }

@@ -171,6 +171,9 @@ namespace SPD.Tests
             try
             {
                 var dgv = Open(form, path, "k").CI_TabPageInfo.dgvData;
+                // Moving between cells of the new row before typing adds nothing.
+                dgv.CurrentCell = dgv[2, 1];
+                dgv.CurrentCell = dgv[3, 1];
                 Type(dgv, 3, 1, "y");
                 dgv.CurrentCell = dgv[3, 0];
                 Ui.Pump(() => true);
@@ -179,7 +182,7 @@ namespace SPD.Tests
                 Type(dgv, 2, 1, "b");
                 dgv.CurrentCell = dgv[3, 0];
                 Ui.Pump(() => true);
-                Assert.Equal(new object[] { "b", "y" }, Sql(path, "SELECT code, city FROM k WHERE ROWID = 2").Single());
+                Assert.Equal(new object[] { "b", "y" }, Sql(path, "SELECT code, city FROM k WHERE ROWID > 1").Single());
             }
             finally { Ui.Stop(form); }
         }
