@@ -89,6 +89,12 @@ namespace NtCom.NtControl
             moving++;
             try { return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick); }
             catch (CommitFailedException) { return false; }
+            catch (DataException ex) when (IsMono)
+            {
+                //編集中のセルを確定できない時も .NET と同じく DataError で通知し、セルを移らない（Mono は例外を投げる）
+                OnDataError(false, new DataGridViewDataErrorEventArgs(ex, CurrentCellAddress.X, CurrentCellAddress.Y, DataGridViewDataErrorContexts.Commit));
+                return false;
+            }
             finally { moving--; }
         }
 

@@ -167,7 +167,7 @@ namespace SPD.Tests
             Ui.ResetStores();
             frmMain form = Ui.StartMain();
             string path = Path.Combine(Ui.Scratch, Guid.NewGuid().ToString("N") + ".db");
-            Sql(path, "CREATE TABLE k (code TEXT NOT NULL, city TEXT); INSERT INTO k VALUES ('a', 'x');");
+            Sql(path, "CREATE TABLE k (code INTEGER NOT NULL, city TEXT); INSERT INTO k VALUES (1, 'x');");
             try
             {
                 var dgv = Open(form, path, "k").CI_TabPageInfo.dgvData;
@@ -178,11 +178,15 @@ namespace SPD.Tests
                 dgv.CurrentCell = dgv[3, 0];
                 Ui.Pump(() => true);
                 Assert.NotEqual("", dgv.Rows[1].ErrorText);
-                Assert.Single(Sql(path, "SELECT * FROM k"));
-                Type(dgv, 2, 1, "b");
+                // A code that is no number is refused while it is still being edited.
+                Type(dgv, 2, 1, "C");
                 dgv.CurrentCell = dgv[3, 0];
                 Ui.Pump(() => true);
-                Assert.Equal(new object[] { "b", "y" }, Sql(path, "SELECT code, city FROM k WHERE ROWID > 1").Single());
+                Assert.Single(Sql(path, "SELECT * FROM k"));
+                Type(dgv, 2, 1, "2");
+                dgv.CurrentCell = dgv[3, 0];
+                Ui.Pump(() => true);
+                Assert.Equal(new object[] { 2L, "y" }, Sql(path, "SELECT code, city FROM k WHERE ROWID > 1").Single());
             }
             finally { Ui.Stop(form); }
         }
