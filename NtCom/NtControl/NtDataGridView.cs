@@ -226,6 +226,13 @@ namespace NtCom.NtControl
         {
             //KeyDown で処理済みのキーはグリッドで処理しない（Mono の OnKeyDown は処理済みのキーも処理し、「いいえ」と答えた行を削除する）
             if (IsMono && e.Handled) { return true; }
+            //一覧にまだ加わっていない行は Esc で取り消す（.NET と同じ。Mono は新規行を離れた後の行を取り消さない）
+            if (IsMono && e.KeyData == Keys.Escape && !IsCurrentCellInEditMode && DataSource != null && BindingContext != null
+                && BindingContext[DataSource, DataMember].Current is DataRowView view && view.IsNew)
+            {
+                BindingContext[DataSource, DataMember].CancelCurrentEdit();
+                return true;
+            }
             if (e.KeyData == Keys.Enter && CI_EnterRightMove) { return MoveRight(); }
             //セルのコピー（Mono の DataGridView はコピーしない）
             if (IsMono && !e.Handled && (e.KeyData == (Keys.Control | Keys.C) || e.KeyData == (Keys.Control | Keys.Insert)))

@@ -183,7 +183,12 @@ namespace SPD.Tests
                 dgv.CurrentCell = dgv[3, 0];
                 Ui.Pump(() => true);
                 Assert.Single(Sql(path, "SELECT * FROM k"));
+                // Esc, once for the cell and once for the row, takes back the row that could not be added.
+                Ui.Call(dgv, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+                Ui.Call(dgv, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+                Assert.Equal(1, Count(dgv));
                 Type(dgv, 2, 1, "2");
+                Type(dgv, 3, 1, "y");
                 dgv.CurrentCell = dgv[3, 0];
                 Ui.Pump(() => true);
                 Assert.Equal(new object[] { 2L, "y" }, Sql(path, "SELECT code, city FROM k WHERE ROWID > 1").Single());
