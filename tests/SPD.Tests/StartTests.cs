@@ -137,9 +137,12 @@ namespace SPD.Tests
         static Dictionary<string, string> Windows()
         {
             var found = new Dictionary<string, string>();
-            foreach (string id in Ui.XDo("search --onlyvisible --name ^").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            string ids;
+            while ((ids = Ui.XDo("search --onlyvisible --name ^")) == null) { }
+            foreach (string id in ids.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                found[id] = Ui.XDo("getwindowname " + id).Trim();
+                string name = Ui.XDo("getwindowname " + id);
+                if (name != null) found[id] = name.Trim();
             }
             return found;
         }

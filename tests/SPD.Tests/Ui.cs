@@ -46,19 +46,25 @@ namespace SPD.Tests
         /// <summary>A folder of this test run's own for the files the tests make.</summary>
         public static readonly string Scratch = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "spd-tests-" + Guid.NewGuid().ToString("N"))).FullName;
 
-        /// <summary>Takes the window down without its closing handler, which ends the process.</summary>
+        /// <summary>
+        /// Takes the window down without its closing handler, which ends the process. What the test left behind is
+        /// collected and finalized here, while nothing draws, and not beside the next test's drawing.
+        /// </summary>
         public static void Stop(Form form)
         {
             form.Hide();
             form.Dispose();
             Pump(() => true);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         public static void Pump(Func<bool> done, int seconds = 20)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
-            do { Application.DoEvents(); System.Threading.Thread.Sleep(10); } while (!done() && DateTime.Now < end);
-            Assert.True(done(), "timed out");
+            bool ok;
+            do { Application.DoEvents(); System.Threading.Thread.Sleep(10); } while (!(ok = done()) && DateTime.Now < end);
+            Assert.True(ok, "timed out");
         }
 
         public static T Get<T>(object target, string name)
@@ -81,15 +87,19 @@ namespace SPD.Tests
             catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
-        /// <summary>Runs xdotool on the test display (real pointer and keys) and returns what it prints.</summary>
+        /// <summary>
+        /// Runs xdotool on the test display (real pointer and keys) and returns what it prints, or null when an X error
+        /// ended it (a window it was reading went away meanwhile).
+        /// </summary>
         public static string XDo(string args)
         {
-            var start = new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
+            var start = new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, StandardOutputEncoding = Encoding.UTF8 };
             using (Process p = Process.Start(start))
             {
                 string output = p.StandardOutput.ReadToEnd();
+                string error = p.StandardError.ReadToEnd();
                 p.WaitForExit();
-                return output;
+                return error.Contains("X Error") ? null : output;
             }
         }
 
