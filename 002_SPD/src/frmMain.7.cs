@@ -419,10 +419,9 @@ namespace SPD
                             break;
                         case "DATETIME":
                             DateTime dt = DateTime.MinValue;
-                            // DATETIME defaults to DateTime.MinValue formatted as a date, which
-                            // gives '0001/01/01' (with the slash separator of the current
-                            // culture) as an SQL string literal.
-                            retVal = "'" + dt.ToString("yyyy/MM/dd") + "'";
+                            // DATETIME defaults to DateTime.MinValue in SQLite's date form,
+                            // '0001-01-01', as an SQL string literal, so the table reads back.
+                            retVal = "'" + dt.ToString("yyyy-MM-dd") + "'";
                             break;
                         case "BINARY":
                             retVal = "''";

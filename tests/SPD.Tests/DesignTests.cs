@@ -137,11 +137,20 @@ namespace SPD.Tests
                     Ui.Click(form, "toolStripQuery_DesignExecute");
                     Assert.Single(d.Seen);
                 }
-                Assert.Equal(new[] { "1|a|NULL||0001/01/01|1", "5|b|NULL||0001/01/01|1" },
+                Assert.Equal(new[] { "1|a|NULL||0001-01-01|1", "5|b|NULL||0001-01-01|1" },
                     Rows(db, "SELECT id, name, memo, note, d || '', g LIKE '________-____-____-____-____________' FROM t ORDER BY id"));
                 Assert.Equal(new[] { "id|INTEGER", "name|TEXT", "memo|VARCHAR(20)", "note|VARCHAR(10)", "d|DATETIME", "g|GUID" }, Rows(db, "SELECT name, type FROM pragma_table_info('t')"));
                 Assert.Equal(new[] { "index|ix", "table|t", "trigger|tg", "view|v" }, Rows(db, "SELECT type, name FROM sqlite_master ORDER BY name"));
                 Assert.NotNull(Find(Find(dbNode, NT.TABLE_NODE, "t"), NT.TABLE_NODE_CHILD_COL_NODE, "note 【VARCHAR(10), NULL 以外】"));
+                // The rows written so read back: the table's data and its design open with no message.
+                using (var d = new Ui.Dialogs((w, t) => DialogResult.OK))
+                {
+                    TreeMenu(form, Find(dbNode, NT.TABLE_NODE, "t"), "menuTreeView_TableDataOpen");
+                    Assert.Equal(new DateTime(1, 1, 1), Tab(form).CI_TabPageInfo.dgvData["d", 1].Value);
+                    TreeMenu(form, Find(dbNode, NT.TABLE_NODE, "t"), "menuTreeView_TableMod");
+                    Assert.Equal(6, Design(form).Rows.Count);
+                    Assert.Empty(d.Seen);
+                }
             }
             finally { Ui.Stop(form); }
         }
