@@ -142,9 +142,10 @@ namespace SPD.Tests
                 Assert.Equal(new[] { "id|INTEGER", "name|TEXT", "memo|VARCHAR(20)", "note|VARCHAR(10)", "d|DATETIME", "g|GUID" }, Rows(db, "SELECT name, type FROM pragma_table_info('t')"));
                 Assert.Equal(new[] { "index|ix", "table|t", "trigger|tg", "view|v" }, Rows(db, "SELECT type, name FROM sqlite_master ORDER BY name"));
                 Assert.NotNull(Find(Find(dbNode, NT.TABLE_NODE, "t"), NT.TABLE_NODE_CHILD_COL_NODE, "note 【VARCHAR(10), NULL 以外】"));
-                // The rows written so read back: the table's data and its design open with no message.
+                // The rows written so read back: the table's data and its design, opened anew, show with no message.
                 using (var d = new Ui.Dialogs((w, t) => DialogResult.OK))
                 {
+                    Ui.Click(form, "mnuTabMainClose");
                     TreeMenu(form, Find(dbNode, NT.TABLE_NODE, "t"), "menuTreeView_TableDataOpen");
                     Assert.Equal(new DateTime(1, 1, 1), Tab(form).CI_TabPageInfo.dgvData["d", 1].Value);
                     TreeMenu(form, Find(dbNode, NT.TABLE_NODE, "t"), "menuTreeView_TableMod");
