@@ -23,7 +23,8 @@ namespace SPD
 
         // プロパティ
         #region フォーム終了状態プロパティ 【Cencel】
-        private bool blnCancel = false;
+        // Starts true, so closing with the window's close box counts as Cancel; only OK clears it.
+        private bool blnCancel = true;
         /// <summary>
         /// フォーム終了状態プロパティ
         /// </summary>
@@ -95,8 +96,8 @@ namespace SPD
             }
             catch (Exception ex)
             {
-                // Every handler here only logs exceptions. The user sees no message, and the form
-                // stays open in whatever state it reached.
+                // Every handler here but the file save only logs exceptions. The user sees no
+                // message, and the form stays open in whatever state it reached.
                 NtCom.NtModule.NtLog.WriteErrLog(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
 
@@ -198,7 +199,8 @@ namespace SPD
             {
                 NtCom.NtModule.NtLog.WriteErrLog(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name,
                                                  System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
-
+                // A file that could not be written is reported, so it is not taken as saved.
+                MessageBox.Show(this, string.Format("以下のエラーが発生したため、処理を中断しました。\n\nエラー【{0}】", ex.Message), "エラーが発生しました", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion

@@ -265,6 +265,7 @@ namespace SPD
                                 }
                             }
                         }
+                        objReader.Dispose();
 
                         // The tree nodes for the indexes and triggers are removed before the DROP
                         // runs. The table's own node is removed only after the DROP returns, so a
@@ -452,6 +453,7 @@ namespace SPD
                     {
                         arrItems.Add(objReader.GetCnvString(1));
                     }
+                    objReader.Dispose();
                     objColItem.Items.AddRange(arrItems.ToArray());
                     // 不等号の選択肢
                     arrItems = new ArrayList();
@@ -726,6 +728,10 @@ namespace SPD
             catch (Exception ex)
             {
                 NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, ex);
+            }
+            finally
+            {
+                toolStripStatusLabel.Text = "";
             }
         }
 

@@ -146,9 +146,12 @@ namespace SPD
 
                 if (TabPageSave(ntps) == false)
                 {
-                    // Clearing and re-adding the page keeps only the current tab open.
+                    // Clearing and re-adding the page keeps only the current tab open; the other
+                    // pages are disposed once they are off the control.
+                    TabPage[] closed = ntTabMain.TabPages.Cast<TabPage>().Where(p => p != tabpage).ToArray();
                     ntTabMain.TabPages.Clear();
                     ntTabMain.TabPages.Add(tabpage);
+                    foreach (TabPage p in closed) p.Dispose();
                     // Setting the index to -1 first makes the next assignment a real change, even
                     // when the index already equals Count - 1. That way selection-change handling
                     // runs for the remaining tab.
@@ -194,7 +197,9 @@ namespace SPD
                 // stays open.
                 if (TabPageSave(ntps) == false)
                 {
+                    TabPage[] closed = ntTabMain.TabPages.Cast<TabPage>().ToArray();
                     ntTabMain.TabPages.Clear();
+                    foreach (TabPage p in closed) p.Dispose();
                     // Focus moves to the tree so that keyboard input still has a target once no
                     // tab is left.
                     treeView.Focus();

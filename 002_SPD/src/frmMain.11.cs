@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 
@@ -91,9 +92,11 @@ namespace SPD
                     // into the grids that follows.
                     TimeSpan ts = DateTime.Now - st;
 
-                    // Results from the previous run are removed before any new tab is added,
-                    // whether the run failed or succeeded.
+                    // Results from the previous run are removed and disposed before any new tab
+                    // is added, whether the run failed or succeeded.
+                    TabPage[] oldPages = tabPageInfo.ntcResult.TabPages.Cast<TabPage>().ToArray();
                     tabPageInfo.ntcResult.TabPages.Clear();
+                    foreach (TabPage oldPage in oldPages) { oldPage.Dispose(); }
                     if (isErrExecute == true)
                     {
                         #region ---------- エラーメッセージ ----------
@@ -275,16 +278,20 @@ namespace SPD
                 catch (Exception e)
                 {
                     NtLog.WriteErrLog(MethodBase.GetCurrentMethod().DeclaringType.Name, MethodBase.GetCurrentMethod().Name, e);
+                    // A connection or run that threw (a database file that cannot be opened) is
+                    // reported, and the focus goes back to the editor as after a failed run.
+                    MessageBox.Show(string.Format("以下のエラーが発生したため、処理を中断しました。\n\nエラー【{0}】", e.Message), "エラーが発生しました", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    isErrExecute = true;
                 }
                 finally
                 {
                     #region ---------- データベースの切断 ----------
 
                     // With session connect off, the connection is closed after every run,
-                    // including one that threw.
+                    // including one that threw; one that could not be made is null.
                     if (!ntString.StringToBool(XmlData.Option_Info.Option_Info_QueryExecute.ExecuteSessionConnect))
                     {
-                        if (tabPageInfo.ntDataBase.GetConnectStatus() == ConnectionState.Open)
+                        if (tabPageInfo.ntDataBase != null && tabPageInfo.ntDataBase.GetConnectStatus() == ConnectionState.Open)
                         {
                             tabPageInfo.ntDataBase.CloseDataBaes();
                             tabPageInfo.ntDataBase.Dispose();

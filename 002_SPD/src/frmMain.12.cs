@@ -283,7 +283,8 @@ namespace SPD
                         }
                         // IN puts the value in parentheses without quotes, so the user writes the
                         // list, e.g. Id IN (1,2). Any other operator quotes the value as text,
-                        // e.g. Name = 'abc'.
+                        // e.g. Name = 'abc'; a quote in the value is doubled, so O'Neil stays one
+                        // value.
                         if (dgvr.Cells[1].Value.ToString().ToUpper() == "IN")
                         {
                             Filter_Where.AppendLine(dgvr.Cells[0].Value.ToString()
@@ -295,7 +296,7 @@ namespace SPD
                         {
                             Filter_Where.AppendLine(dgvr.Cells[0].Value.ToString()
                                 + " " + dgvr.Cells[1].Value.ToString()
-                                + " '" + dgvr.Cells[2].Value.ToString()
+                                + " '" + EscapeSqlLiteral(dgvr.Cells[2].Value.ToString())
                                 + "'");
                         }
                         // Set after the first condition is written, so "AND " goes only between
@@ -387,8 +388,13 @@ namespace SPD
                                 dgvr.Cells[1].Value = 0;
                             }
 
-                            // The current cell is set to column 2 of the first displayed row.
-                            tpi.dgvData.CurrentCell = tpi.dgvData.Rows[tpi.dgvData.Rows.GetFirstRow(DataGridViewElementStates.Displayed)].Cells[2];
+                            // The current cell is set to column 2 of the first displayed row. With
+                            // no row displayed (a filter that matches none) it is left alone.
+                            int firstRow = tpi.dgvData.Rows.GetFirstRow(DataGridViewElementStates.Displayed);
+                            if (!firstRow.Equals(-1))
+                            {
+                                tpi.dgvData.CurrentCell = tpi.dgvData.Rows[firstRow].Cells[2];
+                            }
                             break;
 
                         // ＳＱＬ検索結果

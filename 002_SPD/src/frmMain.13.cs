@@ -125,13 +125,14 @@ namespace SPD {
                     cmbCol5.SortMode = DataGridViewColumnSortMode.NotSortable;                                  //ソート不可
 
                     //テーブル情報
-                    NtDataReader myReader = ntdb.ExecuteReader("PRAGMA TABLE_INFO(" + TabPageInfo.NodeObjectName + ")");
+                    NtDataReader myReader = ntdb.ExecuteReader("PRAGMA TABLE_INFO(" + QuoteSqlIdentifier(TabPageInfo.NodeObjectName) + ")");
 
                     ArrayList newArray = new ArrayList();
                     newArray.Add("");                                                                           //空文字
                     while (myReader.Read()) {
                         newArray.Add(myReader.GetCnvString(1));
                     }
+                    myReader.Dispose();
                     cmbCol1.Items.AddRange(newArray.ToArray());
 
                     newArray = new ArrayList();
@@ -222,7 +223,7 @@ namespace SPD {
                     sbSql.AppendLine(" ROWID AS ROWID");
                     sbSql.AppendLine(",0     AS FILTER_FLG");
                     sbSql.AppendLine(",*");
-                    sbSql.AppendLine("FROM " + TabPageInfo.NodeObjectName);
+                    sbSql.AppendLine("FROM " + QuoteSqlIdentifier(TabPageInfo.NodeObjectName));
 
                     // The query text is kept with the grid for later use.
                     TabPageInfo.dgvData.SQL = sbSql.ToString();
@@ -239,7 +240,7 @@ namespace SPD {
                     }
 
                     //PRAGMA TABLE_INFO(XMLレコード名)
-                    NtDataReader dr = ntdb.ExecuteReader("PRAGMA TABLE_INFO(" + TabPageInfo.NodeObjectName + ")");
+                    NtDataReader dr = ntdb.ExecuteReader("PRAGMA TABLE_INFO(" + QuoteSqlIdentifier(TabPageInfo.NodeObjectName) + ")");
 
                     //オートインクリメント対象取得
                     int IncNum = GetAutoIncrementColIdx(TabPageInfo);

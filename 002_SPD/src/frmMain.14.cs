@@ -81,7 +81,7 @@ namespace SPD
 				StringBuilder sb_sql = new StringBuilder();
 				sb_sql.AppendLine("SELECT");
 				sb_sql.AppendLine(" *");
-				sb_sql.AppendLine("FROM " + pInfo.NodeObjectName);
+				sb_sql.AppendLine("FROM " + QuoteSqlIdentifier(pInfo.NodeObjectName));
 				pInfo.dgvData.SQL = sb_sql.ToString();
 
 				// A null NodeObjectName means a new table with nothing to load; blnIsNew is set to
@@ -156,6 +156,7 @@ namespace SPD
 					Console.WriteLine("デバッグメッセージ！");
 					Console.WriteLine(eex.Message);
 					Console.WriteLine(eex.StackTrace);
+					NtLog.WriteErrLog(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, eex);
 				}
 				#endregion
 				#region クエリ情報関連

@@ -761,6 +761,7 @@ namespace SPD
         {
           retIdx = (int)dr.ItemArray[1];
         }
+        ntDataReader.Dispose();
 	    }
 	    catch( Exception ex )
 	    {

@@ -171,8 +171,11 @@ namespace SPD
                 if (dgv.AllowUserToAddRows && dgv.Rows[dgv.NewRowIndex].Selected && !alIndex.Contains(dgv.NewRowIndex))
                     alIndex.Add(dgv.NewRowIndex);
                 // Selected rows come back in selection order, so they are sorted to paste top to
-                // bottom.
+                // bottom. Each grid row then stands for its row in the table, which differs once the
+                // grid is sorted or filtered; the new row stands for the table's end.
                 alIndex.Sort();
+                for (int i = 0; i < alIndex.Count; i++)
+                    alIndex[i] = dgv.Rows[(int)alIndex[i]].IsNewRow ? dataTable.Rows.Count : ((DataTable)bi.DataSource).Rows.IndexOf(((DataRowView)dgv.Rows[(int)alIndex[i]].DataBoundItem).Row);
                 DataRow newRow = null;
                 toolStripProgressBar.Maximum = copiedRow.Count();
                 toolStripProgressBar.Value = 0;
@@ -249,9 +252,13 @@ namespace SPD
                     using (NtCom.NtDataBase.NtDataBase nDB = new NtCom.NtDataBase.NtDataBase(nt.CI_TabPageInfo.DBFullPath))
                     {
                         nDB.BeginTransaction();
-                        // SetDataTable returning true triggers a rollback, and false a commit.
+                        // SetDataTable returning true triggers a rollback, and false a commit. After
+                        // a rollback the grid keeps the table it showed, as nothing was stored.
                         if (nDB.SetDataTable(dgv.SQL, dataTable))
+                        {
                             nDB.Rollback();
+                            dataTable = (DataTable)bi.DataSource;
+                        }
                         else
                             nDB.Commit();
                     }

@@ -604,6 +604,7 @@ namespace SPD
         /// </summary>
         private void OpenFileQuery(string strFilePath)
         {
+            NtTabPage ntpOpen = null;
             try
             {
                 //新規で入力されたクエリからDBファイルを開いて
@@ -625,7 +626,7 @@ namespace SPD
                 }
 
                 //ファイルレイアウト
-                NtTabPage ntpOpen = NewQuery(strTab);
+                ntpOpen = NewQuery(strTab);
                 ntpOpen.CI_TabPageInfo.nteQueryEditor.CI_SQLFilePath = strFilePath;
                 // OpenOrCreate makes an empty file if the path does not exist, and the stream
                 // stays open with the tab, so other programs can read the file but not write it
@@ -644,6 +645,9 @@ namespace SPD
             catch (Exception ex)
             {
                 NtLog.WriteErrLog(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+                // A file that could not be read keeps no tab, so no later save can write over it.
+                if (ntpOpen != null) ntTabMain.TabPages.Remove(ntpOpen);
+                MessageBox.Show(this, string.Format("以下のエラーが発生したため、処理を中断しました。\n\nエラー【{0}】", ex.Message), "エラーが発生しました", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

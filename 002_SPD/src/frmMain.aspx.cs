@@ -392,6 +392,11 @@ namespace SPD
                         }
                         toolStripProgressBar.Value += 1;
 
+                        // The rename, the new table and the data move are one transaction. An
+                        // error before the commit leaves it open, and disposing ndb takes it back,
+                        // so the old table keeps its name and rows.
+                        ndb.BeginTransaction();
+
                         //更新する場合、テーブル名を変更しておく
                         if (!ntp.CI_TabPageInfo.dgvData.blnIsNew)
                         {
@@ -466,6 +471,7 @@ namespace SPD
                                 ndb.ExecuteNonQuery(queD2.ToString());
                             }
                         }
+                        ndb.Commit();
                         toolStripProgressBar.Value += 1;
 
                         //Datagridの初期化＆情報格納
@@ -532,6 +538,14 @@ namespace SPD
                     catch (SQLiteException sqlex)
                     {
                         Console.WriteLine(sqlex.ToString());
+                        MessageBox.Show(this
+                            , String.Format("以下のエラーが発生したため、処理を中断しました。\n\nエラー【{0}】", sqlex.Message)
+                            , "エラーが発生しました"
+                            , System.Windows.Forms.MessageBoxButtons.OK
+                            , System.Windows.Forms.MessageBoxIcon.Error);
+                        toolStripProgressBar.Visible = false;
+                        toolStripStatusLabel.Text = string.Empty;
+                        ret = false;
                     }
                     catch (Exception ex)
                     {

@@ -177,7 +177,7 @@ namespace SPD
                     // The editor receives a DROP followed by the original CREATE, so running the
                     // editor text recreates the index after it is changed.
                     sb2.Append("DROP INDEX ");
-                    sb2.Append( reader.GetCnvString( 0) );
+                    sb2.Append( QuoteSqlIdentifierName( reader.GetCnvString( 0) ) );
                     sb2.AppendLine(";");
                     sb2.AppendLine("");
                     sb2.Append( reader.GetCnvString( 1) );
@@ -487,7 +487,7 @@ namespace SPD
                     // The output is a DROP followed by the stored definition, so editing and
                     // running it replaces the trigger.
                     sb2.Append("DROP TRIGGER ");
-                    sb2.Append( reader.GetCnvString( 0) );
+                    sb2.Append( QuoteSqlIdentifierName( reader.GetCnvString( 0) ) );
                     sb2.AppendLine(";");
                     sb2.AppendLine("");
                     sb2.Append( reader.GetCnvString( 1) );

@@ -45,6 +45,13 @@ namespace SPD
                 NtTabPage ntTabPage = (NtTabPage)ntTabMain.SelectedTab;
                 //★★★★★Sender作成end★★★★★
 
+                // With no tab open there is nothing to offer, so the menu does not open.
+                if (ntTabPage == null)
+                {
+                    e.Cancel = true;
+                    return;
+                }
+
                 //データ参照（子ノード）の場合、「タブを閉じる」「他のタブを閉じる」のみ表示
                 switch (ntTabPage.CI_TabPageInfo.NodeType) {
                     //データ参照（子ノード）

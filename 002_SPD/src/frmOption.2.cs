@@ -74,6 +74,7 @@ namespace SPD
                 SQLResult_Result_ddlFontName.Items.AddRange(col);
                 SQLResult_Message_ddlFontName.Items.AddRange(col);
             }
+            ifc.Dispose();
         }
 
         private void FormAnimationOpen()
@@ -256,11 +257,12 @@ namespace SPD
         {
             try
             {
-                // Column 1 of every reserved-word row must be non-empty. The first empty cell is
-                // selected and focused, and nothing is saved.
+                // Column 1 of every reserved-word row must be non-empty; a cell with no value at
+                // all counts as empty. The first empty cell is selected and focused, and nothing
+                // is saved.
                 for (var i = 0; i < QueryEditor_dgvSetting.Rows.Count; i++)
                 {
-                    if (string.IsNullOrEmpty(QueryEditor_dgvSetting[1, i].Value.ToString()))
+                    if (string.IsNullOrEmpty(Convert.ToString(QueryEditor_dgvSetting[1, i].Value)))
                     {
                         MessageBox.Show("クエリエディタ 予約語分類グリッドに未入力の項目があります。", "エラー", MessageBoxButtons.OK,
                                  MessageBoxIcon.Error);

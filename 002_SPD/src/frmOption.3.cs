@@ -207,9 +207,9 @@ namespace SPD
                 }
 
                 // 予約語
-                SetReservesWordForIllegal(0, "命令", "System", "0", Color.Blue, NtCom.NtConst.SystemValue.strInstructionArray, ref oiqe);
-                SetReservesWordForIllegal(1, "結合", "System", "0", Color.Gray, NtCom.NtConst.SystemValue.strUnitingArray, ref oiqe);
-                SetReservesWordForIllegal(2, "関数", "System", "0", Color.Fuchsia, NtCom.NtConst.SystemValue.strFunctionArray, ref oiqe);
+                SetReservesWordForIllegal(0, "命令", "System", "True", Color.Blue, NtCom.NtConst.SystemValue.strInstructionArray, ref oiqe);
+                SetReservesWordForIllegal(1, "結合", "System", "True", Color.Gray, NtCom.NtConst.SystemValue.strUnitingArray, ref oiqe);
+                SetReservesWordForIllegal(2, "関数", "System", "True", Color.Fuchsia, NtCom.NtConst.SystemValue.strFunctionArray, ref oiqe);
                 SetReservesWordForIllegal(3, "コメント", "System", "0", Color.Green, null, ref oiqe);
                 SetReservesWordForIllegal(4, "文字列", "System", "0", Color.Red, null, ref oiqe);
 

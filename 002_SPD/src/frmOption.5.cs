@@ -760,12 +760,16 @@ namespace SPD
 
                 Microsoft.Win32.RegistryKey rkApp = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(strOpenName);
                 rkApp.SetValue("", strFriendly);
-                // rkApp is reassigned to each child key as it is created, so only the last one,
-                // command, is closed directly.
+                // rkApp is reassigned to each child key as it is created; each parent key is
+                // closed once its child is made, and the last one, command, below.
+                Microsoft.Win32.RegistryKey rkParent = rkApp;
                 rkApp = rkApp.CreateSubKey(@"shell\" + strAction);
+                rkParent.Close();
 
                 rkApp.SetValue("", strNameAction);
+                rkParent = rkApp;
                 rkApp = rkApp.CreateSubKey("command");
+                rkParent.Close();
 
                 rkApp.SetValue("", command);
                 rkApp.Close();
@@ -789,9 +793,8 @@ namespace SPD
         }
 
         /// <summary>
-        /// Deletes both the extension key and the product's ProgID tree. DeleteSubKeyTree throws if
-        /// a key is missing; the error is only logged, and if the first key is missing the second
-        /// is not deleted.
+        /// Deletes both the extension key and the product's ProgID tree. A key that is already
+        /// missing is passed over, so the other is still deleted.
         /// </summary>
         private void FileExtensionCls(string strExtension)
         {
@@ -804,8 +807,8 @@ namespace SPD
 
                 string strOpenName = Application.ProductName;
 
-                Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(strExtension);
-                Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(strOpenName);
+                Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(strExtension, false);
+                Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(strOpenName, false);
 
 
                 MessageBox.Show("拡張子の関連付けの解除が完了しました。", "関連付け", MessageBoxButtons.OK, MessageBoxIcon.Information);

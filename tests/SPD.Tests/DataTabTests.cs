@@ -241,6 +241,12 @@ namespace SPD.Tests
                     Ui.Click(form, "mnuAllSelect");
                     Ui.Click(form, "mnuPaste");
                     Assert.Equal(new object[] { "p", "q", "r" }, Sql(path, "SELECT note FROM memo ORDER BY ROWID").Select(r => r[0]));
+                    // In a sorted grid a line goes to the row that is selected, not to the row at its place in the table.
+                    dgv.Sort(dgv.Columns[2], System.ComponentModel.ListSortDirection.Descending);
+                    Clipboard.SetText("s");
+                    SelectRows(dgv, 0);
+                    Ui.Click(form, "mnuPaste");
+                    Assert.Equal(new object[] { "p", "q", "s" }, Sql(path, "SELECT note FROM memo ORDER BY ROWID").Select(r => r[0]));
                 }
             }
             finally { Ui.Stop(form); }
@@ -254,6 +260,7 @@ namespace SPD.Tests
             byte[] bytes = Enumerable.Range(0, 40).Select(i => (byte)(i * 7)).ToArray();
             File.WriteAllBytes(load, bytes);
             object shown = null;
+            bool closeBox = false;
             try
             {
                 using (var d = new Ui.Dialogs((f, t) =>
@@ -262,13 +269,18 @@ namespace SPD.Tests
                     {
                         object data = Ui.Get<NtHexBox>(b, "ntHexBox").GetHexBoxData();
                         string step = (string)b.Tag;
+                        if (closeBox)
+                        {
+                            if (step == null) { b.Tag = "close"; b.BeginInvoke((Action)(() => { Ui.Get<Button>(b, "btnDeleteData").PerformClick(); b.Close(); })); }
+                            return null;
+                        }
                         if (step == null) { shown = data; b.Tag = "save"; b.BeginInvoke((Action)Ui.Get<Button>(b, "btnSaveFile").PerformClick); }
                         else if (step == "save" && File.Exists(saved)) { b.Tag = "load"; b.BeginInvoke((Action)Ui.Get<Button>(b, "btnLoadFile").PerformClick); }
                         else if (step == "load" && data is byte[] got && got.Length == bytes.Length) { b.Tag = "ok"; b.BeginInvoke((Action)Ui.Get<Button>(b, "btnOK").PerformClick); }
                         return null;
                     }
                     if (f.AcceptButton != null && f.Tag == null && f.GetType().Name != "MessageBoxForm") return FileDialog(f, File.Exists(saved) ? load : saved);
-                    return DialogResult.OK;
+                    return t.StartsWith("データ削除") ? DialogResult.Yes : DialogResult.OK;
                 }))
                 {
                     var dgv = Open(form, path).CI_TabPageInfo.dgvData;
@@ -276,6 +288,13 @@ namespace SPD.Tests
                     Ui.Call(form, "dgvDataResult_CellDoubleClick", dgv, new DataGridViewCellEventArgs(4, 0));
                     dgv.CurrentCell = dgv[3, 1];
                     Ui.Pump(() => true);
+                    // Data deleted in the dialog and then closed with its close box stays in the table.
+                    closeBox = true;
+                    dgv.CurrentCell = dgv[4, 0];
+                    Ui.Call(form, "dgvDataResult_CellDoubleClick", dgv, new DataGridViewCellEventArgs(4, 0));
+                    dgv.CurrentCell = dgv[3, 1];
+                    Ui.Pump(() => true);
+                    Assert.Contains("データ削除を行います。\r\nよろしいですか？", d.Seen);
                 }
                 Assert.Equal(new byte[] { 1, 2 }, shown);
                 Assert.Equal(new byte[] { 1, 2 }, File.ReadAllBytes(saved));
@@ -349,6 +368,7 @@ namespace SPD.Tests
             Ui.ResetStores();
             frmMain form = Ui.StartMain();
             string path = MakeDb();
+            Sql(path, "CREATE TABLE c (n TEXT CHECK (n <> 'bad')); INSERT INTO c VALUES ('ok');");
             try
             {
                 using (var d = new Ui.Dialogs((f, t) => DialogResult.OK))
@@ -359,6 +379,13 @@ namespace SPD.Tests
                     Ui.Pump(() => true);
                     Assert.Equal("apple,banana,cherry", Names(path));
                     Assert.Equal(DataRowState.Modified, dgv.dtData.Rows[1].RowState);
+                    // Pasted rows the file rejects are not shown either.
+                    var c = Open(form, path, "c").CI_TabPageInfo.dgvData;
+                    Clipboard.SetText("x\r\nbad");
+                    SelectRows(c, 0, c.NewRowIndex);
+                    Ui.Click(form, "mnuPaste");
+                    Assert.Equal(new object[] { "ok" }, Sql(path, "SELECT n FROM c").Select(r => r[0]));
+                    Assert.Equal(new object[] { "ok" }, c.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[2].Value));
                 }
             }
             finally { Ui.Stop(form); }

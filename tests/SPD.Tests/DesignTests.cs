@@ -229,8 +229,8 @@ namespace SPD.Tests
         [InlineData(NT.TRIGGER_GROUP, null, "menuTreeView_TriggerAdd", "CREATE TRIGGER トリガー名 \nデータベースイベント \nON テーブル名\nBEGIN\n\t;\nEND\n")]
         [InlineData(NT.TABLE_NODE_CHILD_TRIGGER, null, "menuTreeView_TriggerAdd", "CREATE TRIGGER トリガー名 \nデータベースイベント \nON t\nBEGIN\n\t;\nEND\n")]
         [InlineData(NT.VIEW_NODE, "v", "menuTreeView_ViewMod", "DROP VIEW v;\n\nCREATE VIEW v AS SELECT name FROM t;\n")]
-        [InlineData(NT.INDEX_NODE, "ix", "menuTreeView_IndexMod", "DROP INDEX ix;\n\nCREATE INDEX ix ON t(name);\n")]
-        [InlineData(NT.TABLE_NODE_CHILD_TRIGGER_NODE, "tg", "menuTreeView_TriggerMod", "DROP TRIGGER tg;\n\nCREATE TRIGGER tg AFTER INSERT ON t BEGIN SELECT 1; END;\n")]
+        [InlineData(NT.INDEX_NODE, "ix", "menuTreeView_IndexMod", "DROP INDEX \"ix\";\n\nCREATE INDEX ix ON t(name);\n")]
+        [InlineData(NT.TABLE_NODE_CHILD_TRIGGER_NODE, "tg", "menuTreeView_TriggerMod", "DROP TRIGGER \"tg\";\n\nCREATE TRIGGER tg AFTER INSERT ON t BEGIN SELECT 1; END;\n")]
         public void AddAndModifyOpenNewQueryWithTemplateOrDropAndCreate(NT type, string name, string item, string sql)
         {
             Ui.ResetStores();
@@ -391,6 +391,28 @@ namespace SPD.Tests
                 Assert.Equal(keep == DialogResult.Yes ? 1 : 0, backup.Count);
                 Assert.Equal(backup, All(dbNode).Where(n => n.CI_NodeType == NT.TABLE_NODE && n.Text != "t").Select(n => n.Text));
                 if (backup.Count == 1) Assert.Equal(new[] { "x", "x" }, Rows(db, "SELECT a FROM " + backup[0]));
+            }
+            finally { Ui.Stop(form); }
+        }
+
+        [Fact]
+        public void RenameTheFileRefusesIsReportedAndTheTableKeepsItsNameAndRows()
+        {
+            Ui.ResetStores();
+            string db = MakeDb(ShopAll);
+            frmMain form = Ui.StartMain();
+            try
+            {
+                TreeMenu(form, Find(Register(form, db), NT.TABLE_NODE, "t"), "menuTreeView_TableMod");
+                // The name of the index passes the program's own checks, but the file refuses a table of that name.
+                Tab(form).CI_TabPageInfo.txtTableName.Text = "ix";
+                using (var d = new Ui.Dialogs((w, t) => t.StartsWith("フィールド情報を反映します") ? DialogResult.Yes : DialogResult.OK))
+                {
+                    Ui.Click(form, "mnuDesignSave");
+                    Assert.StartsWith("以下のエラーが発生したため、処理を中断しました。", d.Seen.Last());
+                }
+                Assert.Equal(new[] { "index|ix", "table|t", "trigger|tg", "view|v" }, Rows(db, "SELECT type, name FROM sqlite_master ORDER BY name"));
+                Assert.Equal(new[] { "1|a", "5|b" }, Rows(db, "SELECT * FROM t ORDER BY id"));
             }
             finally { Ui.Stop(form); }
         }

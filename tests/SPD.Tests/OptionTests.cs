@@ -119,10 +119,13 @@ namespace SPD.Tests
                 Ui.Click(opt, "QueryEditor_btnInitialization");
                 Assert.Equal(Color.Blue, grid[0, 0].Style.BackColor);
 
-                // OK refuses a group without a name.
+                // OK refuses a group without a name, also one whose name cell holds no value at all.
                 Ui.Click(opt, "btnOK");
                 Assert.True(opt.Visible);
                 grid[1, 5].Value = "自作";
+                grid[1, 6].Value = null;
+                Ui.Click(opt, "btnOK");
+                Assert.True(opt.Visible);
                 grid[1, 6].Value = "空";
                 Ui.Click(opt, "btnOK");
                 Assert.False(opt.Visible);
@@ -134,7 +137,7 @@ namespace SPD.Tests
                 Assert.Equal("Blue", info[0].ReservedWordColor);
                 Assert.Equal(SystemValue.strInstructionArray, info[0].ReservedWords);
                 Assert.Equal(new[] { "データ削除を行います。\r\nよろしいですか？", "Color", "Color" }, seen.Seen.Take(3));
-                Assert.Contains("クエリエディタ 予約語分類グリッドに未入力の項目があります。", seen.Seen);
+                Assert.Equal(2, seen.Seen.Count(t => t == "クエリエディタ 予約語分類グリッドに未入力の項目があります。"));
                 Ui.Call(form, "XmlDataSave");
             }
             finally { seen.Dispose(); opt.Dispose(); Ui.Stop(form); }

@@ -101,6 +101,10 @@ namespace SPD.Tests
                 Ui.Pump(() => info.txtResult.Focused);
                 Ui.Click(form, "menuTxtResult_mnuAllSelect");
                 Assert.Equal(info.txtResult.Text.Replace("\r", ""), info.txtResult.SelectedText.Replace("\r", ""));
+                // The next run takes the first run's result pages away and disposes them with their grids.
+                Ui.Click(form, "toolStripQuery_Run");
+                Assert.True(grid.IsDisposed);
+                Assert.Equal(new[] { "結果[0]", "結果[1]", "メッセージ" }, ResultTabs(form));
             }
             finally { Ui.Stop(form); }
         }
