@@ -389,9 +389,10 @@ namespace SPD
                             }
 
                             // The current cell is set to column 2 of the first displayed row. With
-                            // no row displayed (a filter that matches none) it is left alone.
+                            // no row displayed but the new row (a filter that matches none) it is
+                            // left alone.
                             int firstRow = tpi.dgvData.Rows.GetFirstRow(DataGridViewElementStates.Displayed);
-                            if (!firstRow.Equals(-1))
+                            if (!firstRow.Equals(-1) && !tpi.dgvData.Rows[firstRow].IsNewRow)
                             {
                                 tpi.dgvData.CurrentCell = tpi.dgvData.Rows[firstRow].Cells[2];
                             }
@@ -482,8 +483,9 @@ namespace SPD
                 }
 
                 // GetFirstRow returns -1 when no row is displayed, and then the current cell is
-                // left alone.
-                if (!FirstRow.Equals(-1))
+                // left alone; so it is when only the new row is displayed (a filter that matches
+                // none).
+                if (!FirstRow.Equals(-1) && !ntp.CI_TabPageInfo.dgvData.Rows[FirstRow].IsNewRow)
                 {
                     int CurrentCellIndex = 0;
                     switch (ntp.CI_TabPageInfo.NodeType)

@@ -384,7 +384,7 @@ namespace SPD
                         ndr = ndb.ExecuteReader(queD.ToString());
                         while (ndr.Read())
                         {
-                            arrQueDrop.Add("DROP " + ndr.GetCnvString(0) + " " + ndr.GetCnvString(1));
+                            arrQueDrop.Add("DROP " + ndr.GetCnvString(0) + " " + QuoteSqlIdentifier(ndr.GetCnvString(1)));
                             // Index and trigger SQL is rewritten by plain text replace of the old
                             // table name with the new one, so every occurrence of that text in the
                             // statement changes, not only the table reference.

@@ -326,6 +326,15 @@ namespace SPD.Tests
                     Assert.Equal(new object[] { "cherry", "banana" }, info.dgvData.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[3].Value));
                     Ui.Click(form, "toolStripFilter_Cancel");
                     Assert.Equal(3, Count(info.dgvData));
+                    // A filter that matches no row is kept, and is no syntax error; cancelling it shows every row again.
+                    conditions.Rows.Clear();
+                    conditions.Rows.Add("name", "=", "none", null, "");
+                    info.dgvCondition.DataSource = null;
+                    info.dgvCondition.DataSource = conditions;
+                    Ui.Click(form, "toolStripFilter_Execute");
+                    Assert.Equal(0, Count(info.dgvData));
+                    Ui.Click(form, "toolStripFilter_Cancel");
+                    Assert.Equal(3, Count(info.dgvData));
                     Ui.Click(form, "toolStripFilter_OpenClose");
                     Assert.True(info.splitContainer.Panel1Collapsed);
                     Assert.Empty(d.Seen.Skip(1));

@@ -120,7 +120,7 @@ namespace SPD.Tests
         public void ModifyTableAddsColumnAndKeepsRowsIndexAndTrigger()
         {
             Ui.ResetStores();
-            string db = MakeDb(ShopAll.Concat(new[] { "ALTER TABLE t ADD COLUMN memo varchar(20)" }).ToArray());
+            string db = MakeDb(ShopAll.Concat(new[] { "ALTER TABLE t ADD COLUMN memo varchar(20)", "CREATE INDEX \"my ix\" ON t(id)" }).ToArray());
             frmMain form = Ui.StartMain();
             try
             {
@@ -140,7 +140,7 @@ namespace SPD.Tests
                 Assert.Equal(new[] { "1|a|NULL||0001-01-01|1", "5|b|NULL||0001-01-01|1" },
                     Rows(db, "SELECT id, name, memo, note, d || '', g LIKE '________-____-____-____-____________' FROM t ORDER BY id"));
                 Assert.Equal(new[] { "id|INTEGER", "name|TEXT", "memo|VARCHAR(20)", "note|VARCHAR(10)", "d|DATETIME", "g|GUID" }, Rows(db, "SELECT name, type FROM pragma_table_info('t')"));
-                Assert.Equal(new[] { "index|ix", "table|t", "trigger|tg", "view|v" }, Rows(db, "SELECT type, name FROM sqlite_master ORDER BY name"));
+                Assert.Equal(new[] { "index|ix", "index|my ix", "table|t", "trigger|tg", "view|v" }, Rows(db, "SELECT type, name FROM sqlite_master ORDER BY name"));
                 Assert.NotNull(Find(Find(dbNode, NT.TABLE_NODE, "t"), NT.TABLE_NODE_CHILD_COL_NODE, "note 【VARCHAR(10), NULL 以外】"));
                 // The rows written so read back: the table's data and its design, opened anew, show with no message.
                 using (var d = new Ui.Dialogs((w, t) => DialogResult.OK))
