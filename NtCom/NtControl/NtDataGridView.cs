@@ -83,8 +83,12 @@ namespace NtCom.NtControl
                 SetCurrentCellAddressCore(rowIndex > 0 ? CurrentCellAddress.X : -1, rowIndex - 1, true, false, false);
             }
             //Mono は一覧が変わると、行を作り直す前に一覧の位置へセルを移す。新規行しかない間に一覧へ行が戻ったとき（一致する行のないフィルタを外したとき）、
-            //その新規行はもう一覧の先頭行なので、そこへは移らない（移ると行を加え始め、一覧の行を作り直せなくなる）
-            if (IsMono && moving == 0 && DataSource != null && BindingContext != null && rowIndex == 0 && NewRowIndex == 0 && BindingContext[DataSource, DataMember].Count > 0) { return false; }
+            //その新規行はもう一覧の先頭行（追加中の行ではない）なので、そこへは移らない（移ると行を加え始め、一覧の行を作り直せなくなる）
+            if (IsMono && moving == 0 && DataSource != null && BindingContext != null && rowIndex == 0 && NewRowIndex == 0)
+            {
+                CurrencyManager list = (CurrencyManager)BindingContext[DataSource, DataMember];
+                if (list.Count > 0 && list.Position >= 0 && !(list.Current is DataRowView view && view.IsNew)) { return false; }
+            }
             bool stay = IsMono && (moving > 0 || newRowEdited) && IsUnboundNewRow(rowIndex);
             newRowEdited = false;
             if (stay) { return false; }
