@@ -1,5 +1,3 @@
-// frmMain.cs
-
 using System;
 using System.Collections;
 using System.Collections.Generic;
