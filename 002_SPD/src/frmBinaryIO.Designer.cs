@@ -267,9 +267,9 @@ namespace SPD
             this.Name = "frmBinaryIO";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "値の入出力";
-            this.Load += new System.EventHandler(this.frmVersionInfo_Load);
+            this.Load += new System.EventHandler(this.frmBinaryIO_Load);
             this.Shown += new System.EventHandler(this.frmBinaryIO_Shown);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.VersionInfo_KeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmBinaryIO_KeyDown);
             this.ntTabOption.ResumeLayout(false);
             this.tpFileIo.ResumeLayout(false);
             this.tpFileContents.ResumeLayout(false);

@@ -84,11 +84,11 @@ namespace SPD
         #endregion
 
         // メソッド
-        #region フォームロード 【frmVersionInfo_Load】
+        #region フォームロード 【frmBinaryIO_Load】
         /// <summary>
         /// フォームロード
         /// </summary>
-        private void frmVersionInfo_Load(object sender, EventArgs e)
+        private void frmBinaryIO_Load(object sender, EventArgs e)
         {
             try
             {
@@ -127,13 +127,13 @@ namespace SPD
         }
         #endregion
 
-      #region キー押下 【VersionInfo_KeyDown】
+      #region キー押下 【frmBinaryIO_KeyDown】
       /// <summary>
       /// キー押下（Escでキャンセル）
       /// </summary>
       /// <param name="sender"></param>
       /// <param name="e"></param>
-      private void VersionInfo_KeyDown(object sender, KeyEventArgs e)
+      private void frmBinaryIO_KeyDown(object sender, KeyEventArgs e)
       {
           try
           {
