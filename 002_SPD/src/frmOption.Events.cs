@@ -182,7 +182,7 @@ namespace SPD
                     // caption stops the refresh.
                     if (g.Text.Equals("クエリ整形"))
                     {
-                        SQLIndentEditor_edtPreview();
+                        SetSQLIndent_edtPreview();
                     }
                     g.Visible = true;
                 }
@@ -317,26 +317,26 @@ namespace SPD
                 // This matches only direct children of the form whose runtime type name is exactly
                 // "GroupBox". Nested boxes and subclasses are not matched. The query is deferred
                 // and runs again on each Count or enumeration.
-                var The_Group_box1 = (from Control c in Controls
+                var groupBoxes = (from Control c in Controls
                                       where c.GetType().Name == "GroupBox"
                                       select (GroupBox) c);
                 // If the form has no group boxes, no node gets a Tag and selecting any node only
                 // hides panels.
-                if (The_Group_box1.Count().Equals(0))
+                if (groupBoxes.Count().Equals(0))
                 {
                     return;
                 }
-                IEnumerable<GroupBox> The_Group_box2;
+                IEnumerable<GroupBox> matchedGroupBoxes;
                 foreach (TreeNode tn in tnc)
                 {
-                    The_Group_box2 = from GroupBox c in The_Group_box1
+                    matchedGroupBoxes = from GroupBox c in groupBoxes
                                      where c.GetType().Name == "GroupBox"
                                            && c.Name == "grp" + tn.Name
                                      select c;
-                    if (!The_Group_box2.Count().Equals(0))
+                    if (!matchedGroupBoxes.Count().Equals(0))
                     {
                         // A node with no matching box keeps its existing Tag.
-                        tn.Tag = The_Group_box2.ToArray()[0];
+                        tn.Tag = matchedGroupBoxes.ToArray()[0];
                     }
                     if (!tn.Nodes.Count.Equals(0))
                     {

@@ -121,9 +121,9 @@ namespace SPD
                     opSI.NoReservedString = "Lower";
 
                 // 「SQL実行」格納
-                OPTION_INFO.OPTION_INFO_QUERY_EXECUTE opQE2 = option_Info.Option_Info_QueryExecute;
+                OPTION_INFO.OPTION_INFO_QUERY_EXECUTE opQEx = option_Info.Option_Info_QueryExecute;
 
-                opQE2.ExecuteSessionConnect = QueryExecute_chkSessionConnect.Checked.ToString();
+                opQEx.ExecuteSessionConnect = QueryExecute_chkSessionConnect.Checked.ToString();
 
                 // 「テーブルデータ」格納
                 OPTION_INFO.OPTION_INFO_TABLE_DATA opTD = option_Info.Option_Info_TableData;
@@ -134,11 +134,11 @@ namespace SPD
                 opTD.AutoIncrementConfirmationMessage = TableData_chkAutoIncrement.Checked.ToString();
 
                 // 「テーブル設計」格納
-                OPTION_INFO.OPTION_INFO_TABLE_DESIGN opFI = option_Info.Option_Info_TableDesign;
+                OPTION_INFO.OPTION_INFO_TABLE_DESIGN opTDs = option_Info.Option_Info_TableDesign;
 
-                opFI.DataGridVewEnterRightMove = TableDesign_chkEnterRightMove.Checked.ToString();
-                opFI.EditorFontType = TableDesign_ddlFontName.Text;
-                opFI.EditorFontSize = TableDesign_ddlFontSize.Value.ToString();
+                opTDs.DataGridVewEnterRightMove = TableDesign_chkEnterRightMove.Checked.ToString();
+                opTDs.EditorFontType = TableDesign_ddlFontName.Text;
+                opTDs.EditorFontSize = TableDesign_ddlFontSize.Value.ToString();
 
                 // 「SQLResult/Result」格納
                 OPTION_INFO.OPTION_INFO_SQLRESULT_RESULT opSR_R = option_Info.Option_Info_SQLResult_Result;
@@ -448,29 +448,29 @@ namespace SPD
                 CheckBox chk = (CheckBox)sender;
 
                 // 「予約語」と「文字色」のコンポーネントの使用チェック
-                foreach (Control ctrltema in grpReservedWordSetting.Controls)
+                foreach (Control ctrl in grpReservedWordSetting.Controls)
                 {
                     // The "use setting" checkbox sits inside the same group box and is skipped
                     // here, so that it does not disable itself.
-                    if (ctrltema.Name != chk.Name)
+                    if (ctrl.Name != chk.Name)
                     {
-                        ctrltema.Enabled = chk.Checked;
+                        ctrl.Enabled = chk.Checked;
 
                         // The match is on the exact type name "DataGridView", so a subclass of the
                         // grid would not get the grey or restored styling.
-                        if (ctrltema.GetType().Name == "DataGridView")
+                        if (ctrl.GetType().Name == "DataGridView")
                         {
                             if (!chk.Checked)
                             {
                                 // 使用不可の場合は灰色に
-                                ((DataGridView)ctrltema).DefaultCellStyle.BackColor = SystemPens.ButtonFace.Color;
-                                ((DataGridView)ctrltema).DefaultCellStyle.ForeColor = SystemPens.GrayText.Color;
+                                ((DataGridView)ctrl).DefaultCellStyle.BackColor = SystemPens.ButtonFace.Color;
+                                ((DataGridView)ctrl).DefaultCellStyle.ForeColor = SystemPens.GrayText.Color;
 
-                                for (int ri = 0; ri < ((DataGridView)ctrltema).Rows.Count; ri++)
+                                for (int ri = 0; ri < ((DataGridView)ctrl).Rows.Count; ri++)
                                 {
-                                    byte clrR = ((DataGridView)ctrltema)[0, ri].Style.BackColor.R;
-                                    byte clrG = ((DataGridView)ctrltema)[0, ri].Style.BackColor.G;
-                                    byte clrB = ((DataGridView)ctrltema)[0, ri].Style.BackColor.B;
+                                    byte clrR = ((DataGridView)ctrl)[0, ri].Style.BackColor.R;
+                                    byte clrG = ((DataGridView)ctrl)[0, ri].Style.BackColor.G;
+                                    byte clrB = ((DataGridView)ctrl)[0, ri].Style.BackColor.B;
 
                                     // This uses weighted luminance, roughly 0.299 R + 0.587 G +
                                     // 0.114 B. For example, pure red (255,0,0) gives 76, so the
@@ -478,9 +478,9 @@ namespace SPD
                                     // greyed; the row tag keeps the real colour for restoring
                                     // later.
                                     int clrGray = (int)(0.298912 * clrR + 0.586611 * clrG + 0.114478 * clrB);
-                                    ((DataGridView)ctrltema)[0, ri].Style.BackColor = Color.FromArgb(clrGray, clrGray, clrGray);
-                                    ((DataGridView)ctrltema)[0, ri].Style.SelectionBackColor = ((DataGridView)ctrltema)[0, ri].Style.BackColor;
-                                    ((DataGridView)ctrltema)[0, ri].Style.SelectionForeColor = ((DataGridView)ctrltema)[0, ri].Style.ForeColor;
+                                    ((DataGridView)ctrl)[0, ri].Style.BackColor = Color.FromArgb(clrGray, clrGray, clrGray);
+                                    ((DataGridView)ctrl)[0, ri].Style.SelectionBackColor = ((DataGridView)ctrl)[0, ri].Style.BackColor;
+                                    ((DataGridView)ctrl)[0, ri].Style.SelectionForeColor = ((DataGridView)ctrl)[0, ri].Style.ForeColor;
                                 }
                             }
                             else
@@ -490,14 +490,14 @@ namespace SPD
                                 if (chk.Checked)
                                 {
                                     // 使用可能の場合は標準に
-                                    ((DataGridView)ctrltema).DefaultCellStyle.BackColor = SystemColors.Window;
-                                    ((DataGridView)ctrltema).DefaultCellStyle.ForeColor = Color.Black;
+                                    ((DataGridView)ctrl).DefaultCellStyle.BackColor = SystemColors.Window;
+                                    ((DataGridView)ctrl).DefaultCellStyle.ForeColor = Color.Black;
 
-                                    for (int ri = 0; ri < ((DataGridView)ctrltema).Rows.Count; ri++)
+                                    for (int ri = 0; ri < ((DataGridView)ctrl).Rows.Count; ri++)
                                     {
-                                        ((DataGridView)ctrltema)[0, ri].Style.BackColor = ((DataGridViewTextBoxColumn_Tag)((DataGridView)ctrltema).Rows[ri].Tag).clrReservedWords;
-                                        ((DataGridView)ctrltema)[0, ri].Style.SelectionBackColor = ((DataGridView)ctrltema)[0, ri].Style.BackColor;
-                                        ((DataGridView)ctrltema)[0, ri].Style.SelectionForeColor = ((DataGridView)ctrltema)[0, ri].Style.ForeColor;
+                                        ((DataGridView)ctrl)[0, ri].Style.BackColor = ((DataGridViewTextBoxColumn_Tag)((DataGridView)ctrl).Rows[ri].Tag).clrReservedWords;
+                                        ((DataGridView)ctrl)[0, ri].Style.SelectionBackColor = ((DataGridView)ctrl)[0, ri].Style.BackColor;
+                                        ((DataGridView)ctrl)[0, ri].Style.SelectionForeColor = ((DataGridView)ctrl)[0, ri].Style.ForeColor;
                                     }
                                 }
                             }
@@ -603,11 +603,11 @@ namespace SPD
                     QueryEditor_dgvSetting[e.ColumnIndex, e.RowIndex].Style.SelectionForeColor = QueryEditor_dgvSetting[e.ColumnIndex, e.RowIndex].Style.ForeColor;
                     // The row tag is updated together with the cell style, because saving and
                     // restoring read the colour from the tag.
-                    DataGridViewTextBoxColumn_Tag tweb = (DataGridViewTextBoxColumn_Tag)QueryEditor_dgvSetting.Rows[e.RowIndex].Tag;
-                    tweb.clrReservedWords = cd.Color;
+                    DataGridViewTextBoxColumn_Tag tagData = (DataGridViewTextBoxColumn_Tag)QueryEditor_dgvSetting.Rows[e.RowIndex].Tag;
+                    tagData.clrReservedWords = cd.Color;
                     // Writing the tag back keeps this correct even if
                     // DataGridViewTextBoxColumn_Tag is a value type.
-                    QueryEditor_dgvSetting.Rows[e.RowIndex].Tag = tweb;
+                    QueryEditor_dgvSetting.Rows[e.RowIndex].Tag = tagData;
                     ChangeColor();
                 }
             }

@@ -467,7 +467,7 @@ namespace SPD
                     sqlFormatRule.CommaEndOfLineType = CommaEndOfLineType.EndOfLine;
                 }
 
-                SQLIndentEditor_edtPreview();
+                SetSQLIndent_edtPreview();
             }
             catch (Exception ex)
             {
@@ -513,7 +513,7 @@ namespace SPD
 
                 }
 
-                SQLIndentEditor_edtPreview();
+                SetSQLIndent_edtPreview();
             }
             catch (Exception ex)
             {
@@ -536,7 +536,7 @@ namespace SPD
             try
             {
                 sqlFormatRule.IndentString = new string(' ', (int)nud.Value);
-                SQLIndentEditor_edtPreview();
+                SetSQLIndent_edtPreview();
             }
             catch (Exception ex)
             {
@@ -569,7 +569,7 @@ namespace SPD
                     sqlFormatRule.ReservedConversion = ReservedConversion.Lower;
                 }
 
-                SQLIndentEditor_edtPreview();
+                SetSQLIndent_edtPreview();
             }
             catch (Exception ex)
             {
@@ -602,7 +602,7 @@ namespace SPD
                     sqlFormatRule.NoKeywordConversion = ReservedConversion.Lower;
                 }
 
-                SQLIndentEditor_edtPreview();
+                SetSQLIndent_edtPreview();
             }
             catch (Exception ex)
             {
@@ -617,7 +617,7 @@ namespace SPD
         /// with the current rules. The commented-out "before" block is there so the formatted
         /// result can be compared with the input.
         /// </summary>
-        private void SQLIndentEditor_edtPreview()
+        private void SetSQLIndent_edtPreview()
         {
             try
             {

@@ -293,15 +293,15 @@ namespace SPD
                 {
                     option_Info.Option_Info_SqlIndent = new NtCom.NtModule.NtXML.XML_DATA.OPTION_INFO.OPTION_INFO_SQL_INDENT();
                 }
-                NtCom.NtModule.NtXML.XML_DATA.OPTION_INFO.OPTION_INFO_SQL_INDENT OPTION_INFO_SQL_INDENT = option_Info.Option_Info_SqlIndent;
+                NtCom.NtModule.NtXML.XML_DATA.OPTION_INFO.OPTION_INFO_SQL_INDENT oisi = option_Info.Option_Info_SqlIndent;
 
                 // カンマの位置
-                if (String.IsNullOrEmpty(OPTION_INFO_SQL_INDENT.CommaPos))
+                if (String.IsNullOrEmpty(oisi.CommaPos))
                 {
-                    OPTION_INFO_SQL_INDENT.CommaPos = "Before";
+                    oisi.CommaPos = "Before";
                 }
                 // Only Before and After check a button; any other value leaves both unchecked.
-                switch (OPTION_INFO_SQL_INDENT.CommaPos)
+                switch (oisi.CommaPos)
                 {
                     case "Before":
                         SQLIndent_rdoCommaPosBefore.Checked = true;
@@ -315,11 +315,11 @@ namespace SPD
                 SQLIndent_nudIndentStringSpace.Value = 4;
                 // The space count is preset to 4 before the switch, so Tab or 4 leave 4 in the
                 // custom box. Any other value must be numeric and within the control's range.
-                if (String.IsNullOrEmpty(OPTION_INFO_SQL_INDENT.IndentString))
+                if (String.IsNullOrEmpty(oisi.IndentString))
                 {
-                    OPTION_INFO_SQL_INDENT.IndentString = "Tab";
+                    oisi.IndentString = "Tab";
                 }
-                switch (OPTION_INFO_SQL_INDENT.IndentString)
+                switch (oisi.IndentString)
                 {
                     case "Tab":
                         SQLIndent_rdoIndentStringTab.Checked = true;
@@ -329,18 +329,18 @@ namespace SPD
                         break;
                     default:
                         SQLIndent_rdoIndentStringSpaceInput.Checked = true;
-                        SQLIndent_nudIndentStringSpace.Value = decimal.Parse(OPTION_INFO_SQL_INDENT.IndentString);
+                        SQLIndent_nudIndentStringSpace.Value = decimal.Parse(oisi.IndentString);
                         break;
                 }
 
                 // 予約語
-                if (String.IsNullOrEmpty(OPTION_INFO_SQL_INDENT.ReservedString))
+                if (String.IsNullOrEmpty(oisi.ReservedString))
                 {
-                    OPTION_INFO_SQL_INDENT.ReservedString = "NoConv";
+                    oisi.ReservedString = "NoConv";
                 }
                 // An unrecognised case mode leaves all four buttons unchecked. The same applies to
                 // the non-reserved setting below.
-                switch (OPTION_INFO_SQL_INDENT.ReservedString)
+                switch (oisi.ReservedString)
                 {
                     case "NoConv":
                         SQLIndent_ReservedConvStringNo.Checked = true;
@@ -357,11 +357,11 @@ namespace SPD
                 }
 
                 // それ以外
-                if (String.IsNullOrEmpty(OPTION_INFO_SQL_INDENT.NoReservedString))
+                if (String.IsNullOrEmpty(oisi.NoReservedString))
                 {
-                    OPTION_INFO_SQL_INDENT.NoReservedString = "NoConv";
+                    oisi.NoReservedString = "NoConv";
                 }
-                switch (OPTION_INFO_SQL_INDENT.NoReservedString)
+                switch (oisi.NoReservedString)
                 {
                     case "NoConv":
                         SQLIndent_NoReservedConvStringNo.Checked = true;
