@@ -257,7 +257,7 @@ namespace SPD
 					for (int y = 0; y < pInfo.dgvData.dtData.Rows.Count; y++)
 					{
 						strRow = new string[6];
-						strRow[0] = pInfo.dgvData.dtData.Rows[y].ItemArray[1].ToString();
+						strRow[(int)DESIGN.FLD_NAME] = pInfo.dgvData.dtData.Rows[y].ItemArray[1].ToString();
 
 						// iCount rises once per row, so it equals y. The field whose position
 						// matches GetAutoIncrementColIdx shows AUTOINCREMENT as its type, and its
@@ -295,25 +295,25 @@ namespace SPD
 						{
 							// The type is upper-cased so it matches the combo items exactly, e.g.
 							// "integer" becomes "INTEGER".
-							strRow[1] = strDataType.ToUpper();
-							strRow[2] = strSize;
+							strRow[(int)DESIGN.FLD_TYPE] = strDataType.ToUpper();
+							strRow[(int)DESIGN.FLD_LENGTH] = strSize;
 						}
 						else
 						{
-							strRow[1] = string.Empty;
-							strRow[2] = string.Empty;
+							strRow[(int)DESIGN.FLD_TYPE] = string.Empty;
+							strRow[(int)DESIGN.FLD_LENGTH] = string.Empty;
 						}
 
-						strRow[3] = ntString.StringToBoolStr(pInfo.dgvData.dtData.Rows[y].ItemArray[3].ToString());//NOT NULL制約
+						strRow[(int)DESIGN.FLD_NULL] = ntString.StringToBoolStr(pInfo.dgvData.dtData.Rows[y].ItemArray[3].ToString());//NOT NULL制約
 
 						// When the default is empty, strRow[4] stays null and the cell is stored
 						// as DBNull rather than "".
 						if (pInfo.dgvData.dtData.Rows[y].ItemArray[4].ToString() != string.Empty)
 						{
-							strRow[4] = pInfo.dgvData.dtData.Rows[y].ItemArray[4].ToString();//デフォルト値
+							strRow[(int)DESIGN.FLD_INITI] = pInfo.dgvData.dtData.Rows[y].ItemArray[4].ToString();//デフォルト値
 						}
 
-						strRow[5] = ntString.StringToBoolStr(pInfo.dgvData.dtData.Rows[y].ItemArray[5].ToString());//PK
+						strRow[(int)DESIGN.FLD_KEY] = ntString.StringToBoolStr(pInfo.dgvData.dtData.Rows[y].ItemArray[5].ToString());//PK
 
 						wTbl.Rows.Add(strRow);
 
@@ -376,7 +376,7 @@ namespace SPD
 				using (NtDataBase ntDB = new NtDataBase(ntTreeNodeDB.CI_DBFullPath))
 				{
 					NtDataReader ntDR = new NtDataReader();
-					int iCally = 0;
+					int iFieldCount = 0;
 					// The kind of statement comes from the Tag of the parent menu item, not from
 					// the clicked item. An unknown Tag falls through to default and produces an
 					// empty string.
@@ -393,7 +393,7 @@ namespace SPD
 								// Only the first field has no leading comma, so the list stays
 								// valid for any number of fields; a table with no fields yields an
 								// empty list.
-								if (iCally == 0)
+								if (iFieldCount == 0)
 								{
 									sqlMain.AppendLine("     " + ntDR.GetCnvString(1));      //TABLE_INFOの１番の列は名称が格納されている
 								}
@@ -401,7 +401,7 @@ namespace SPD
 								{
 									sqlMain.AppendLine(",    " + ntDR.GetCnvString(1));      //TABLE_INFOの１番の列は名称が格納されている
 								}
-								iCally += 1;
+								iFieldCount += 1;
 							}
 							sqlMain.AppendLine("FROM");
 							sqlMain.AppendLine("     " + ntTreeNodeObj.CI_NodeObjectName);
@@ -422,7 +422,7 @@ namespace SPD
 
 							while (ntDR.Read())
 							{
-								if (iCally == 0)
+								if (iFieldCount == 0)
 								{
 									sqlMain.AppendLine("     " + ntDR.GetCnvString(1));      //TABLE_INFOの１番の列は名称が格納されている
 									// One value line is added per field, so the VALUES list has
@@ -434,7 +434,7 @@ namespace SPD
 									sqlMain.AppendLine(",    " + ntDR.GetCnvString(1));      //TABLE_INFOの１番の列は名称が格納されている
 									sqlMainValue.AppendLine(",");
 								}
-								iCally += 1;
+								iFieldCount += 1;
 							}
 							sqlMainValue.AppendLine(")");
 
@@ -450,7 +450,7 @@ namespace SPD
 
 							while (ntDR.Read())
 							{
-								if (iCally == 0)
+								if (iFieldCount == 0)
 								{
 									sqlMain.AppendLine("     " + ntDR.GetCnvString(1) + " = ");      //TABLE_INFOの１番の列は名称が格納されている
 								}
@@ -458,7 +458,7 @@ namespace SPD
 								{
 									sqlMain.AppendLine(",    " + ntDR.GetCnvString(1) + " = ");      //TABLE_INFOの１番の列は名称が格納されている
 								}
-								iCally += 1;
+								iFieldCount += 1;
 							}
 							sqlMain.AppendLine("--WHERE");
 

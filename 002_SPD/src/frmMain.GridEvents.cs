@@ -178,13 +178,13 @@ namespace SPD {
                 // Every validated row writes the whole bound table back inside its own
                 // transaction; a true result from SetDataTable is treated as failure and rolls
                 // everything back, false commits.
-                using (NtDataBase dbSQPd = new NtDataBase(tp.CI_TabPageInfo.DBFullPath)) {
-                    dbSQPd.BeginTransaction();
-                    if (dbSQPd.SetDataTable(dgv.SQL, dgv.dtData)) {
-                        dbSQPd.Rollback();
+                using (NtDataBase dbSQLite = new NtDataBase(tp.CI_TabPageInfo.DBFullPath)) {
+                    dbSQLite.BeginTransaction();
+                    if (dbSQLite.SetDataTable(dgv.SQL, dgv.dtData)) {
+                        dbSQLite.Rollback();
                     }
                     else {
-                        dbSQPd.Commit();
+                        dbSQLite.Commit();
                     }
                 }
             }
@@ -416,30 +416,30 @@ namespace SPD {
                 //“DataType”セルで、AUTOINCREMENTが設定されているかチェック
                 foreach (DataGridViewRow dgvr in dgv.Rows) {
                     // 新規行の追加時？
-                    if (dgvr.Cells[1].Value == null) {
+                    if (dgvr.Cells[(Int32)DESIGN.FLD_TYPE].Value == null) {
                     }
                     else {
-                        if (dgvr.Cells[1].Value == DBNull.Value) {
+                        if (dgvr.Cells[(Int32)DESIGN.FLD_TYPE].Value == DBNull.Value) {
                             continue;
                         }
-                        if (dgvr.Cells[1].Value.ToString().Equals("AUTOINCREMENT")) {
+                        if (dgvr.Cells[(Int32)DESIGN.FLD_TYPE].Value.ToString().Equals("AUTOINCREMENT")) {
                             // DBが初期化された場合、cellStyleのBindingContextChangedイベントがスルーされ
                             // Cells.Readonlyの値が変わらないままになってしまうため、各セルのReadonlyをTrueに設定し、色を変えておく
-                            dgvr.Cells[2].ReadOnly = true;
-                            dgvr.Cells[3].ReadOnly = true;
-                            dgvr.Cells[4].ReadOnly = true;
-                            dgvr.Cells[5].ReadOnly = true;
-                            dgvr.Cells[2].Style.BackColor = SystemValue.NoInputBackColor;
-                            dgvr.Cells[3].Style.BackColor = SystemValue.NoInputBackColor;
-                            dgvr.Cells[4].Style.BackColor = SystemValue.NoInputBackColor;
-                            dgvr.Cells[5].Style.BackColor = SystemValue.NoInputBackColor;
+                            dgvr.Cells[(Int32)DESIGN.FLD_LENGTH].ReadOnly = true;
+                            dgvr.Cells[(Int32)DESIGN.FLD_NULL].ReadOnly = true;
+                            dgvr.Cells[(Int32)DESIGN.FLD_INITI].ReadOnly = true;
+                            dgvr.Cells[(Int32)DESIGN.FLD_KEY].ReadOnly = true;
+                            dgvr.Cells[(Int32)DESIGN.FLD_LENGTH].Style.BackColor = SystemValue.NoInputBackColor;
+                            dgvr.Cells[(Int32)DESIGN.FLD_NULL].Style.BackColor = SystemValue.NoInputBackColor;
+                            dgvr.Cells[(Int32)DESIGN.FLD_INITI].Style.BackColor = SystemValue.NoInputBackColor;
+                            dgvr.Cells[(Int32)DESIGN.FLD_KEY].Style.BackColor = SystemValue.NoInputBackColor;
                         }
                         else {
                             // Size値の入力可否をチェック
-                            if (!chkDataTypeSizeInput(dgvr.Cells[1])) {
+                            if (!chkDataTypeSizeInput(dgvr.Cells[(Int32)DESIGN.FLD_TYPE])) {
                                 // Size値の入力不可の場合
-                                dgvr.Cells[2].ReadOnly = true;
-                                dgvr.Cells[2].Style.BackColor = SystemValue.NoInputBackColor;
+                                dgvr.Cells[(Int32)DESIGN.FLD_LENGTH].ReadOnly = true;
+                                dgvr.Cells[(Int32)DESIGN.FLD_LENGTH].Style.BackColor = SystemValue.NoInputBackColor;
                             }
                         }
                     }
@@ -471,30 +471,30 @@ namespace SPD {
                 //“DataType”セルで、AUTOINCREMENTが設定されているかチェック
                 foreach (DataGridViewRow dgvr in dgv.Rows) {
                     //新規行の追加時？
-                    if (dgvr.Cells[1].Value == null) {
+                    if (dgvr.Cells[(Int32)DESIGN.FLD_TYPE].Value == null) {
                     }
                     else {
-                        if (dgvr.Cells[1].Value == DBNull.Value) {
+                        if (dgvr.Cells[(Int32)DESIGN.FLD_TYPE].Value == DBNull.Value) {
                             continue;
                         }
-                        if (dgvr.Cells[1].Value.ToString().Equals("AUTOINCREMENT")) {
+                        if (dgvr.Cells[(Int32)DESIGN.FLD_TYPE].Value.ToString().Equals("AUTOINCREMENT")) {
                             // DBが初期化された場合、cellStyleのBindingContextChangedイベントがスルーされ
                             // Cells.Readonlyの値が変わらないままになってしまうため、各セルのReadonlyをTrueに設定し、色を変えておく
-                            dgvr.Cells[2].ReadOnly = true;
-                            dgvr.Cells[3].ReadOnly = true;
-                            dgvr.Cells[4].ReadOnly = true;
-                            dgvr.Cells[5].ReadOnly = true;
-                            dgvr.Cells[2].Style.BackColor = SystemValue.NoInputBackColor;
-                            dgvr.Cells[3].Style.BackColor = SystemValue.NoInputBackColor;
-                            dgvr.Cells[4].Style.BackColor = SystemValue.NoInputBackColor;
-                            dgvr.Cells[5].Style.BackColor = SystemValue.NoInputBackColor;
+                            dgvr.Cells[(Int32)DESIGN.FLD_LENGTH].ReadOnly = true;
+                            dgvr.Cells[(Int32)DESIGN.FLD_NULL].ReadOnly = true;
+                            dgvr.Cells[(Int32)DESIGN.FLD_INITI].ReadOnly = true;
+                            dgvr.Cells[(Int32)DESIGN.FLD_KEY].ReadOnly = true;
+                            dgvr.Cells[(Int32)DESIGN.FLD_LENGTH].Style.BackColor = SystemValue.NoInputBackColor;
+                            dgvr.Cells[(Int32)DESIGN.FLD_NULL].Style.BackColor = SystemValue.NoInputBackColor;
+                            dgvr.Cells[(Int32)DESIGN.FLD_INITI].Style.BackColor = SystemValue.NoInputBackColor;
+                            dgvr.Cells[(Int32)DESIGN.FLD_KEY].Style.BackColor = SystemValue.NoInputBackColor;
                         }
                         else {
                             // Size値の入力可否をチェック
-                            if (!chkDataTypeSizeInput(dgvr.Cells[1])) {
+                            if (!chkDataTypeSizeInput(dgvr.Cells[(Int32)DESIGN.FLD_TYPE])) {
                                 // Size値の入力不可の場合
-                                dgvr.Cells[2].ReadOnly = true;
-                                dgvr.Cells[2].Style.BackColor = SystemValue.NoInputBackColor;
+                                dgvr.Cells[(Int32)DESIGN.FLD_LENGTH].ReadOnly = true;
+                                dgvr.Cells[(Int32)DESIGN.FLD_LENGTH].Style.BackColor = SystemValue.NoInputBackColor;
                             }
                         }
                     }
@@ -525,44 +525,44 @@ namespace SPD {
 
                 // Changing the data type first unlocks cells 2 to 5, then locks them again
                 // according to the new type.
-                if (e.ColumnIndex.Equals(1)) {
-                    dgv[2, e.RowIndex].ReadOnly = false;
-                    dgv[3, e.RowIndex].ReadOnly = false;
-                    dgv[4, e.RowIndex].ReadOnly = false;
-                    dgv[5, e.RowIndex].ReadOnly = false;
+                if (e.ColumnIndex.Equals((Int32)DESIGN.FLD_TYPE)) {
+                    dgv[(Int32)DESIGN.FLD_LENGTH, e.RowIndex].ReadOnly = false;
+                    dgv[(Int32)DESIGN.FLD_NULL, e.RowIndex].ReadOnly = false;
+                    dgv[(Int32)DESIGN.FLD_INITI, e.RowIndex].ReadOnly = false;
+                    dgv[(Int32)DESIGN.FLD_KEY, e.RowIndex].ReadOnly = false;
 
                     // AUTOINCREMENT forces fixed values: empty size and default, cell 3 false and
                     // cell 5 true, then locks all four so they cannot drift.
                     if (dgv[e.ColumnIndex, e.RowIndex].Value != null && dgv[e.ColumnIndex, e.RowIndex].Value.ToString().ToUpper() == "AUTOINCREMENT") {
-                        dgv[2, e.RowIndex].Value = string.Empty;
-                        dgv[3, e.RowIndex].Value = false;
-                        dgv[4, e.RowIndex].Value = string.Empty;
-                        dgv[5, e.RowIndex].Value = true;
-                        dgv[2, e.RowIndex].ReadOnly = true;
-                        dgv[3, e.RowIndex].ReadOnly = true;
-                        dgv[4, e.RowIndex].ReadOnly = true;
-                        dgv[5, e.RowIndex].ReadOnly = true;
-                        dgv[2, e.RowIndex].Style.BackColor = SystemValue.NoInputBackColor;
-                        dgv[3, e.RowIndex].Style.BackColor = SystemValue.NoInputBackColor;
-                        dgv[4, e.RowIndex].Style.BackColor = SystemValue.NoInputBackColor;
-                        dgv[5, e.RowIndex].Style.BackColor = SystemValue.NoInputBackColor;
+                        dgv[(Int32)DESIGN.FLD_LENGTH, e.RowIndex].Value = string.Empty;
+                        dgv[(Int32)DESIGN.FLD_NULL, e.RowIndex].Value = false;
+                        dgv[(Int32)DESIGN.FLD_INITI, e.RowIndex].Value = string.Empty;
+                        dgv[(Int32)DESIGN.FLD_KEY, e.RowIndex].Value = true;
+                        dgv[(Int32)DESIGN.FLD_LENGTH, e.RowIndex].ReadOnly = true;
+                        dgv[(Int32)DESIGN.FLD_NULL, e.RowIndex].ReadOnly = true;
+                        dgv[(Int32)DESIGN.FLD_INITI, e.RowIndex].ReadOnly = true;
+                        dgv[(Int32)DESIGN.FLD_KEY, e.RowIndex].ReadOnly = true;
+                        dgv[(Int32)DESIGN.FLD_LENGTH, e.RowIndex].Style.BackColor = SystemValue.NoInputBackColor;
+                        dgv[(Int32)DESIGN.FLD_NULL, e.RowIndex].Style.BackColor = SystemValue.NoInputBackColor;
+                        dgv[(Int32)DESIGN.FLD_INITI, e.RowIndex].Style.BackColor = SystemValue.NoInputBackColor;
+                        dgv[(Int32)DESIGN.FLD_KEY, e.RowIndex].Style.BackColor = SystemValue.NoInputBackColor;
                     }
                     else if (chkDataTypeSizeInput(dgv[e.ColumnIndex, e.RowIndex])) {
-                        dgv[2, e.RowIndex].ReadOnly = false;
-                        dgv[3, e.RowIndex].ReadOnly = false;
-                        dgv[4, e.RowIndex].ReadOnly = false;
-                        dgv[5, e.RowIndex].ReadOnly = false;
-                        dgv[2, e.RowIndex].Style.BackColor = System.Drawing.Color.White;
-                        dgv[3, e.RowIndex].Style.BackColor = System.Drawing.Color.White;
-                        dgv[4, e.RowIndex].Style.BackColor = System.Drawing.Color.White;
-                        dgv[5, e.RowIndex].Style.BackColor = System.Drawing.Color.White;
+                        dgv[(Int32)DESIGN.FLD_LENGTH, e.RowIndex].ReadOnly = false;
+                        dgv[(Int32)DESIGN.FLD_NULL, e.RowIndex].ReadOnly = false;
+                        dgv[(Int32)DESIGN.FLD_INITI, e.RowIndex].ReadOnly = false;
+                        dgv[(Int32)DESIGN.FLD_KEY, e.RowIndex].ReadOnly = false;
+                        dgv[(Int32)DESIGN.FLD_LENGTH, e.RowIndex].Style.BackColor = System.Drawing.Color.White;
+                        dgv[(Int32)DESIGN.FLD_NULL, e.RowIndex].Style.BackColor = System.Drawing.Color.White;
+                        dgv[(Int32)DESIGN.FLD_INITI, e.RowIndex].Style.BackColor = System.Drawing.Color.White;
+                        dgv[(Int32)DESIGN.FLD_KEY, e.RowIndex].Style.BackColor = System.Drawing.Color.White;
                     }
                     else {
                         // A type with no size clears the size cell, so a size typed under a
                         // previous type is not kept.
-                        dgv[2, e.RowIndex].Value = string.Empty;
-                        dgv[2, e.RowIndex].ReadOnly = true;
-                        dgv[2, e.RowIndex].Style.BackColor = SystemValue.NoInputBackColor;
+                        dgv[(Int32)DESIGN.FLD_LENGTH, e.RowIndex].Value = string.Empty;
+                        dgv[(Int32)DESIGN.FLD_LENGTH, e.RowIndex].ReadOnly = true;
+                        dgv[(Int32)DESIGN.FLD_LENGTH, e.RowIndex].Style.BackColor = SystemValue.NoInputBackColor;
                     }
                 }
             }
