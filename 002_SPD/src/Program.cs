@@ -49,7 +49,7 @@ namespace SPD
                 foreach (string vCmd in e.CommandLine)
                 {
                     sarr = Encoding.Default.GetBytes(vCmd);
-                    sarrlen = (int)sarr.Length;
+                    sarrlen = sarr.Length;
                     cds = new SystemValue.COPYDATASTRUCT();
                     cds.dwData = 0;
                     cds.lpData = vCmd;

@@ -37,9 +37,9 @@ namespace SPD
                             // Bytes left for the file name once the directory part is fixed; for a
                             // 150-byte directory part this tells the user the name may be at most
                             // 50 bytes.
-                            int intRemged1 = 200 - (intFilePathByteLen - intFileNameByteLen);
+                            int intRemainByteLen = 200 - (intFilePathByteLen - intFileNameByteLen);
 
-                            MessageBox.Show("ファイル名が長すぎます。\r\n指定したパスに保存する場合、ファイル名は" + intRemged1 + "バイト以下で設定してください。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show("ファイル名が長すぎます。\r\n指定したパスに保存する場合、ファイル名は" + intRemainByteLen + "バイト以下で設定してください。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
 

@@ -31,7 +31,7 @@ namespace SPD
             //クエリ実行ボタンの保持
             Boolean toolStripExecuteEnabled = toolStripQuery_DesignExecute.Enabled;
             //作成タブのメニュー制御
-            Boolean menuTableIconEnabled = this.mnuDesignSave.Enabled;
+            Boolean mnuDesignSaveEnabled = this.mnuDesignSave.Enabled;
             Boolean menuDgvDataDesignEnabled = this.menuDgvDataDesign_mnuDesignSave.Enabled;
 
             try
@@ -195,9 +195,9 @@ namespace SPD
                         StringBuilder queC = new StringBuilder();
                         queC.AppendLine("SELECT");
 
-                        Int32 sp = 0;
-                        Int32 at = 0;
-                        Int32 sc = 0;
+                        Int32 createColCnt = 0;
+                        Int32 insertColCnt = 0;
+                        Int32 selectColCnt = 0;
                         foreach (DataRow dr in dt.Rows)
                         {
                             // Only rows still in the design become columns; deleted rows are
@@ -210,7 +210,7 @@ namespace SPD
                                 case DataRowState.Added:
                                 case DataRowState.Modified:
                                     //CREATE TABLE
-                                    if (sp != 0) queA.Append(","); else { queA.Append(" "); }
+                                    if (createColCnt != 0) queA.Append(","); else { queA.Append(" "); }
                                     queA.Append(dr[(Int32)DESIGN.FLD_NAME]);
                                     queA.Append(" ");
                                     // An AUTOINCREMENT row is written as INTEGER PRIMARY KEY
@@ -250,7 +250,7 @@ namespace SPD
                                         colKeyArray.Add(dr[(Int32)DESIGN.FLD_NAME]);
                                     }
                                     queA.AppendLine("");
-                                    sp += 1;
+                                    createColCnt += 1;
                                     break;
                             }
                             // Unchanged, Added and Modified rows each add one name to the INSERT
@@ -264,9 +264,9 @@ namespace SPD
                                 case DataRowState.Added:
                                 case DataRowState.Modified:
                                     //INSERT INTO
-                                    if (at != 0) { queB.Append(","); } else { queB.Append(" "); }
+                                    if (insertColCnt != 0) { queB.Append(","); } else { queB.Append(" "); }
                                     queB.AppendLine(dr[(Int32)DESIGN.FLD_NAME].ToString());
-                                    at += 1;
+                                    insertColCnt += 1;
                                     break;
                             }
                             switch (dr.RowState)
@@ -279,7 +279,7 @@ namespace SPD
                                 // renamed table even when the field was renamed in the grid.
                                 case DataRowState.Modified:
                                     //IFNULL適用のキーと、NOT NULLカラム
-                                    if (sc != 0) { queC.Append(","); } else { queC.Append(" "); }
+                                    if (selectColCnt != 0) { queC.Append(","); } else { queC.Append(" "); }
 
                                     if (dr[(Int32)DESIGN.FLD_NULL].ToString().ToUpper() == "TRUE"
                                         || dr[(Int32)DESIGN.FLD_KEY].ToString().ToUpper() == "TRUE")
@@ -296,14 +296,14 @@ namespace SPD
                                     {
                                         queC.AppendLine(dr[(Int32)DESIGN.FLD_NAME, DataRowVersion.Original].ToString());
                                     }
-                                    sc += 1;
+                                    selectColCnt += 1;
                                     break;
                                 // Added rows have no Original version and no source column, so the
                                 // SELECT supplies a constant: the default if one is given, else
                                 // the type's initial value for NOT NULL or key columns, else NULL.
                                 case DataRowState.Added:
                                     //IFNULL適用外のキーと、NOT NULLカラム
-                                    if (sc != 0) { queC.Append(","); } else { queC.Append(" "); }
+                                    if (selectColCnt != 0) { queC.Append(","); } else { queC.Append(" "); }
 
                                     if (!dr[(Int32)DESIGN.FLD_INITI].ToString().Equals(string.Empty))
                                     {
@@ -324,7 +324,7 @@ namespace SPD
                                             queC.AppendLine("NULL");
                                         }
                                     }
-                                    sc += 1;
+                                    selectColCnt += 1;
                                     break;
                             }
                         }
@@ -572,7 +572,7 @@ namespace SPD
             finally
             {
                 toolStripQuery_DesignExecute.Enabled = toolStripExecuteEnabled;
-                this.mnuDesignSave.Enabled = menuTableIconEnabled;
+                this.mnuDesignSave.Enabled = mnuDesignSaveEnabled;
                 this.menuDgvDataDesign_mnuDesignSave.Enabled = menuDgvDataDesignEnabled;
             }
             return ret;

@@ -675,9 +675,9 @@ namespace SPD
               // first control; the focused control on its selected tab decides Copy, Cut and
               // Paste.
               NtTabControl ntTabControl = (NtTabControl)ntTabPage.CI_TabPageInfo.splitContainer.Panel2.Controls[0];
-              TabPage ntTabPageClxBnd = ntTabControl.SelectedTab;
+              TabPage ntTabPageResult = ntTabControl.SelectedTab;
 
-              IEnumerable<Control> ctlHasFocus = from Control ctl in ntTabPageClxBnd.Controls
+              IEnumerable<Control> ctlHasFocus = from Control ctl in ntTabPageResult.Controls
                                                  where ctl.Focused == true
                                                  select ctl;
 

@@ -129,7 +129,7 @@ namespace SPD
                 tpi.dgvData.ColumnHeadersDefaultCellStyle.ForeColor = Color.Black;
 
                 // エラーフラグ
-                bool nf = false;
+                bool ErrorFlg = false;
 
                 // エラーチェック
                 foreach (DataGridViewRow dgvr in tpi.dgvCondition.Rows)
@@ -146,7 +146,7 @@ namespace SPD
                         && string.IsNullOrEmpty(dgvr.Cells[4].Value.ToString()))
                     {
                         tpi.dgvCondition.CurrentCell = dgvr.Cells[0];
-                        nf = true;
+                        ErrorFlg = true;
                         break;
                     }
                     // With no column in cell 0, the row is only accepted when cells 1 to 4 are
@@ -156,25 +156,25 @@ namespace SPD
                         if (!string.IsNullOrEmpty(dgvr.Cells[1].Value.ToString()))
                         {
                             tpi.dgvCondition.CurrentCell = dgvr.Cells[0];
-                            nf = true;
+                            ErrorFlg = true;
                             break;
                         }
                         if (!string.IsNullOrEmpty(dgvr.Cells[2].Value.ToString()))
                         {
                             tpi.dgvCondition.CurrentCell = dgvr.Cells[0];
-                            nf = true;
+                            ErrorFlg = true;
                             break;
                         }
                         if (!string.IsNullOrEmpty(dgvr.Cells[3].Value.ToString()))
                         {
                             tpi.dgvCondition.CurrentCell = dgvr.Cells[0];
-                            nf = true;
+                            ErrorFlg = true;
                             break;
                         }
                         if (!string.IsNullOrEmpty(dgvr.Cells[4].Value.ToString()))
                         {
                             tpi.dgvCondition.CurrentCell = dgvr.Cells[0];
-                            nf = true;
+                            ErrorFlg = true;
                             break;
                         }
                         continue;
@@ -187,7 +187,7 @@ namespace SPD
                         && string.IsNullOrEmpty(dgvr.Cells[4].Value.ToString()))
                     {
                         tpi.dgvCondition.CurrentCell = dgvr.Cells[1];
-                        nf = true;
+                        ErrorFlg = true;
                         break;
                     }
                     // The operator (cell 1) and the value (cell 2) must be given together; the
@@ -196,14 +196,14 @@ namespace SPD
                         && string.IsNullOrEmpty(dgvr.Cells[2].Value.ToString()))
                     {
                         tpi.dgvCondition.CurrentCell = dgvr.Cells[2];
-                        nf = true;
+                        ErrorFlg = true;
                         break;
                     }
                     if (string.IsNullOrEmpty(dgvr.Cells[1].Value.ToString())
                         && !string.IsNullOrEmpty(dgvr.Cells[2].Value.ToString()))
                     {
                         tpi.dgvCondition.CurrentCell = dgvr.Cells[1];
-                        nf = true;
+                        ErrorFlg = true;
                         break;
                     }
                     // The sort number (cell 3) and the sort order (cell 4) must also be given
@@ -212,20 +212,20 @@ namespace SPD
                         && string.IsNullOrEmpty(dgvr.Cells[4].Value.ToString()))
                     {
                         tpi.dgvCondition.CurrentCell = dgvr.Cells[4];
-                        nf = true;
+                        ErrorFlg = true;
                         break;
                     }
                     if (string.IsNullOrEmpty(dgvr.Cells[3].Value.ToString())
                         && !string.IsNullOrEmpty(dgvr.Cells[4].Value.ToString()))
                     {
                         tpi.dgvCondition.CurrentCell = dgvr.Cells[3];
-                        nf = true;
+                        ErrorFlg = true;
                         break;
                     }
                 }
 
                 // エラーがある場合
-                if (nf)
+                if (ErrorFlg)
                 {
                     // カレント戻し
                     tpi.dgvData.CurrentCell = tmpCell;
@@ -324,7 +324,7 @@ namespace SPD
                     // OrderBy is stable, so rows with the same sort number keep their order in the
                     // grid.
                     IOrderedEnumerable<CONDITION_SORT> SortOrder = arrSort.Cast<CONDITION_SORT>().OrderBy(Sort => Sort.SortNo);
-                    foreach (CONDITION_SORT No in SortOrder)
+                    foreach (CONDITION_SORT SortItem in SortOrder)
                     {
                         if (SortSpritFlg)
                         {
@@ -337,7 +337,7 @@ namespace SPD
                             SortSpritFlg = true;
                         }
 
-                        Filter_OrderBy.Append(No.SortColumn + " " + No.SortOrder);
+                        Filter_OrderBy.Append(SortItem.SortColumn + " " + SortItem.SortOrder);
                     }
                 }
 
@@ -670,7 +670,7 @@ namespace SPD
                     ntp.CI_TabPageInfo.dgvData.blnIsNew = true;
 
                     // テーブルタブ追加
-                    this.ntTabMain.TabPages.Add((TabPage)ntp);
+                    this.ntTabMain.TabPages.Add(ntp);
 
                     // 再度選択状態に
                     ntTabMain.SelectedIndex = -1;

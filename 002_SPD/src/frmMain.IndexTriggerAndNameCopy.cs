@@ -289,7 +289,7 @@ namespace SPD
                         treeNode.Remove();
 
                         bool isNode = false;
-                        NtTreeNode rootNode = null;
+                        NtTreeNode counterpartNode = null;
 
                         // The node has already been detached from the tree, but its CI_NodeType
                         // can still be read. The same index can appear twice in the tree, once as
@@ -298,7 +298,7 @@ namespace SPD
                         switch ( treeNode.CI_NodeType )
                         {
                             case NtTreeView.NODE_TYPE.INDEX_NODE:
-                                rootNode =
+                                counterpartNode =
                                     GetNodeDown(
                                           database
                                         , NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_INDEX_NODE
@@ -308,12 +308,12 @@ namespace SPD
 
                                 if ( isNode )
                                 {
-                                    rootNode.Remove();
+                                    counterpartNode.Remove();
                                 }
                                 break;
 
                             case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_INDEX_NODE:
-                                rootNode =
+                                counterpartNode =
                                     GetNodeDown(
                                           database
                                         , NtTreeView.NODE_TYPE.INDEX_NODE
@@ -323,7 +323,7 @@ namespace SPD
 
                                 if ( isNode )
                                 {
-                                    rootNode.Remove();
+                                    counterpartNode.Remove();
                                 }
                                 break;
                         }
@@ -579,7 +579,7 @@ namespace SPD
                         treeNode.Remove();
 
                         bool isNode = false;
-                        NtTreeNode rootNode = null;
+                        NtTreeNode counterpartNode = null;
 
                         // The selected node is already detached here. The other node type that
                         // lists the same trigger is found by name from the database node and
@@ -587,7 +587,7 @@ namespace SPD
                         switch ( treeNode.CI_NodeType )
                         {
                             case NtTreeView.NODE_TYPE.TRIGGER_NODE:
-                                rootNode =
+                                counterpartNode =
                                     GetNodeDown(
                                           database
                                         , NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_TRIGGER_NODE
@@ -597,12 +597,12 @@ namespace SPD
 
                                 if ( isNode )
                                 {
-                                    rootNode.Remove();
+                                    counterpartNode.Remove();
                                 }
                                 break;
 
                             case NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_TRIGGER_NODE:
-                                rootNode =
+                                counterpartNode =
                                     GetNodeDown(
                                           database
                                         , NtTreeView.NODE_TYPE.TRIGGER_NODE
@@ -612,7 +612,7 @@ namespace SPD
 
                                 if ( isNode )
                                 {
-                                    rootNode.Remove();
+                                    counterpartNode.Remove();
                                 }
                                 break;
                         }

@@ -650,18 +650,18 @@ namespace SPD
 
                 // データベース情報
                 // 接続しているデータベースのパス情報を取得
-                var y = this.treeView.Nodes[0]
+                var dbFileNodes = this.treeView.Nodes[0]
                                            .Nodes.Cast<NtTreeNode>()
                                            .Where(tn => tn.CI_NodeType == NtTreeView.NODE_TYPE.DBFILE);
 
-                if (y.Count() != 0)
+                if (dbFileNodes.Count() != 0)
                 {
                     int ix = 0;
 
                     // データベース情報の書込
-                    this.XmlData.DataBase_Info = new NtXML.XML_DATA.DB_INFO[y.Count()];
+                    this.XmlData.DataBase_Info = new NtXML.XML_DATA.DB_INFO[dbFileNodes.Count()];
 
-                    foreach (NtTreeNode loop in y)
+                    foreach (NtTreeNode loop in dbFileNodes)
                     {
                         this.XmlData.DataBase_Info[ix] = new NtXML.XML_DATA.DB_INFO();
 
@@ -1090,23 +1090,23 @@ namespace SPD
                 var query = ntTabMain.TabPages.Cast<NtTabPage>()
                                       .Where(ntp => ntp.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.QUERY);
 
-                foreach (NtTabPage b in query)
+                foreach (NtTabPage ntpQuery in query)
                 {
-                    SetOptionValueQuery_Editor(b.CI_TabPageInfo.nteQueryEditor);
+                    SetOptionValueQuery_Editor(ntpQuery.CI_TabPageInfo.nteQueryEditor);
 
-                    foreach (NtTabPage c in b.CI_TabPageInfo.ntcResult.TabPages)
+                    foreach (NtTabPage ntpResult in ntpQuery.CI_TabPageInfo.ntcResult.TabPages)
                     {
-                        foreach (Control d in c.Controls)
+                        foreach (Control ctl in ntpResult.Controls)
                         {
                             // Controls are matched by exact type name, so subclasses of these
                             // controls are skipped.
-                            switch (d.GetType().Name)
+                            switch (ctl.GetType().Name)
                             {
                                 case "NtDataGridView":
-                                    SetOptionValueQuery_Editor((NtDataGridView)d);
+                                    SetOptionValueQuery_Editor((NtDataGridView)ctl);
                                     break;
                                 case "NtEditorControl":
-                                    SetOptionValueQuery_Editor((NtCom.NtControl.NtEditor.NtEditorControl)d);
+                                    SetOptionValueQuery_Editor((NtCom.NtControl.NtEditor.NtEditorControl)ctl);
                                     break;
                                 default:
                                     break;

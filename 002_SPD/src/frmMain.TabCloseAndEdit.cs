@@ -58,7 +58,7 @@ namespace SPD
                     }
                     else
                     {
-                        // For node types other than TABLE_DETAIL and TABLE_MENU no prompt is
+                        // For node types other than QUERY and TABLE_DESIGN no prompt is
                         // shown. The result stays None, matches no case below, and the tab is
                         // neither saved nor allowed to stop the loop.
                         switch (ntp.CI_TabPageInfo.NodeType)
@@ -182,7 +182,7 @@ namespace SPD
                 }
 
                 // Only tabs with unsaved changes are offered for saving. These are query editors
-                // whose document is dirty and TABLE_MENU tabs that DesignDataTableModCheck reports
+                // whose document is dirty and TABLE_DESIGN tabs that DesignDataTableModCheck reports
                 // as modified. && binds tighter than ||, so each type keeps its own condition.
                 var ntps = from NtCom.NtControl.NtTabPage ntp in ntTabMain.TabPages
                            where
@@ -441,7 +441,7 @@ namespace SPD
                 {
                     case NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_DESIGN:
 
-                        // On a TABLE_MENU tab only the table-name box supports cut. The structure
+                        // On a TABLE_DESIGN tab only the table-name box supports cut. The structure
                         // grid is left unchanged.
                         if (ntp.CI_TabPageInfo.txtTableName.Focused)
                         {
@@ -551,8 +551,8 @@ namespace SPD
                             // The result area is assumed to be an NtTabControl as the first
                             // control of Panel2. Any other layout throws, and the exception is
                             // logged.
-                            var ntp2 = (NtCom.NtControl.NtTabControl)ntp.CI_TabPageInfo.splitContainer.Panel2.Controls[0];
-                            var tabpage = ntp2.SelectedTab;
+                            var ntc = (NtCom.NtControl.NtTabControl)ntp.CI_TabPageInfo.splitContainer.Panel2.Controls[0];
+                            var tabpage = ntc.SelectedTab;
 
 
                             // Only direct children of the selected result page are examined. A
@@ -778,7 +778,7 @@ namespace SPD
                 switch (nodetype)
                 {
                     case NtCom.NtControl.NtTreeView.NODE_TYPE.TABLE_NODE:
-                    // TABLE_SELECT tabs are handled like TABLE tabs here. Other edit commands do
+                    // VIEW_NODE tabs are handled like TABLE tabs here. Other edit commands do
                     // not list them.
                     case NtCom.NtControl.NtTreeView.NODE_TYPE.VIEW_NODE:
 
@@ -817,8 +817,8 @@ namespace SPD
                         }
                         else
                         {
-                            var ntp2 = (NtCom.NtControl.NtTabControl)ntp.CI_TabPageInfo.splitContainer.Panel2.Controls[0];
-                            var tabpage = ntp2.SelectedTab;
+                            var ntc = (NtCom.NtControl.NtTabControl)ntp.CI_TabPageInfo.splitContainer.Panel2.Controls[0];
+                            var tabpage = ntc.SelectedTab;
 
                             var ctls = from ctl in tabpage.Controls.Cast<Control>() where ctl.Focused == true select ctl;
                             foreach (var item in ctls)

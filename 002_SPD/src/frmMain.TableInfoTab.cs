@@ -103,18 +103,18 @@ namespace SPD {
                     cmbCol2.SortMode = DataGridViewColumnSortMode.NotSortable;                                  //ソート不可
 
                     //値
-                    var cmbCol3 = new DataGridViewTextBoxColumn();
-                    cmbCol3.Name = "値";
-                    cmbCol3.HeaderText = "値";                                                                  //ヘッダテキスト
-                    cmbCol3.CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;             //左寄せ
-                    cmbCol3.SortMode = DataGridViewColumnSortMode.NotSortable;                                  //ソート不可
+                    var txtCol3 = new DataGridViewTextBoxColumn();
+                    txtCol3.Name = "値";
+                    txtCol3.HeaderText = "値";                                                                  //ヘッダテキスト
+                    txtCol3.CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;             //左寄せ
+                    txtCol3.SortMode = DataGridViewColumnSortMode.NotSortable;                                  //ソート不可
 
                     //ソート順
-                    var cmbCol4 = new DataGridViewTextBoxColumn();
-                    cmbCol4.Name = "ソート順";
-                    cmbCol4.HeaderText = "ソート順";                                                            //ヘッダテキスト
-                    cmbCol4.CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;            //右寄せ
-                    cmbCol4.SortMode = DataGridViewColumnSortMode.NotSortable;                                  //ソート不可
+                    var txtCol4 = new DataGridViewTextBoxColumn();
+                    txtCol4.Name = "ソート順";
+                    txtCol4.HeaderText = "ソート順";                                                            //ヘッダテキスト
+                    txtCol4.CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;            //右寄せ
+                    txtCol4.SortMode = DataGridViewColumnSortMode.NotSortable;                                  //ソート不可
 
                     //ソート
                     var cmbCol5 = new DataGridViewComboBoxColumn();
@@ -158,8 +158,8 @@ namespace SPD {
                     //列登録
                     TabPageInfo.dgvCondition.Columns.Add(cmbCol1);
                     TabPageInfo.dgvCondition.Columns.Add(cmbCol2);
-                    TabPageInfo.dgvCondition.Columns.Add(cmbCol3);
-                    TabPageInfo.dgvCondition.Columns.Add(cmbCol4);
+                    TabPageInfo.dgvCondition.Columns.Add(txtCol3);
+                    TabPageInfo.dgvCondition.Columns.Add(txtCol4);
                     TabPageInfo.dgvCondition.Columns.Add(cmbCol5);
 
                     //データバインド

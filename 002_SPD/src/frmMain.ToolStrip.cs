@@ -378,7 +378,7 @@ namespace SPD
                 // after those that sort ahead of it on the same side, which keeps the collision
                 // handling below predictable.
                 var sortedList = tsiArrayList.Cast<ToolStrip_Info>().OrderBy(tsi => tsi.toolStrip_Pos).ThenBy(tsi => tsi.toolStrip_PosX).ThenBy(tsi => tsi.toolStrip_PosY);
-                Control CI_Parent = null;
+                Control hitControl = null;
                 ToolStripPanel addToolStripPanel = null;
                 foreach (var item in sortedList)
                 {
@@ -409,13 +409,13 @@ namespace SPD
 
                     // This checks whether a control already docked on this panel covers the saved
                     // location. Two toolbars saved at the same point would otherwise overlap.
-                    CI_Parent = addToolStripPanel.GetChildAtPoint(item.ts.Location);
+                    hitControl = addToolStripPanel.GetChildAtPoint(item.ts.Location);
 
-                    if (CI_Parent != null)
+                    if (hitControl != null)
                     {
                         // If the location hits a MenuStrip or StatusStrip, the saved location is
                         // left unchanged.
-                        if (CI_Parent.GetType().Name.Equals("MenuStrip") || CI_Parent.GetType().Name.Equals("StatusStrip"))
+                        if (hitControl.GetType().Name.Equals("MenuStrip") || hitControl.GetType().Name.Equals("StatusStrip"))
                         {
                         }
                         else
@@ -428,12 +428,12 @@ namespace SPD
                             {
                                 case "RIGHT":
                                 case "LEFT":
-                                    item.ts.Location = new Point(CI_Parent.Location.X, CI_Parent.Location.Y + CI_Parent.Height);
+                                    item.ts.Location = new Point(hitControl.Location.X, hitControl.Location.Y + hitControl.Height);
                                     break;
                                 case "TOP":
                                 case "BOTTOM":
                                 default:
-                                    item.ts.Location = new Point(CI_Parent.Location.X + CI_Parent.Width, CI_Parent.Location.Y);
+                                    item.ts.Location = new Point(hitControl.Location.X + hitControl.Width, hitControl.Location.Y);
                                     break;
                             }
                         }
@@ -675,7 +675,7 @@ namespace SPD
                 int splitterDistance = ntp.CI_TabPageInfo.splitContainer.SplitterDistance;
 
                 //パネルを閉じているか
-                bool splitContainerOpen = ntp.CI_TabPageInfo.splitContainer.Panel1Collapsed;
+                bool panel1Collapsed = ntp.CI_TabPageInfo.splitContainer.Panel1Collapsed;
 
                 //フィルタ条件を取っておく
                 DataTable filterDataTable = (DataTable)ntp.CI_TabPageInfo.dgvCondition.DataSource;
@@ -698,7 +698,7 @@ namespace SPD
                 ntp.CI_TabPageInfo.splitContainer.SplitterDistance = splitterDistance;
 
                 //パネルの状態を元に戻す
-                ntp.CI_TabPageInfo.splitContainer.Panel1Collapsed = splitContainerOpen;
+                ntp.CI_TabPageInfo.splitContainer.Panel1Collapsed = panel1Collapsed;
 
                 //フィルタ条件を元に戻す
                 ntp.CI_TabPageInfo.dgvCondition.DataSource = filterDataTable;

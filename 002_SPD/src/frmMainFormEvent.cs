@@ -59,7 +59,7 @@ namespace SPD
             NtTreeView ntTreeView = (NtTreeView)menuStrip.SourceControl;
             // The selected node is the one refreshed; if no node is selected this is null and the
             // type check below throws inside the try, where it is logged.
-            NtTreeNode ntTreeNode = (NtTreeNode)((TreeView)ntTreeView).SelectedNode;
+            NtTreeNode ntTreeNode = (NtTreeNode)ntTreeView.SelectedNode;
             //★★★★★Sender作成end★★★★★
 
             toolStripStatusLabel.Text = "最新の情報に更新中...";

@@ -128,7 +128,7 @@ namespace NtCom.NtConst
         /// user32 が使えるか（一度だけ調べる）。Mono には無く、その時は stubs/User32Stub が
         /// FindWindow / SendMessage に代わる（Mono では SendMessage だけは例外なしに何もしないため）。
         /// </summary>
-        private static readonly bool User32 = CanLinkUser32();
+        private static readonly bool HasUser32 = CanLinkUser32();
 
         private static bool CanLinkUser32()
         {
@@ -145,12 +145,12 @@ namespace NtCom.NtConst
 
         public static int FindWindow(string lpClassName, string lpWindowName)
         {
-            return User32 ? FindWindowUser32(lpClassName, lpWindowName) : NtCom.Stubs.User32Stub.FindWindow(lpClassName, lpWindowName);
+            return HasUser32 ? FindWindowUser32(lpClassName, lpWindowName) : NtCom.Stubs.User32Stub.FindWindow(lpClassName, lpWindowName);
         }
 
         public static int SendMessage(int hWnd, int Msg, int wParam, ref COPYDATASTRUCT lParam)
         {
-            return User32 ? SendMessageUser32(hWnd, Msg, wParam, ref lParam) : NtCom.Stubs.User32Stub.SendMessage(hWnd, Msg, wParam, ref lParam);
+            return HasUser32 ? SendMessageUser32(hWnd, Msg, wParam, ref lParam) : NtCom.Stubs.User32Stub.SendMessage(hWnd, Msg, wParam, ref lParam);
         }
     }
 }
