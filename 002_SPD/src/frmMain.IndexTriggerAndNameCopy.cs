@@ -151,7 +151,7 @@ namespace SPD
                     sb.AppendLine("    WHERE");
                     // The object name is embedded as a string literal with its single quotes
                     // doubled; for example, O'Brien becomes 'O''Brien'.
-                    sb.AppendLine("        NAME = '" + EscapeSqlLiteralText( treeNode.CI_NodeObjectName ) + "'" );
+                    sb.AppendLine("        NAME = '" + EscapeSqlLiteral( treeNode.CI_NodeObjectName ) + "'" );
                     sb.AppendLine("    AND TYPE IN('index')" );
 
                     // UNION joins the main schema with the temp schema, so an index created in the
@@ -164,7 +164,7 @@ namespace SPD
                     sb.AppendLine("    ,SQL");
                     sb.AppendLine("    FROM sqlite_temp_master");
                     sb.AppendLine("    WHERE");
-                    sb.AppendLine("        NAME = '" + EscapeSqlLiteralText( treeNode.CI_NodeObjectName ) + "'" );
+                    sb.AppendLine("        NAME = '" + EscapeSqlLiteral( treeNode.CI_NodeObjectName ) + "'" );
                     sb.AppendLine("    AND TYPE IN('index')" );
 
                     reader = db.ExecuteReader( sb.ToString() );
@@ -177,7 +177,7 @@ namespace SPD
                     // The editor receives a DROP followed by the original CREATE, so running the
                     // editor text recreates the index after it is changed.
                     sb2.Append("DROP INDEX ");
-                    sb2.Append( QuoteSqlIdentifierName( reader.GetCnvString( 0) ) );
+                    sb2.Append( QuoteSqlIdentifier( reader.GetCnvString( 0) ) );
                     sb2.AppendLine(";");
                     sb2.AppendLine("");
                     sb2.Append( reader.GetCnvString( 1) );
@@ -285,7 +285,7 @@ namespace SPD
                         string index_name = treeNode.CI_NodeObjectName;
                         // The name is quoted as an identifier so that names with spaces or quotes
                         // still work; for example, my"idx becomes "my""idx".
-                        db.ExecuteNonQuery( "DROP INDEX " + QuoteSqlIdentifierName( treeNode.CI_NodeObjectName ) );
+                        db.ExecuteNonQuery( "DROP INDEX " + QuoteSqlIdentifier( treeNode.CI_NodeObjectName ) );
                         treeNode.Remove();
 
                         bool isNode = false;
@@ -464,7 +464,7 @@ namespace SPD
                     sb.AppendLine("    ,SQL");
                     sb.AppendLine("    FROM sqlite_master");
                     sb.AppendLine("    WHERE");
-                    sb.AppendLine("        NAME = '" + EscapeSqlLiteralText( treeNode.CI_NodeObjectName ) + "'" );
+                    sb.AppendLine("        NAME = '" + EscapeSqlLiteral( treeNode.CI_NodeObjectName ) + "'" );
                     sb.AppendLine("    AND TYPE IN('trigger')" );
 
                     sb.AppendLine("UNION");
@@ -474,7 +474,7 @@ namespace SPD
                     sb.AppendLine("    ,SQL");
                     sb.AppendLine("    FROM sqlite_temp_master");
                     sb.AppendLine("    WHERE");
-                    sb.AppendLine("        NAME = '" + EscapeSqlLiteralText( treeNode.CI_NodeObjectName ) + "'" );
+                    sb.AppendLine("        NAME = '" + EscapeSqlLiteral( treeNode.CI_NodeObjectName ) + "'" );
                     sb.AppendLine("    AND TYPE IN('trigger')" );
 
                     reader = db.ExecuteReader( sb.ToString() );
@@ -487,7 +487,7 @@ namespace SPD
                     // The output is a DROP followed by the stored definition, so editing and
                     // running it replaces the trigger.
                     sb2.Append("DROP TRIGGER ");
-                    sb2.Append( QuoteSqlIdentifierName( reader.GetCnvString( 0) ) );
+                    sb2.Append( QuoteSqlIdentifier( reader.GetCnvString( 0) ) );
                     sb2.AppendLine(";");
                     sb2.AppendLine("");
                     sb2.Append( reader.GetCnvString( 1) );
@@ -575,7 +575,7 @@ namespace SPD
                         // The tree node is removed only after ExecuteNonQuery returns. If the drop
                         // throws, control passes to the catch, so the tree still shows the
                         // trigger.
-                        db.ExecuteNonQuery( "DROP TRIGGER " + QuoteSqlIdentifierName( treeNode.CI_NodeObjectName ) );
+                        db.ExecuteNonQuery( "DROP TRIGGER " + QuoteSqlIdentifier( treeNode.CI_NodeObjectName ) );
                         treeNode.Remove();
 
                         bool isNode = false;
@@ -628,25 +628,6 @@ namespace SPD
                     , e
                 );
             }
-        }
-
-        /// <summary>
-        /// SQL文字列リテラル用エスケープ
-        /// </summary>
-        private static string EscapeSqlLiteralText( string value )
-        {
-            // A null value is returned unchanged. Any other value has each single quote doubled.
-            return value == null ? value : value.Replace( "'", "''" );
-        }
-
-        /// <summary>
-        /// SQL識別子用クォート
-        /// </summary>
-        private static string QuoteSqlIdentifierName( string value )
-        {
-            // A null value is returned unchanged. Any other value is wrapped in double quotes with
-            // inner double quotes doubled; for example, a"b becomes "a""b".
-            return value == null ? value : "\"" + value.Replace( "\"", "\"\"" ) + "\"";
         }
 
         /// <summary>
