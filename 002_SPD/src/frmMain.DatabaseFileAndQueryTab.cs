@@ -68,9 +68,9 @@ namespace SPD
                         NtDataBase dbNt = new NtDataBase();
                         // Opening and closing once leaves a file that SQLite accepts; without it
                         // the empty path would not pass as a database when reopened.
-                        if (dbNt.OpenDataBaes(ofd.FileName))
+                        if (dbNt.OpenDataBase(ofd.FileName))
                         {
-                            dbNt.CloseDataBaes();
+                            dbNt.CloseDataBase();
                         }
 
                         //既に存在しているかチェック

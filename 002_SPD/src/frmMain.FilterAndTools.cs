@@ -743,7 +743,7 @@ namespace SPD
                                 if (!(ntp.CI_TabPageInfo.ntDataBase.GetConnectStatus() == ConnectionState.Open)) { continue; }
 
                                 // DB切断
-                                ntp.CI_TabPageInfo.ntDataBase.CloseDataBaes();
+                                ntp.CI_TabPageInfo.ntDataBase.CloseDataBase();
                                 // The tab keeps its reference to the closed and disposed database
                                 // object.
                                 ntp.CI_TabPageInfo.ntDataBase.Dispose();

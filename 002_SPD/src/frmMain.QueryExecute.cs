@@ -59,7 +59,7 @@ namespace SPD
                         {
                             if (tabPageInfo.ntDataBase.conSqlPath != this.toolStripQuery_Cmb.ComboBox.SelectedValue.ToString())
                             {
-                                tabPageInfo.ntDataBase.CloseDataBaes();
+                                tabPageInfo.ntDataBase.CloseDataBase();
                                 tabPageInfo.ntDataBase.Dispose();
                             }
                         }
@@ -293,7 +293,7 @@ namespace SPD
                     {
                         if (tabPageInfo.ntDataBase != null && tabPageInfo.ntDataBase.GetConnectStatus() == ConnectionState.Open)
                         {
-                            tabPageInfo.ntDataBase.CloseDataBaes();
+                            tabPageInfo.ntDataBase.CloseDataBase();
                             tabPageInfo.ntDataBase.Dispose();
                         }
                     }
@@ -418,7 +418,7 @@ namespace SPD
                 if (ntTabPage.CI_TabPageInfo.ntDataBase == null) { return; }
                 if (ntTabPage.CI_TabPageInfo.ntDataBase.GetConnectStatus() != ConnectionState.Open) { return; }
 
-                ntTabPage.CI_TabPageInfo.ntDataBase.CloseDataBaes();
+                ntTabPage.CI_TabPageInfo.ntDataBase.CloseDataBase();
                 ntTabPage.CI_TabPageInfo.ntDataBase.Dispose();
 
                 this.SetToolStripSessionIcon();

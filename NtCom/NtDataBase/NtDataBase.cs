@@ -19,7 +19,7 @@ namespace NtCom.NtDataBase
         /// <summary>接続したデータベースのパス（指定されたまま）</summary>
         public string conSqlPath { get; private set; }
 
-        /// <summary>未接続で作成（OpenDataBaes で接続する）</summary>
+        /// <summary>未接続で作成（OpenDataBase で接続する）</summary>
         public NtDataBase() { }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace NtCom.NtDataBase
         /// <summary>
         /// データベースに接続する（ファイルが無ければ作成）。成功時 true。
         /// </summary>
-        public bool OpenDataBaes(string dbFullPath)
+        public bool OpenDataBase(string dbFullPath)
         {
             try
             {
@@ -49,7 +49,7 @@ namespace NtCom.NtDataBase
 
         private void Open(string path, bool failIfMissing)
         {
-            CloseDataBaes();
+            CloseDataBase();
             conSqlPath = path;
             SQLiteConnectionStringBuilder csb = new SQLiteConnectionStringBuilder();
             csb.DataSource = path;
@@ -66,7 +66,7 @@ namespace NtCom.NtDataBase
             }
             catch
             {
-                CloseDataBaes();
+                CloseDataBase();
                 throw;
             }
         }
@@ -74,7 +74,7 @@ namespace NtCom.NtDataBase
         /// <summary>
         /// 接続を閉じる（開いているリーダー・トランザクションも破棄し、ファイルを解放する）
         /// </summary>
-        public void CloseDataBaes()
+        public void CloseDataBase()
         {
             foreach (NtDataReader r in readers.ToArray()) { r.Dispose(); }
             if (tran != null) { tran.Dispose(); tran = null; }
@@ -332,10 +332,10 @@ namespace NtCom.NtDataBase
         /// <summary>トリガーが存在するか</summary>
         public bool chkTriggerExist(string triggerName) { return Exist("trigger", triggerName); }
 
-        /// <summary>破棄（CloseDataBaes と同じ。複数回呼んでもよい）</summary>
+        /// <summary>破棄（CloseDataBase と同じ。複数回呼んでもよい）</summary>
         public void Dispose()
         {
-            CloseDataBaes();
+            CloseDataBase();
         }
     }
 }

@@ -427,7 +427,7 @@ namespace SPD.Tests
                 while (cols.Read()) seen.Add(names.GetCnvString(0) + "." + cols.GetCnvString(1));
             }
             Assert.Equal(new[] { "cheap.id", "cheap.name", "items.id", "items.name", "items.price", "sqlite_sequence.name", "sqlite_sequence.seq", "tags.tag" }, seen);
-            db.CloseDataBaes();
+            db.CloseDataBase();
             Exec(path, "BEGIN EXCLUSIVE; DROP TABLE tags; COMMIT;");
 
             string missing = Path.Combine(Ui.Scratch, "missing.db");
