@@ -557,7 +557,7 @@ namespace SPD
                 {
                     using (frmBinaryIO frmBinaryIO = new frmBinaryIO())
                     {
-                        // DATA_TABLE uses DispType 0, while USER_TABLE and QUERY_DESIGN use 1. Any
+                        // TABLE_NODE uses DispType 0, while VIEW_NODE and QUERY use 1. Any
                         // other node type leaves the dialog's own default in place.
                         switch (ntTabPage.CI_TabPageInfo.NodeType)
                         {
@@ -573,7 +573,7 @@ namespace SPD
                         }
                         frmBinaryIO.CellData = ntDataGridView[e.ColumnIndex, e.RowIndex].Value;
                         frmBinaryIO.ShowDialog();
-                        // The edited value is written back only for DATA_TABLE tabs, and only when
+                        // The edited value is written back only for TABLE_NODE tabs, and only when
                         // the dialog was not cancelled. The dialog is still shown for the other
                         // node types.
                         if (!frmBinaryIO.Cancel && ntTabPage.CI_TabPageInfo.NodeType == NtTreeView.NODE_TYPE.TABLE_NODE)
@@ -747,7 +747,7 @@ namespace SPD
             {
                 NtTabPage ntTabPage = (NtTabPage)this.ntTabMain.SelectedTab;
                 NtTreeView.NODE_TYPE nodeType = ntTabPage.CI_TabPageInfo.NodeType;
-                // Paste is toggled only for a DATA_TABLE grid that has focus. In every other case
+                // Paste is toggled only for a TABLE_NODE grid that has focus. In every other case
                 // its enabled state is left unchanged.
                 if (nodeType == NtTreeView.NODE_TYPE.TABLE_NODE && ntTabPage.CI_TabPageInfo.dgvData.Focused)
                 {

@@ -37,7 +37,7 @@ namespace SPD
 
                 string tbl_name = "テーブル名";
 
-                // An INDEXS node sits under a table, so the template can be filled with that
+                // A TABLE_NODE_CHILD_INDEX node sits under a table, so the template can be filled with that
                 // table's name. Otherwise the placeholder table name is left in the template.
                 if ( treeNode.CI_NodeType == NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_INDEX )
                 {
@@ -87,7 +87,7 @@ namespace SPD
             {
                 NtTreeNode treeNode = (NtTreeNode)this.treeView.SelectedNode;
 
-                // Both the INDEX and INDEXES node types name a single index through
+                // Both the INDEX_NODE and TABLE_NODE_CHILD_INDEX_NODE node types name a single index through
                 // CI_NodeObjectName. The folder types are excluded.
                 if ( treeNode.CI_NodeType != NtTreeView.NODE_TYPE.INDEX_NODE
                   && treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_INDEX_NODE )
@@ -293,7 +293,7 @@ namespace SPD
 
                         // The node has already been detached from the tree, but its CI_NodeType
                         // can still be read. The same index can appear twice in the tree, once as
-                        // an INDEX node and once as an INDEXES node, so the matching node of the
+                        // an INDEX_NODE and once as a TABLE_NODE_CHILD_INDEX_NODE, so the matching node of the
                         // other type is looked up by name under the database node and removed too.
                         switch ( treeNode.CI_NodeType )
                         {
@@ -366,8 +366,8 @@ namespace SPD
 
                 string tbl_name = "テーブル名";
 
-                // For a TABLE_TRIGGERS node, the owning table's name replaces the placeholder. For
-                // TRIGGERS_CONTENT, the placeholder stays.
+                // For a TABLE_NODE_CHILD_TRIGGER node, the owning table's name replaces the placeholder.
+                // For TRIGGER_GROUP, the placeholder stays.
                 if ( treeNode.CI_NodeType == NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_TRIGGER )
                 {
                     bool b = false;
@@ -417,7 +417,7 @@ namespace SPD
             {
                 NtTreeNode treeNode = (NtTreeNode)this.treeView.SelectedNode;
 
-                // Both the TRIGGER and TRIGGERS node types carry a single trigger name. Other node
+                // Both the TRIGGER_NODE and TABLE_NODE_CHILD_TRIGGER_NODE node types carry a single trigger name. Other node
                 // types are ignored.
                 if ( treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TRIGGER_NODE
                   && treeNode.CI_NodeType != NtTreeView.NODE_TYPE.TABLE_NODE_CHILD_TRIGGER_NODE )

@@ -710,7 +710,7 @@ namespace SPD
                         }
                         break;
 
-                    // TABLE and STATISTICS fall through to TABLE_DEFINITION. Execute and Indent
+                    // TABLE_NODE and VIEW_NODE fall through to TABLE_DESIGN. Execute and Indent
                     // are shown but disabled for every non-query tab.
                     case NtTreeView.NODE_TYPE.TABLE_NODE:
                     case NtTreeView.NODE_TYPE.VIEW_NODE:
