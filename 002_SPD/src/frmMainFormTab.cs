@@ -11,7 +11,6 @@ using NtCom.NtModule;//NT共通モジュール
 using NtCom.NtControl;//コントロール
 using NtCom.NtDataBase;//データベース
 
-using System.Linq;
 
 namespace SPD
 {

@@ -318,8 +318,8 @@ namespace SPD
                 // "GroupBox". Nested boxes and subclasses are not matched. The query is deferred
                 // and runs again on each Count or enumeration.
                 var groupBoxes = (from Control c in Controls
-                                      where c.GetType().Name == "GroupBox"
-                                      select (GroupBox) c);
+                                  where c.GetType().Name == "GroupBox"
+                                  select (GroupBox) c);
                 // If the form has no group boxes, no node gets a Tag and selecting any node only
                 // hides panels.
                 if (groupBoxes.Count().Equals(0))
@@ -330,9 +330,9 @@ namespace SPD
                 foreach (TreeNode tn in tnc)
                 {
                     matchedGroupBoxes = from GroupBox c in groupBoxes
-                                     where c.GetType().Name == "GroupBox"
-                                           && c.Name == "grp" + tn.Name
-                                     select c;
+                                        where c.GetType().Name == "GroupBox"
+                                              && c.Name == "grp" + tn.Name
+                                        select c;
                     if (!matchedGroupBoxes.Count().Equals(0))
                     {
                         // A node with no matching box keeps its existing Tag.
