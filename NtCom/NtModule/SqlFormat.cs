@@ -99,11 +99,11 @@ namespace NtCom.NtModule
     /// </summary>
     public class SqlFormat
     {
-        private enum K { Word, Param, Num, Quoted, Str, Line, Block, Punct }
+        private enum TokenKind { Word, Param, Num, Quoted, Str, Line, Block, Punct }
 
         private class Token
         {
-            public K Kind;
+            public TokenKind Kind;
             public string Text;
             public bool NewLineBefore;   // 入力で直前に改行があった
             public string Upper => Text.ToUpperInvariant();
@@ -208,12 +208,12 @@ namespace NtCom.NtModule
                     Frame f = frames.Peek();
 
                     // コメントは元の位置に残す（前に改行があれば新しい行、行コメントの後は改行）
-                    if (t.Kind == K.Line || t.Kind == K.Block)
+                    if (t.Kind == TokenKind.Line || t.Kind == TokenKind.Block)
                     {
                         if (t.NewLineBefore && pendingStatement) { NewLine(0); lines.Add(""); pendingStatement = false; }
                         else if (t.NewLineBefore) NewLine(ItemLevel());
-                        Append(t.Kind == K.Block ? t.Text.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", eol) : t.Text, cur.Length > 0);
-                        if (t.Kind == K.Line || (i + 1 < tokens.Count && tokens[i + 1].NewLineBefore)) pendingBreak = true;
+                        Append(t.Kind == TokenKind.Block ? t.Text.Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", eol) : t.Text, cur.Length > 0);
+                        if (t.Kind == TokenKind.Line || (i + 1 < tokens.Count && tokens[i + 1].NewLineBefore)) pendingBreak = true;
                         continue;
                     }
 
@@ -225,7 +225,7 @@ namespace NtCom.NtModule
                         pendingStatement = false;
                     }
 
-                    string u = t.Kind == K.Word ? t.Upper : null;
+                    string u = t.Kind == TokenKind.Word ? t.Upper : null;
                     int n;
                     if (u != null && f.Kind == FrameKind.Query && f.CaseDepth == 0 && (n = MatchClause(tokens, i, out bool block)) > 0)
                     {
@@ -239,11 +239,11 @@ namespace NtCom.NtModule
                         continue;
                     }
 
-                    if (t.Kind == K.Punct && t.Text == "(")
+                    if (t.Kind == TokenKind.Punct && t.Text == "(")
                     {
                         Emit(t);
-                        Token next = tokens.Skip(i + 1).FirstOrDefault(x => x.Kind != K.Line && x.Kind != K.Block);
-                        string nu = next?.Kind == K.Word ? next.Upper : "";
+                        Token next = tokens.Skip(i + 1).FirstOrDefault(x => x.Kind != TokenKind.Line && x.Kind != TokenKind.Block);
+                        string nu = next?.Kind == TokenKind.Word ? next.Upper : "";
                         if (nu == "SELECT" || nu == "WITH" || nu == "VALUES")
                         {
                             frames.Push(new Frame { Kind = FrameKind.Query, Base = curLevel + 1, CloseLevel = curLevel });
@@ -257,7 +257,7 @@ namespace NtCom.NtModule
                         continue;
                     }
 
-                    if (t.Kind == K.Punct && t.Text == ")" && frames.Count > 1)
+                    if (t.Kind == TokenKind.Punct && t.Text == ")" && frames.Count > 1)
                     {
                         frames.Pop();
                         if (f.Kind != FrameKind.Plain) NewLine(f.CloseLevel);
@@ -265,7 +265,7 @@ namespace NtCom.NtModule
                         continue;
                     }
 
-                    if (t.Kind == K.Punct && t.Text == ",")
+                    if (t.Kind == TokenKind.Punct && t.Text == ",")
                     {
                         if (f.Kind == FrameKind.List || (f.Kind == FrameKind.Query && f.Block && f.CaseDepth == 0))
                         {
@@ -282,7 +282,7 @@ namespace NtCom.NtModule
                             continue;
                         }
                     }
-                    else if (t.Kind == K.Punct && t.Text == ";")
+                    else if (t.Kind == TokenKind.Punct && t.Text == ";")
                     {
                         Emit(t);
                         frames.Clear();
@@ -303,9 +303,9 @@ namespace NtCom.NtModule
 
                     // 単項の符号は次の語に付ける
                     int p = i - 1;
-                    while (p >= 0 && (tokens[p].Kind == K.Line || tokens[p].Kind == K.Block)) p--;
-                    bool unary = t.Kind == K.Punct && (t.Text == "-" || t.Text == "+") && (p < 0
-                        || (tokens[p].Kind == K.Punct && tokens[p].Text != ")") || (tokens[p].Kind == K.Word && reserved.Contains(tokens[p].Text)));
+                    while (p >= 0 && (tokens[p].Kind == TokenKind.Line || tokens[p].Kind == TokenKind.Block)) p--;
+                    bool unary = t.Kind == TokenKind.Punct && (t.Text == "-" || t.Text == "+") && (p < 0
+                        || (tokens[p].Kind == TokenKind.Punct && tokens[p].Text != ")") || (tokens[p].Kind == TokenKind.Word && reserved.Contains(tokens[p].Text)));
                     Emit(t);
                     glue = unary;
                 }
@@ -335,8 +335,8 @@ namespace NtCom.NtModule
             block = true;
             // 結合（[NATURAL] [LEFT|RIGHT|FULL|INNER|CROSS] [OUTER] JOIN）
             int j = i;
-            while (j < tokens.Count && tokens[j].Kind == K.Word && JoinWords.Contains(tokens[j].Upper)) j++;
-            if (j < tokens.Count && tokens[j].Kind == K.Word && tokens[j].Upper == "JOIN") return j - i + 1;
+            while (j < tokens.Count && tokens[j].Kind == TokenKind.Word && JoinWords.Contains(tokens[j].Upper)) j++;
+            if (j < tokens.Count && tokens[j].Kind == TokenKind.Word && tokens[j].Upper == "JOIN") return j - i + 1;
 
             foreach (string[] c in Clauses)
             {
@@ -345,7 +345,7 @@ namespace NtCom.NtModule
                 {
                     Token t = i + k < tokens.Count ? tokens[i + k] : null;
                     string w = c[k].TrimEnd('+');
-                    if (t == null || t.Kind != K.Word || (w != "*" && t.Upper != w)) break;
+                    if (t == null || t.Kind != TokenKind.Word || (w != "*" && t.Upper != w)) break;
                 }
                 if (k == c.Length)
                 {
@@ -389,7 +389,7 @@ namespace NtCom.NtModule
             if (pendingBreak) NewLine(ItemLevel());
             string last = cur.Length > 0 ? cur.ToString() : "";
             char prev = last.Length > 0 ? last[last.Length - 1] : ' ';
-            bool space = !(t.Kind == K.Punct && (t.Text == "," || t.Text == ")" || t.Text == "." || t.Text == ";"))
+            bool space = !(t.Kind == TokenKind.Punct && (t.Text == "," || t.Text == ")" || t.Text == "." || t.Text == ";"))
                 && prev != '(' && prev != '.' && last != "," && !glue
                 && !(t.Text == "(" && (char.IsLetterOrDigit(prev) || prev == '_' || prev == '"' || prev == ']' || prev == '`')
                     && !SpaceBeforeParen.Any(w => last.EndsWith(w, StringComparison.OrdinalIgnoreCase)));
@@ -400,7 +400,7 @@ namespace NtCom.NtModule
         /// <summary>語の大文字・小文字を変換する（文字列・引用符付き名前・数値等はそのまま。"." の後の語は名前とする）。</summary>
         private string Word(Token t, bool afterDot = false)
         {
-            if (t.Kind != K.Word) return t.Text;
+            if (t.Kind != TokenKind.Word) return t.Text;
             ReservedConversion conv = reserved.Contains(t.Text) && !afterDot ? rule.ReservedConversion : rule.NoKeywordConversion;
             if (conv == ReservedConversion.NoConversion) return t.Text;
             char[] cs = t.Text.ToCharArray();
@@ -431,22 +431,22 @@ namespace NtCom.NtModule
                     continue;
                 }
                 int start = i;
-                K kind;
+                TokenKind kind;
                 char n1 = i + 1 < s.Length ? s[i + 1] : '\0';
                 if (c == '-' && n1 == '-')
                 {
-                    kind = K.Line;
+                    kind = TokenKind.Line;
                     while (i < s.Length && s[i] != '\r' && s[i] != '\n') i++;
                 }
                 else if (c == '/' && n1 == '*')
                 {
-                    kind = K.Block;
+                    kind = TokenKind.Block;
                     int e = s.IndexOf("*/", i + 2, StringComparison.Ordinal);
                     i = e < 0 ? s.Length : e + 2;
                 }
                 else if (c == '\'' || c == '"' || c == '`' || c == '[')
                 {
-                    kind = c == '\'' ? K.Str : K.Quoted;
+                    kind = c == '\'' ? TokenKind.Str : TokenKind.Quoted;
                     char close = c == '[' ? ']' : c;
                     i++;
                     while (i < s.Length)
@@ -458,7 +458,7 @@ namespace NtCom.NtModule
                 }
                 else if (char.IsDigit(c) || (c == '.' && char.IsDigit(n1)))
                 {
-                    kind = K.Num;
+                    kind = TokenKind.Num;
                     for (i++; i < s.Length; i++)
                     {
                         char d = s[i];
@@ -468,12 +468,12 @@ namespace NtCom.NtModule
                 }
                 else if (char.IsLetter(c) || c == '_' || ((c == ':' || c == '@' || c == '$' || c == '?') && (char.IsLetterOrDigit(n1) || n1 == '_')))
                 {
-                    kind = char.IsLetter(c) || c == '_' ? K.Word : K.Param;
+                    kind = char.IsLetter(c) || c == '_' ? TokenKind.Word : TokenKind.Param;
                     for (i++; i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] == '_' || s[i] == '$'); i++) { }
                 }
                 else
                 {
-                    kind = K.Punct;
+                    kind = TokenKind.Punct;
                     string two = s.Substring(i, Math.Min(2, s.Length - i));
                     i += Array.IndexOf(new[] { "<=", ">=", "<>", "!=", "==", "||", "<<", ">>" }, two) >= 0 ? 2 : 1;
                 }
