@@ -47,7 +47,7 @@ namespace SPD
                     if (objNtDataBase.chkTableExist(objTreeNode.CI_NodeObjectName) == false)
                     {
                         // テーブルなし終了
-                        MessageBox.Show ("" + "テーブルが存在しないため処理を終了します。", "" + "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show ("テーブルが存在しないため処理を終了します。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                 }
@@ -133,7 +133,7 @@ namespace SPD
                     if (objNtDataBase.chkTableExist(objTreeNode.CI_NodeObjectName) == false)
                     {
                         // テーブルなし終了
-                        MessageBox.Show ("" + "テーブルが存在しないため処理を終了します。", "" + "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show ("テーブルが存在しないため処理を終了します。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                 }
@@ -219,13 +219,13 @@ namespace SPD
                     if (objNtDataBase.chkTableExist(objTreeNode.CI_NodeObjectName) == false)
                     {
                         // テーブルなし終了
-                        MessageBox.Show ("" + "テーブルが存在しないため処理を終了します。", "" + "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show ("テーブルが存在しないため処理を終了します。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                 }
 
                 // 削除の確認を行う
-                if (MessageBox.Show ("" + "テーブルの削除を行います。" + "\r\n" + "よろしいですか？", "" + "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+                if (MessageBox.Show ("テーブルの削除を行います。" + "\r\n" + "よろしいですか？", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     toolStripStatusLabel.Text = ""+ "テーブルの削除中...";
                     Application.DoEvents();
@@ -299,7 +299,7 @@ namespace SPD
         private void ViewDataOpen()
         {
             // ステータスバーに経過を表示したいので描画更新しながら進む
-            toolStripStatusLabel.Text = "" + "ビューデータを開いています...";
+            toolStripStatusLabel.Text = "ビューデータを開いています...";
             Application.DoEvents();
             try
             {
@@ -321,7 +321,7 @@ namespace SPD
                         if (objNtDataBase.chkViewExist(objTreeNode.CI_NodeObjectName) == false)
                         {
                             // ビューエラー終了
-                            MessageBox.Show ("" + "ビューにエラーがあるため処理を終了します。", "" + "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show ("ビューにエラーがあるため処理を終了します。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
                     }
@@ -531,7 +531,7 @@ namespace SPD
                     stuTPInfo.dgvData.dtData = objNtDataBase.GetDataTable(strSQL.ToString(), stuTPInfo.NodeObjectName, ref blnTableRead, ref strErrMsg);
                     if (blnTableRead == false)
                     {
-                        MessageBox.Show("" + "データの読込時に以下のエラーが発生しました。" + "\r\n" + strErrMsg, "" + "エラー", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show("データの読込時に以下のエラーが発生しました。" + "\r\n" + strErrMsg, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         // The grid was already set to read-only when it was created, so view data
                         // can never be edited here.
                         stuTPInfo.dgvData.ReadOnly = true;
@@ -709,7 +709,7 @@ namespace SPD
                 }
 
                 // 削除の確認を行う
-                if (MessageBox.Show ("" + "ビューの削除を行います。" + "\r\n" + "よろしいですか？", "" + "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+                if (MessageBox.Show ("ビューの削除を行います。" + "\r\n" + "よろしいですか？", "確認", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     toolStripStatusLabel.Text = ""+ "ビューの削除中...";
                     Application.DoEvents();
