@@ -71,16 +71,20 @@ namespace NtCom.NtControl
         /// </summary>
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
+            //前の行のない新規行を加えている間は、加え始めた列へ移る
+            if (addColumn >= 0 && rowIndex == 0 && columnIndex >= 0) { columnIndex = addColumn; }
             //現在の行を除くと Mono は次の行へ移るため、それが新規行なら行を加え始める：一覧の位置と同じく前の行へ移る
             if (IsMono && moving == 0 && DataSource != null && IsUnboundNewRow(rowIndex) && CurrentCellAddress.Y == rowIndex - 1 && CurrentCellAddress.Y >= BindingContext[DataSource, DataMember].Count)
             {
                 if (rowIndex < 2) { columnIndex = -1; }
                 rowIndex -= 2;
             }
-            //Mono は追加中の新規行の中でセルを移っても行を取り消し、取り消す前の移り先へ移ろうとして例外になる：先に前の行へ出てから移る
+            //Mono は追加中の新規行の中でセルを移っても行を取り消し、取り消す前の移り先へ移ろうとして例外になる：先に前の行へ出てから移る。
+            //前の行がなければ先に行を取り消す（Mono が取り消すと一覧の位置がなくなり、セルを外してから取り消しを続けて例外になる）
             if (IsMono && moving == 0 && DataSource != null && columnIndex != CurrentCellAddress.X && rowIndex == CurrentCellAddress.Y && rowIndex == NewRowIndex && !IsUnboundNewRow(rowIndex) && !IsCurrentCellInEditMode)
             {
-                SetCurrentCellAddressCore(rowIndex > 0 ? CurrentCellAddress.X : -1, rowIndex - 1, true, false, false);
+                if (rowIndex > 0) { SetCurrentCellAddressCore(CurrentCellAddress.X, rowIndex - 1, true, false, false); }
+                else { BindingContext[DataSource, DataMember].CancelCurrentEdit(); }
             }
             //Mono は一覧が変わると、行を作り直す前に一覧の位置へセルを移す。新規行しかない間に一覧へ行が戻ったとき（一致する行のないフィルタを外したとき）、
             //その新規行はもう一覧の先頭行（追加中の行ではない）なので、そこへは移らない（移ると行を加え始め、一覧の行を作り直せなくなる）
@@ -106,13 +110,22 @@ namespace NtCom.NtControl
         }
 
         /// <summary>
-        /// Mono は新規行を一覧に加えるとき、新規行にあるセルを前の行へ移して追加中の行を取り消し、もう一度加える。先に前の行へ移ってから加える
+        /// Mono は新規行を一覧に加えるとき、新規行にあるセルを前の行へ移して追加中の行を取り消し、もう一度加える。先に前の行へ移ってから加える。
+        /// 前の行がなければセルを外してから加え、Mono が一覧の位置へ移すセル（先頭の列）を元の列にする
         /// </summary>
         protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
         {
-            if (IsMono && DataSource != null && IsUnboundNewRow(CurrentCellAddress.Y)) { SetCurrentCellAddressCore(e.Row.Index > 0 ? CurrentCellAddress.X : -1, e.Row.Index - 1, true, false, false); }
+            if (IsMono && DataSource != null && IsUnboundNewRow(CurrentCellAddress.Y))
+            {
+                if (e.Row.Index == 0) { addColumn = CurrentCellAddress.X; }
+                SetCurrentCellAddressCore(e.Row.Index > 0 ? CurrentCellAddress.X : -1, e.Row.Index - 1, true, false, false);
+            }
             base.OnUserAddedRow(e);
+            addColumn = -1;
         }
+
+        /// <summary>前の行のない新規行を加えている間、移るセルの列（Mono 用）</summary>
+        private int addColumn = -1;
 
         /// <summary>一覧にまだ加えていない新規行か</summary>
         private bool IsUnboundNewRow(int row)

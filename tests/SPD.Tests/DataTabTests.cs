@@ -313,15 +313,33 @@ namespace SPD.Tests
                 using (var d = new Ui.Dialogs((f, t) => DialogResult.OK))
                 {
                     var info = Open(form, MakeDb()).CI_TabPageInfo;
+                    Ui.Click(form, "toolStripFilter_OpenClose");
+                    Assert.False(info.splitContainer.Panel1Collapsed);
+                    // The condition grid's only row clicked through the grid's own mouse handling: 項目 once (current, not
+                    // editing), then 不等号; the condition completed there filters the rows.
+                    var grid = info.dgvCondition;
+                    foreach (int col in new[] { 0, 1 })
+                    {
+                        var cell = grid.GetCellDisplayRectangle(col, 0, false);
+                        Ui.Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, cell.Left + 4, cell.Top + 4, 0));
+                        Ui.Call(grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, cell.Left + 4, cell.Top + 4, 0));
+                        Ui.Pump(() => true);
+                    }
+                    Assert.Equal(new System.Drawing.Point(1, 0), grid.CurrentCellAddress);
+                    Type(grid, 1, 0, "<>");
+                    Type(grid, 0, 0, "name");
+                    Type(grid, 2, 0, "banana");
+                    Ui.Click(form, "toolStripFilter_Execute");
+                    Assert.Equal(new object[] { "apple", "cherry" }, info.dgvData.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[3].Value));
+                    Ui.Click(form, "toolStripFilter_Cancel");
                     // The conditions go into the grid's table; Mono's grid adds blank rows of its own around a new-row placeholder.
                     var conditions = (DataTable)info.dgvCondition.DataSource;
                     info.dgvCondition.AllowUserToAddRows = false;
+                    conditions.Rows.Clear();
                     conditions.Rows.Add("id", ">=", "2", null, "");
                     conditions.Rows.Add("id", "", "", 1, "DESC");
                     info.dgvCondition.DataSource = null;
                     info.dgvCondition.DataSource = conditions;
-                    Ui.Click(form, "toolStripFilter_OpenClose");
-                    Assert.False(info.splitContainer.Panel1Collapsed);
                     Ui.Click(form, "toolStripFilter_Execute");
                     Assert.Equal(new object[] { "cherry", "banana" }, info.dgvData.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[3].Value));
                     Ui.Click(form, "toolStripFilter_Cancel");
