@@ -34,12 +34,21 @@ namespace NtCom.NtControl
             base.OnRowLeave(e);
             if (!IsMono || e.RowIndex == NewRowIndex || e.RowIndex == rowTo) { return; }
             if (DataSource != null && BindingContext != null && BindingContext[DataSource, DataMember].Position != e.RowIndex) { return; }
+            ValidateRow(e);
+        }
+
+        /// <summary>
+        /// RowValidating を通知し、取り消されなければ行の編集を一覧へ確定して RowValidated を通知する（Mono 用）。取り消されると false
+        /// </summary>
+        private bool ValidateRow(DataGridViewCellEventArgs e)
+        {
             DataGridViewCellCancelEventArgs ce = new DataGridViewCellCancelEventArgs(e.ColumnIndex, e.RowIndex);
             OnRowValidating(ce);
-            if (ce.Cancel) { return; }
+            if (ce.Cancel) { return false; }
             try
             {
-                if (DataSource != null && BindingContext != null) { BindingContext[DataSource, DataMember].EndCurrentEdit(); }
+                //新規行（入力していない行）は確定しない
+                if (DataSource != null && BindingContext != null && e.RowIndex != NewRowIndex) { BindingContext[DataSource, DataMember].EndCurrentEdit(); }
             }
             catch (Exception ex) when (ex is DataException)
             {
@@ -48,6 +57,18 @@ namespace NtCom.NtControl
                 throw new CommitFailedException();
             }
             OnRowValidated(e);
+            return true;
+        }
+
+        /// <summary>
+        /// .NET と同じく、フォーカスを失うときはセルの編集を終えて現在の行を検証する（Mono はセルの編集を終えるだけ）。取り消されるか確定できなければフォーカスを保つ
+        /// </summary>
+        protected override void OnValidating(CancelEventArgs e)
+        {
+            base.OnValidating(e);
+            if (!IsMono || e.Cancel || CurrentCell == null) { return; }
+            try { e.Cancel = !EndEdit(DataGridViewDataErrorContexts.LeaveControl) || !ValidateRow(new DataGridViewCellEventArgs(CurrentCellAddress.X, CurrentCellAddress.Y)); }
+            catch (CommitFailedException) { e.Cancel = true; }
         }
 
         /// <summary>行を確定できず、セルの移動を取り消す（Mono 用）</summary>

@@ -132,6 +132,18 @@ namespace SPD.Tests
                 // New NOT NULL columns with no default take the type's initial value in the rows already there.
                 Fill(form, new object[] { "note", "VARCHAR", "10", true, null, false }, new object[] { "d", "DATETIME", null, true, null, false },
                     new object[] { "g", "GUID", null, true, null, false });
+                // A field typed into the new row through the grid's editing joins the table when the grid loses focus.
+                var grid = Tab(form).CI_TabPageInfo.dgvData;
+                grid.Focus();
+                int row = grid.NewRowIndex;
+                foreach (var (col, text) in new[] { (0, "qty"), (1, "INTEGER") })
+                {
+                    grid.CurrentCell = grid[col, row];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = text;
+                    Ui.Pump(() => true);
+                }
+                grid.CurrentCell = grid[2, row];
                 using (var d = new Ui.Dialogs((w, t) => DialogResult.Yes))
                 {
                     Ui.Click(form, "toolStripQuery_DesignExecute");
@@ -139,7 +151,7 @@ namespace SPD.Tests
                 }
                 Assert.Equal(new[] { "1|a|NULL||0001-01-01|1", "5|b|NULL||0001-01-01|1" },
                     Rows(db, "SELECT id, name, memo, note, d || '', g LIKE '________-____-____-____-____________' FROM t ORDER BY id"));
-                Assert.Equal(new[] { "id|INTEGER", "name|TEXT", "memo|VARCHAR(20)", "note|VARCHAR(10)", "d|DATETIME", "g|GUID" }, Rows(db, "SELECT name, type FROM pragma_table_info('t')"));
+                Assert.Equal(new[] { "id|INTEGER", "name|TEXT", "memo|VARCHAR(20)", "note|VARCHAR(10)", "d|DATETIME", "g|GUID", "qty|INTEGER" }, Rows(db, "SELECT name, type FROM pragma_table_info('t')"));
                 Assert.Equal(new[] { "index|ix", "index|my ix", "table|t", "trigger|tg", "view|v" }, Rows(db, "SELECT type, name FROM sqlite_master ORDER BY name"));
                 Assert.NotNull(Find(Find(dbNode, NT.TABLE_NODE, "t"), NT.TABLE_NODE_CHILD_COL_NODE, "note 【VARCHAR(10), NULL 以外】"));
                 // The rows written so read back: the table's data and its design, opened anew, show with no message.
@@ -149,7 +161,7 @@ namespace SPD.Tests
                     TreeMenu(form, Find(dbNode, NT.TABLE_NODE, "t"), "menuTreeView_TableDataOpen");
                     Assert.Equal(new DateTime(1, 1, 1), Tab(form).CI_TabPageInfo.dgvData["d", 1].Value);
                     TreeMenu(form, Find(dbNode, NT.TABLE_NODE, "t"), "menuTreeView_TableMod");
-                    Assert.Equal(6, Design(form).Rows.Count);
+                    Assert.Equal(7, Design(form).Rows.Count);
                     Assert.Empty(d.Seen);
                 }
             }
